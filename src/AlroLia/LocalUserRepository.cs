@@ -1,0 +1,38 @@
+using MeldaTia;
+using System.Data;
+using System.Data.SQLite;
+using System.Text;
+
+namespace AlroLia
+{
+    public class LocalUserRepository
+    {
+        private const string ConnectionString = "Data Source=local_users.db";
+
+        public int AuthenticateUser(string username, string password)
+        {
+            using (var connection = new SQLiteConnection(ConnectionString))
+            {
+                connection.Open();
+                string sql = "SELECT password, user_type FROM tbl_users WHERE username = @username";
+                using (var command = new SQLiteCommand(sql, connection))
+                {
+                    command.Parameters.AddWithValue("@username", username);
+                    using (var reader = command.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            string hashedPassword = reader.GetString(0);
+                            int userType = reader.GetInt32(1);
+                            if (hashedPassword == password)
+                            {
+                                return userType;
+                            }
+                        }
+                    }
+                }
+            }
+            return 0;
+        }
+    }
+}

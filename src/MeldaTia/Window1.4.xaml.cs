@@ -1,0 +1,707 @@
+using System;
+using System.Text;
+using System.Xml;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Npgsql;
+using System.Windows.Shell;
+using Modbus;
+using NorveRel____Software.Data_Structures;
+using NorveRel____Software.SQLite;
+
+namespace MeldaTia
+{
+    /// <summary>
+    /// Interaction logic for Window1.xaml
+    /// </summary>
+    public partial class Window1 : Window
+    {
+        private void BDutyCycleSet_Click(object sender, RoutedEventArgs e)
+        {
+            
+            TextBox DutyCycleSet = TBDutyCycle;
+            float DutyCycleValue = Convert.ToSingle(DutyCycleSet.Text);
+            byte[] tempbyte = BitConverter.GetBytes(DutyCycleValue);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 48;
+            ModubsWriteLength = 2;
+            TBDutyCycle.IsReadOnly = true;
+            BDutyCycleSet.IsEnabled = false;
+            BDutyCycleEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+
+        }
+
+        private void BLoraRegionEdit_Click(object sender, RoutedEventArgs e)
+        {
+            CBLoraRegion.IsReadOnly = false;
+            BLoraRegionEdit.IsEnabled = false;
+            BLoraRegionSet.IsEnabled = true;
+            CBLoraRegion.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+        }
+
+        private void BLoraRegionSet_Click(object sender, RoutedEventArgs e)
+        {
+            CBLoraRegion.IsEnabled = false;
+            CBLoraRegion.IsReadOnly = true;
+            BLoraRegionSet.IsEnabled = false;
+            BLoraRegionEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLoradevuiEdit_Click(object sender, RoutedEventArgs e)
+        {
+            TBLoraAdevui.IsReadOnly = false;
+            BLoradevuiEdit.IsEnabled = false;
+            BLoradevuiSet.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBLoraAdevui.Focus();
+            TBLoraAdevui.SelectAll();
+            
+        }
+
+        private void BLoradevuiSet_Click(object sender, RoutedEventArgs e)
+        {
+            TBLoraAdevui.IsReadOnly = true;
+            BLoradevuiSet.IsEnabled = false;
+            BLoradevuiEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLoraAppKeyEdit_Click(object sender, RoutedEventArgs e)
+        {
+            TBLoraAppKey.IsReadOnly = false; ;
+            BLoraAppKeyEdit.IsEnabled = false;
+            BLoraAppKeySet.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBLoraAppKey.Focus();
+            TBLoraAppKey.SelectAll();
+        }
+
+        private void BLoraAppKeySet_Click(object sender, RoutedEventArgs e)
+        {
+            TBLoraAppKey.IsReadOnly = true;
+            BLoraAppKeySet.IsEnabled = false;
+            BLoraAppKeyEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLoraCommandEdit_Click(object sender, RoutedEventArgs e)
+        {
+            CBLoraCommand.IsReadOnly = false;
+            BLoraCommandEdit.IsEnabled = false;
+            BLoraCommandSet.IsEnabled = true;
+            CBLoraCommand.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+        }
+
+        private void BLoraCommandSet_Click(object sender, RoutedEventArgs e)
+        {
+            CBLoraCommand.IsEnabled = false;
+            CBLoraCommand.IsReadOnly = true;
+            BLoraCommandSet.IsEnabled = false;
+            BLoraCommandEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLoraIntervalEdit_Click(object sender, RoutedEventArgs e)
+        {
+            TBLoraInterval.IsReadOnly = false;
+            BLoraIntervalEdit.IsEnabled = false;
+            BLoraIntervalSet.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBLoraInterval.Focus();
+            TBLoraInterval.SelectAll();
+        }
+
+        private void BLoraIntervalSet_Click(object sender, RoutedEventArgs e)
+        {
+            TBLoraInterval.IsReadOnly = true;
+            BLoraIntervalSet.IsEnabled = false;
+            BLoraIntervalEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLinterFilterEnEdit_Click(object sender, RoutedEventArgs e)
+        {
+            CBLinterFilterEn.IsReadOnly = false;
+            BLinterFilterEnEdit.IsEnabled = false;
+            BLinterFilterEnSet.IsEnabled = true;
+            CBLinterFilterEn.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+        }
+
+        private void BLinterFilterEnSet_Click(object sender, RoutedEventArgs e)
+        {
+            WriteValues[0] = 0;
+            WriteValues[1] = (short)CBLinterFilterEn.SelectedIndex;
+            ModbusWriteFlag = 2;
+            ModubsWriteStart = 102;
+            ModubsWriteLength = 1;
+            CBLinterFilterEn.IsEnabled = false;
+            CBLinterFilterEn.IsReadOnly = true;
+            BLinterFilterEnSet.IsEnabled = false;
+            BLinterFilterEnEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLDisplayFilterEnEdit_Click(object sender, RoutedEventArgs e)
+        {
+            CBLDisplayFilterEn.IsReadOnly = false;
+            BLDisplayFilterEnEdit.IsEnabled = false;
+            BLDisplayFilterEnSet.IsEnabled = true;
+            CBLDisplayFilterEn.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+        }
+
+        private void BLDisplayFilterEnSet_Click(object sender, RoutedEventArgs e)
+        {
+            WriteValues[0] = 0;
+            WriteValues[1] = 0;
+            if(CBLDisplayFilterEn.SelectedIndex==1)
+            {
+                WriteValues[1] = 2;
+            }
+            ModbusWriteFlag = 2;
+            ModubsWriteStart = 102;
+            ModubsWriteLength = 1;
+            CBLDisplayFilterEn.IsEnabled = false;
+            CBLDisplayFilterEn.IsReadOnly = true;
+            BLDisplayFilterEnSet.IsEnabled = false;
+            BLDisplayFilterEnEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLDamplingEnEdit_Click(object sender, RoutedEventArgs e)
+        {
+            CBLDamplingEn.IsReadOnly = false;
+            BLDamplingEnEdit.IsEnabled = false;
+            BLDamplingEnSet.IsEnabled = true;
+            CBLDamplingEn.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+        }
+
+        private void BLDamplingEnSet_Click(object sender, RoutedEventArgs e)
+        {
+            WriteValues[0] = 0;
+            WriteValues[1] = 0;
+            if (CBLDamplingEn.SelectedIndex == 1)
+            {
+                WriteValues[1] = 4;
+            }
+            ModbusWriteFlag = 2;
+            ModubsWriteStart = 102;
+            ModubsWriteLength = 1;
+            CBLDamplingEn.IsEnabled = false;
+            CBLDamplingEn.IsReadOnly = true;
+            BLDamplingEnSet.IsEnabled = false;
+            BLDamplingEnEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BLinearizationSWEdit_Click(object sender, RoutedEventArgs e)
+        {
+            CBLinearizationSW.IsReadOnly = false;
+            BLinearizationSWEdit.IsEnabled = false;
+            BLinearizationSWSet.IsEnabled = true;
+            CBLinearizationSW.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+        }
+
+        private void BLinearizationSWSet_Click(object sender, RoutedEventArgs e)
+        {
+            WriteValues[0] = 0;
+            WriteValues[1] = (short)CBLinearizationSW.SelectedIndex;
+            ModbusWriteFlag = 2;
+            ModubsWriteStart = 62;
+            ModubsWriteLength = 1;
+            CBLinearizationSW.IsEnabled = false;
+            CBLinearizationSW.IsReadOnly = true;
+            BLinearizationSWSet.IsEnabled = false;
+            BLinearizationSWEdit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BScope0Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBScope0.IsReadOnly = false;
+            BScope0Edit.IsEnabled = false;
+            BScope0Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBScope0.Focus();
+            TBScope0.SelectAll();
+        }
+
+        private void BScope0Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox Scope0Set = TBScope0;
+            float Scope0Value = Convert.ToSingle(Scope0Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(Scope0Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 63;
+            ModubsWriteLength = 2;
+            TBScope0.IsReadOnly = true;
+            BScope0Set.IsEnabled = false;
+            BScope0Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BScope1Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBScope1.IsReadOnly = false;
+            BScope1Edit.IsEnabled = false;
+            BScope1Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBScope1.Focus();
+            TBScope1.SelectAll();
+        }
+
+        private void BScope1Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox Scope1Set = TBScope1;
+            float Scope1Value = Convert.ToSingle(Scope1Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(Scope1Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 67;
+            ModubsWriteLength = 2;
+            TBScope1.IsReadOnly = true;
+            BScope1Set.IsEnabled = false;
+            BScope1Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BScope2Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBScope2.IsReadOnly = false;
+            BScope2Edit.IsEnabled = false;
+            BScope2Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBScope2.Focus();
+            TBScope2.SelectAll();
+        }
+
+        private void BScope2Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox Scope2Set = TBScope2;
+            float Scope2Value = Convert.ToSingle(Scope2Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(Scope2Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 71;
+            ModubsWriteLength = 2;
+            TBScope2.IsReadOnly = true;
+            BScope2Set.IsEnabled = false;
+            BScope2Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BScope3Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBScope3.IsReadOnly = false;
+            BScope3Edit.IsEnabled = false;
+            BScope3Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBScope3.Focus();
+            TBScope3.SelectAll();
+        }
+
+        private void BScope3Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox Scope3Set = TBScope3;
+            float Scope3Value = Convert.ToSingle(Scope3Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(Scope3Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 75;
+            ModubsWriteLength = 2;
+            TBScope3.IsReadOnly = true;
+            BScope3Set.IsEnabled = false;
+            BScope3Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BScope4Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBScope4.IsReadOnly = false;
+            BScope4Edit.IsEnabled = false;
+            BScope4Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBScope4.Focus();
+            TBScope4.SelectAll();
+        }
+
+        private void BScope4Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox Scope4Set = TBScope4;
+            float Scope4Value = Convert.ToSingle(Scope4Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(Scope4Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 79;
+            ModubsWriteLength = 2;
+            TBScope4.IsReadOnly = true;
+            BScope4Set.IsEnabled = false;
+            BScope4Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BK0Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBK0.IsReadOnly = false;
+            BK0Edit.IsEnabled = false;
+            BK0Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBK0.Focus();
+            TBK0.SelectAll();
+        }
+
+        private void BK0Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox K0Set = TBK0;
+            float K0Value = Convert.ToSingle(K0Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(K0Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 65;
+            ModubsWriteLength = 2;
+            TBK0.IsReadOnly = true;
+            BK0Set.IsEnabled = false;
+            BK0Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BK1Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBK1.IsReadOnly = false;
+            BK1Edit.IsEnabled = false;
+            BK1Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBK1.Focus();
+            TBK1.SelectAll();
+        }
+
+        private void BK1Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox K1Set = TBK1;
+            float K1Value = Convert.ToSingle(K1Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(K1Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 69;
+            ModubsWriteLength = 2;
+            TBK1.IsReadOnly = true;
+            BK1Set.IsEnabled = false;
+            BK1Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BK2Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBK2.IsReadOnly = false;
+            BK2Edit.IsEnabled = false;
+            BK2Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBK2.Focus();
+            TBK2.SelectAll();
+        }
+
+        private void BK2Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox K2Set = TBK2;
+            float K2Value = Convert.ToSingle(K2Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(K2Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 73;
+            ModubsWriteLength = 2;
+            TBK2.IsReadOnly = true;
+            BK2Set.IsEnabled = false;
+            BK2Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BK3Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBK3.IsReadOnly = false;
+            BK3Edit.IsEnabled = false;
+            BK3Set.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBK3.Focus();
+            TBK3.SelectAll();
+        }
+
+        private void BK3Set_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox K3Set = TBK3;
+            float K3Value = Convert.ToSingle(K3Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(K3Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 77;
+            ModubsWriteLength = 2;
+            TBK3.IsReadOnly = true;
+            BK3Set.IsEnabled = false;
+            BK3Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BK4Edit_Click(object sender, RoutedEventArgs e)
+        {
+            TBK4.IsReadOnly = false;
+            BK4Edit.IsEnabled = false;
+            BK0Set4.IsEnabled = true;
+            ModbusStatus = 0;
+            BPropertyMode.BorderBrush = Brushes.IndianRed;
+            BPropertyMode.Foreground = Brushes.IndianRed;
+            BPropertyMode.Content = "SET MODE";
+            e.Handled = true;
+            TBK4.Focus();
+            TBK4.SelectAll();
+        }
+
+        private void BK0Set4_Click(object sender, RoutedEventArgs e)
+        {
+            TextBox K4Set = TBK4;
+            float K4Value = Convert.ToSingle(K4Set.Text);
+            byte[] tempbyte = BitConverter.GetBytes(K4Value);
+            WriteValues[0] = tempbyte[3];
+            WriteValues[1] = tempbyte[2];
+            WriteValues[2] = tempbyte[1];
+            WriteValues[3] = tempbyte[0];
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 81;
+            ModubsWriteLength = 2;
+            TBK4.IsReadOnly = true;
+            BK0Set4.IsEnabled = false;
+            BK4Edit.IsEnabled = true;
+            ModbusStatus = 1;
+            BPropertyMode.Content = "READ MODE";
+            BackToReadMode();
+        }
+
+        private void BSaveData_Click(object sender, RoutedEventArgs e)
+        {
+            SaveParameter();
+        }
+
+        private void BClearSum_Click(object sender, RoutedEventArgs e)
+        {
+            WriteValues[0] = 0;
+            WriteValues[1] = 1;
+            ModbusWriteFlag = 2;
+            ModubsWriteStart = 198;
+            ModubsWriteLength = 1;
+        }
+
+        private void BCheckSum_Click(object sender, RoutedEventArgs e)
+        {
+            WriteValues[0] = 0;
+            WriteValues[1] = 2;
+            ModbusWriteFlag = 2;
+            ModubsWriteStart = 198;
+            ModubsWriteLength = 1;
+        }
+
+        private void BSETTime_Click(object sender, RoutedEventArgs e)
+        {
+            DateTime tempTime = DateTime.Now;
+            System.UInt16 WriteTimeStart = 0;
+            byte[] year = BitConverter.GetBytes(Convert.ToInt16(tempTime.Year));
+            WriteValues[WriteTimeStart] = year[1];
+            WriteValues[WriteTimeStart+1]=year[0];
+            WriteValues[WriteTimeStart + 2] = Convert.ToInt16(tempTime.Month);
+            WriteValues[WriteTimeStart + 3] =Convert.ToInt16(tempTime.Day);
+            WriteValues[WriteTimeStart + 4] = Convert.ToInt16(tempTime.Hour);
+            WriteValues[WriteTimeStart + 5] = Convert.ToInt16(tempTime.Minute);
+            WriteValues[WriteTimeStart + 6] = Convert.ToInt16(tempTime.Second);
+            WriteValues[WriteTimeStart + 7] = Convert.ToInt16(tempTime.DayOfWeek);
+            ModbusWriteFlag = 1;
+            ModubsWriteStart = 514;
+            ModubsWriteLength = 4;
+        }
+
+        private void GetName()
+        {
+            XmlTextReader textReader = new XmlTextReader("Data_Config.xml");
+            textReader.XmlResolver = null;
+            int i = 0;
+            while(textReader.Read())
+            {
+                if(textReader.NodeType==XmlNodeType.Element)
+                {
+                    if(textReader.Name=="Cell")
+                    {
+                        Data_Name[i] = textReader.ReadElementString().Trim();
+                        i++;
+                    }
+                }
+                
+            }
+        }
+
+        private void GetFileterConfigue()
+        {
+            XmlTextReader textReader = new XmlTextReader("Filter_Config.xml");
+            textReader.XmlResolver = null;
+            int i = 0;
+            while (textReader.Read())
+            {
+                if (textReader.NodeType == XmlNodeType.Element)
+                {
+                    if (textReader.Name == "Cell")
+                    {
+                        Filter_Name[i] = textReader.ReadElementString().Trim();
+                        i++;
+                    }
+                }
+            }
+            Stage1Filter[0] = FSTBS1Peak.Text = Filter_Name[2];
+            Stage1Filter[1] = FSTBS1Rate.Text = Filter_Name[5];
+            Stage2Filter[0] = FSTBS2Dampling.Text = Filter_Name[8];
+            Stage2Filter[1] = FSTBS21st.Text = Filter_Name[11];
+            Stage2Filter[2] = FSTBS2Peak.Text = Filter_Name[14];
+            FSTBTotal1.Text = Filter_Name[17];
+            FLStage1Data.Content = FSTBS1Peak.Text;
+            FLStage2Data.Content = FSTBS2Dampling.Text;
+        }
+    }
+}
