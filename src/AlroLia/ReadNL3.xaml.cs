@@ -25,7 +25,7 @@ namespace AlroLia
 
         private string connstring = string.Format
             ("Server={0};Port={1};User Id={2};Password={3};Database={4};",
-            "203.0.113.10",
+            NetworkHelper.ServerHost,
             "5432",
             "postgres",
             "YOUR_DB_PASSWORD",
