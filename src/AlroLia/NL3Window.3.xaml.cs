@@ -9,7 +9,6 @@ using System.IO.Ports;
 using Microsoft.Win32;
 
 
-using Microsoft.EntityFrameworkCore;
 
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
@@ -584,7 +583,7 @@ namespace AlroLia
             string TBSendRetention = "JXSMDZ#SA:" + CB73DataRetentionPeriodSend + "#";
             TBSend2.Text = TBSendRetention;
 
-            NL3Communication("JXSMDZ#SA:0#");
+            NL3Communication(TBSendRetention);
         }
 
         void B73SaveLDcPowerSupplyDealy_Click(object sender, RoutedEventArgs e)

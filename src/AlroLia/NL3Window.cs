@@ -36,9 +36,6 @@ namespace AlroLia
                 byte[] dataBuffer = Encoding.ASCII.GetBytes(Message);
                 port.Write(dataBuffer, 0, dataBuffer.Length);
 
-                port.DataReceived += new
-                      SerialDataReceivedEventHandler(DataReceivedHandler);
-
                 // The wait is the only reply timeout: the buffer is read once, right after it, and
                 // anything that arrives later is not seen by this call. QueryStatus is tested
                 // first, so a query uses its longer wait even when SpecialParameterChange is 1.

@@ -17,7 +17,7 @@ namespace AlroLia
     /// <summary>
     /// ReadNL3.xaml 的交互逻辑
     /// </summary>
-    public partial class NL3Window : Window, System.Windows.Markup.IComponentConnector
+    public partial class NL3Window : Window
     {
         #region Variables
 
@@ -61,6 +61,8 @@ namespace AlroLia
         public NL3Window()
         {
             InitializeComponent();
+            // The reply handler is attached once, for the life of the window and its port.
+            port.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
             InitialComm();
             InitialTimer();
             InitialParameter();
