@@ -161,16 +161,3 @@ namespace Microsoft.Research.DynamicDataDisplay.PointMarkers
     {
     }
 }
-
-// Namespaces the program imports and takes nothing from.
-namespace Microsoft.Research.DynamicDataDisplay.Common
-{
-}
-
-namespace Microsoft.Research.DynamicDataDisplay.Filters
-{
-}
-
-namespace Microsoft.Research.DynamicDataDisplay.Charts.Axes.HorizontalAxis
-{
-}

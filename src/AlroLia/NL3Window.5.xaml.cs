@@ -747,7 +747,7 @@ namespace AlroLia
         #endregion
 
         //把控件依次放入容器
-        private static void AddTo(Panel panel, params UIElement[] elements)
+        internal static void AddTo(Panel panel, params UIElement[] elements)
         {
             // Children keep the order they are passed in. In a Grid cell shared by several
             // children, later ones paint over earlier ones. In a WrapPanel the order is the flow
@@ -762,7 +762,7 @@ namespace AlroLia
         }
 
         //页面: 控件放入选项卡
-        private static void AddTab(TabControl tabControl, TabItem tabItem, params UIElement[] elements)
+        internal static void AddTab(TabControl tabControl, TabItem tabItem, params UIElement[] elements)
         {
             // Each tab gets its own WrapPanel and this helper sets no positions. The argument
             // order is therefore the on-screen flow order, wrapping when a row runs out of width.

@@ -627,7 +627,7 @@ namespace MeldaTia
             int Power_Saving_Mode = HexToDecimal(ReadMemoryParameterValue21);
 
             return (AT_Command_Interval, Number_of_message_send, Number_of_signal_strength_retrial, ATT_NetworkAttempt, server_retrial_attempt, Time_between_retries
-               , ScheduledWakeUpMinutes_PSM, (ScheduledWakeUpDays_PSM, ScheduledWakeUpHours_PSM, ScheduledWakeUpMonths_PSM, ScheduledWakeWeeks_PSM, Power_Saving_Mode));
+               , Power_Saving_Mode, (ScheduledWakeUpMinutes_PSM, ScheduledWakeUpDays_PSM, ScheduledWakeUpHours_PSM, ScheduledWakeUpMonths_PSM, ScheduledWakeWeeks_PSM));
         }
 
         public (int FModeLowTempMultiplier, int FModeMediumTempMultiplier, int FModeHighTempMultiplier, int LowTempFactor, int HighTempFactor, int FModeMediumMultiplier, int FModeHighMulitplier, int HighFlowMultiplier) SetNewNB(string CetusReadMemoryParameter)

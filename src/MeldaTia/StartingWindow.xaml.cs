@@ -54,6 +54,9 @@ namespace MeldaTia
 
         private void BOpenDataLogger_Click(object sender, RoutedEventArgs e)
         {
+            this.Hide();
+            NL3Window oo = new NL3Window();
+            oo.ShowDialog();
         }
 
         private void PBNL3_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -123,8 +123,21 @@ namespace MeldaTia
             }
         }
 
+        /// <summary>
+        /// Runs the loaded values through GetFilterData in order and shows the filtered series.
+        /// The first positions, where the first-order rule does not apply yet, pass unfiltered.
+        /// </summary>
         private void DrawOriginData()
         {
+            DisplayFilterData.Clear();
+            for (GetFilterData.FilterPosition = 0; GetFilterData.FilterPosition < DisplayOriginData.Count; GetFilterData.FilterPosition++)
+            {
+                GetFilterData.OriginData[GetFilterData.FilterPosition] = DisplayOriginData[GetFilterData.FilterPosition];
+                GetFilterData.NoFilter();
+                GetFilterData.FirstOrder();
+                DisplayFilterData.Add(GetFilterData.FilterData[GetFilterData.FilterPosition]);
+            }
+            DisplayFilterDataSource.RaiseDataChanged();
         }
 
 
@@ -903,6 +916,17 @@ namespace MeldaTia
             TabControl1.SelectedIndex = 5; // Filtering Path
             // The label takes the combo's displayed text, so it matches what the user picked.
             LDataParameterDisplay.Content = CBParameters.Text;
+
+            FCBStage1.SelectedIndex = 0;
+            FCBStage2.SelectedIndex = 0;
+            /*一阶低通滤波状态初始化*/
+            SetFirstOrder.IsEnabled = false;
+            SetFirstOrder.Content = "SET";
+            UploadSymbol = false;
+            readFilterFileFirst();
+
+            FLStage1Data.Visibility = Visibility.Visible;
+            FLStage2Data.Visibility = Visibility.Hidden;
         }
 
         private void BPropertyEditorBack_Click(object sender, RoutedEventArgs e)

@@ -1,5 +1,3 @@
-using MeldaTia.DGModel;
-using MeldaTia.Properties;
 using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Data;

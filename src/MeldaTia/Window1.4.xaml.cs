@@ -7,8 +7,6 @@ using System.Windows.Media;
 using Npgsql;
 using System.Windows.Shell;
 using Modbus;
-using NorveRel____Software.Data_Structures;
-using NorveRel____Software.SQLite;
 
 namespace MeldaTia
 {
@@ -658,6 +656,13 @@ namespace MeldaTia
             ModubsWriteStart = 514;
             ModubsWriteLength = 4;
         }
+
+        // Data_Config.xml names the logged columns; Filter_Config.xml holds three cells a filter
+        // (name, unit, value) for six filters.
+        private string[] Data_Name = new string[4];
+        private string[] Filter_Name = new string[18];
+        private string[] Stage1Filter = new string[2];
+        private string[] Stage2Filter = new string[3];
 
         private void GetName()
         {

@@ -488,6 +488,13 @@ namespace MeldaTia
         internal Button CloseApp = new Button();
         internal Rectangle RECT1 = new Rectangle();
         internal Image PBNWLogo = new Image();
+        /// <summary>
+        /// Used only by BUserProfile_Click and ScreenAdjust, which nothing wires.
+        /// </summary>
+        internal Label LPasswordChange = new Label();
+        internal Button UserModify = new Button();
+        internal GroupBox UserModifybox = new GroupBox();
+        internal Label NowScreenTime = new Label();
 
         /// <summary>
         /// Attaches every event handler of the window's controls. It only subscribes with +=, so it

@@ -10,7 +10,7 @@ namespace MeldaTia {
     /// <summary>
     /// Window1
     /// </summary>
-    public partial class Window1 : System.Windows.Window, System.Windows.Markup.IComponentConnector {
+    public partial class Window1 : System.Windows.Window {
         private void UpdateOrInsertProperties()
         {
             string SensorSerialNumber = CleanseData(TBSensorSerial.Text);
@@ -84,8 +84,8 @@ namespace MeldaTia {
                                     updateCommand.Parameters.AddWithValue("TransducerSerialNumber", TransducerSerialNumber);
                                     updateCommand.Parameters.AddWithValue("MeterSpan", MeterSpan);
                                     updateCommand.Parameters.AddWithValue("MeterSize", MeterSize);
-                                    updateCommand.Parameters.AddWithValue("SensorFactor", TransducerFactor);
-                                    updateCommand.Parameters.AddWithValue("TransducerFactor", SensorFactor);
+                                    updateCommand.Parameters.AddWithValue("SensorFactor", SensorFactor);
+                                    updateCommand.Parameters.AddWithValue("TransducerFactor", TransducerFactor);
                                     updateCommand.Parameters.AddWithValue("UserFactor", UserFactor);
                                     updateCommand.Parameters.AddWithValue("SensorZero", SensorZero);
                                     updateCommand.Parameters.AddWithValue("Zero_Cutoff", zero_cutOff);
@@ -141,8 +141,8 @@ namespace MeldaTia {
                                 insertCommand.Parameters.AddWithValue("TransducerSerialNumber", TransducerSerialNumber);
                                 insertCommand.Parameters.AddWithValue("MeterSpan", MeterSpan);
                                 insertCommand.Parameters.AddWithValue("MeterSize", MeterSize);
-                                insertCommand.Parameters.AddWithValue("SensorFactor", TransducerFactor);
-                                insertCommand.Parameters.AddWithValue("TransducerFactor", SensorFactor);
+                                insertCommand.Parameters.AddWithValue("SensorFactor", SensorFactor);
+                                insertCommand.Parameters.AddWithValue("TransducerFactor", TransducerFactor);
                                 insertCommand.Parameters.AddWithValue("UserFactor", UserFactor);
                                 insertCommand.Parameters.AddWithValue("SensorZero", SensorZero);
                                 insertCommand.Parameters.AddWithValue("Zero_Cutoff", zero_cutOff);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,16 +11,11 @@ using System.Security.AccessControl;
 using System.Drawing.Printing;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
-using System.Deployment.Application;
 using Microsoft.Research.DynamicDataDisplay;
+using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Microsoft.Research.DynamicDataDisplay.Common;
-using MeldaTia.Dataloggerch1;
-using MeldaTia.FlowmeterData;
 using Npgsql;
-using Microsoft.EntityFrameworkCore;
-using MeldaTia.Database;
 
 namespace MeldaTia
 {
@@ -32,20 +28,37 @@ namespace MeldaTia
         private CompositeDataSource compositeDataSourceFF;
         IPointDataSource ds;
         LineAndMarker<ElementMarkerPointsGraph> chartOrign;
+        // The data log and the chart series. The X list vardatetime is shared by the three
+        // composite sources, so each Y list grows in step with it.
+        private ObservableCollection<DisplayData> DataList = new ObservableCollection<DisplayData>();
+        private List<DateTime> vardatetime = new List<DateTime>();
+        private List<float> DisplayData = new List<float>();
+        private List<float> DisplayOriginData = new List<float>();
+        private List<float> DisplayFilterData = new List<float>();
+        private List<DateTime> DisplayOriginX = new List<DateTime>();
+        private EnumerableDataSource<DateTime> datesDataSource;
+        private EnumerableDataSource<DateTime> datesDataSourceFO;
+        private EnumerableDataSource<DateTime> datesDataSourceFF;
+        private EnumerableDataSource<float> DisplayDataSource;
+        private EnumerableDataSource<float> DisplayOriginDataSource;
+        private EnumerableDataSource<float> DisplayFilterDataSource;
+        private CompositeDataSource dataSource;
+        private LineGraph graphOrigin;
+        private LineGraph graphFilter;
+        private Header chartHeader = new Header();
+        private TextBlock headerContents = new TextBlock();
+        private HorizontalDateTimeAxis dateAxis => OriginX;
+        private Filter<float> GetFilterData = new Filter<float>();
+        private int DataloggingType;
+        private int RealTimeFileter;
         #endregion
         NpgsqlConnection conn;
         NpgsqlCommand cmd;
+        private string connstring = AlroLia.NetworkHelper.ConnectionString;
+        private string sql = null;
+        private int LoginCount = 0;
         #region Dynamic 函数
 
-        private void BDataLoggerNext_Click(object sender, RoutedEventArgs e)
-        {
-            TabControl1.SelectedItem = TabItemPropertyEditor;
-
-            plotter.Children.Remove(lineGraph);
-            plotter.Children.Remove(lineGraph1);
-
-            DataSelect();
-        }
 
         string DataFileName;
         DateTime StartTime;

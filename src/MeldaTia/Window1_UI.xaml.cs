@@ -118,34 +118,14 @@ namespace MeldaTia
             }
             
         }
-        private void BCommunicationSetup_Click(object sender, RoutedEventArgs e)
-        {
-            TabControl1.SelectedItem = TabItemCommunicationSetup;
-        }
 
-        private void BDataLogging_Click(object sender, RoutedEventArgs e)
-        {
-            TabControl1.SelectedItem = TabItemDataLogger;
-        }
 
         private void TBPasswordshow_TextChanged(object sender, TextChangedEventArgs e)
         {
             TBPassword.Password = TBPasswordshow.Text;
         }
 
-        private void BPasswordShower_Click(object sender, RoutedEventArgs e)
-        {
-            TBPasswordshow.Text = TBPassword.Password;
-            TBPassword.Visibility = Visibility.Hidden;
-            TBPasswordshow.Visibility = Visibility.Visible;
-        }
 
-        private void BHidePassword_Click(object sender, RoutedEventArgs e)
-        {
-            TBPassword.Password = TBPasswordshow.Text;
-            TBPassword.Visibility = Visibility.Visible;
-            TBPasswordshow.Visibility = Visibility.Hidden;
-        }
 
         private void LaunchToSite(object sender, RoutedEventArgs e)
         {
@@ -158,15 +138,7 @@ namespace MeldaTia
 
         #region  界面模块的切换
         //***********模块界面*********
-        private void BMeasurements_Click(object sender, RoutedEventArgs e)
-        {
-            TabControl1.SelectedItem = TabItemMeasurements;
-        }
 
-        private void BPropertyEditor_Click(object sender, RoutedEventArgs e)
-        {
-            TabControl1.SelectedItem = TabItemPropertyEditor;
-        }
 
         private void BFiltering_Click(object sender, RoutedEventArgs e)
         {
@@ -229,24 +201,7 @@ namespace MeldaTia
 
         }
 
-        private void CloseApp_Click(object sender, RoutedEventArgs e)
-        {
-            if (this.serialPort1.IsOpen)
-            {
-                MessageBoxResult result = MessageBox.Show("Are you sure to Exit?" ,"Question",MessageBoxButton.YesNo,MessageBoxImage.Question);
-                if (result == MessageBoxResult.Yes)
-                {
-                    Application.Current.Shutdown();
-                }
-            }
-            else
-                Application.Current.Shutdown();
-        }
 
-        private void MinimizeApp_Click(object sender, RoutedEventArgs e)
-        {
-            this.WindowState = WindowState.Minimized;
-        }
 
 
         #endregion
