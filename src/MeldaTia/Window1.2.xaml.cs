@@ -130,12 +130,10 @@ namespace MeldaTia
         private void DrawOriginData()
         {
             DisplayFilterData.Clear();
-            for (GetFilterData.FilterPosition = 0; GetFilterData.FilterPosition < DisplayOriginData.Count; GetFilterData.FilterPosition++)
+            GetFilterData.FilterPosition = 0;
+            foreach (float value in DisplayOriginData)
             {
-                GetFilterData.OriginData[GetFilterData.FilterPosition] = DisplayOriginData[GetFilterData.FilterPosition];
-                GetFilterData.NoFilter();
-                GetFilterData.FirstOrder();
-                DisplayFilterData.Add(GetFilterData.FilterData[GetFilterData.FilterPosition]);
+                DisplayFilterData.Add(FilterNext(value));
             }
             DisplayFilterDataSource.RaiseDataChanged();
         }

@@ -13,6 +13,7 @@ namespace MeldaTia
         public Window1()
         {
             InitializeComponent();
+            PollTimer.Tick += PollTimer_Tick;
         }
 
         /// <summary>
@@ -136,6 +137,11 @@ namespace MeldaTia
                 ComParity.Items.Add(parity);
             }
             ComParity.SelectedIndex = 0;
+            // The meter's slave id, its main block (start and register count) and the poll interval.
+            TBSlaveID.Text = "1";
+            TBStartAdd.Text = "0";
+            TBRegQty.Text = "56";
+            TBSampleRate.Text = "1000";
 
             // Each combo box whose index the code reads or writes holds one item per index.
             AddItems(CBFlowRateUnits, GARROVEX.LOW_UNIT_Type);
@@ -185,7 +191,8 @@ namespace MeldaTia
         }
 
         /// <summary>
-        /// Opens serialPort1 with the chosen port, baud and parity, as NL3Window's OpenPort does.
+        /// Opens serialPort1 with the chosen port, baud and parity, as NL3Window's OpenPort does,
+        /// and starts polling.
         /// </summary>
         private void StartBtn_Click(object sender, RoutedEventArgs e)
         {
@@ -210,6 +217,7 @@ namespace MeldaTia
 
                 TBMeterConStatus.Foreground = Brushes.GreenYellow;
                 TBMeterConStatus.Text = "Communication Port is Opened!";
+                StartPoll();
             }
             catch (Exception ex)
             {
@@ -226,10 +234,12 @@ namespace MeldaTia
         }
 
         /// <summary>
-        /// Closes serialPort1, as NL3Window's ClosePort does.
+        /// Stops polling and closes serialPort1, as NL3Window's ClosePort does.
         /// </summary>
         private void StopPoll()
         {
+            PollTimer.Stop();
+            QuequeFlag = 0;
             serialPort1.Close();
             TBMeterConStatus.Foreground = new SolidColorBrush(Color.FromArgb(255, 159, 211, 222));
             TBMeterConStatus.Text = "Press Start to Open the Port.";

@@ -3,8 +3,8 @@ using Xunit;
 namespace MeldaTia.Tests
 {
     /// <summary>
-    /// The first-order filter as Window1.DrawOriginData runs GetFilterData: each value fed in
-    /// order at FilterPosition, passed through NoFilter and then FirstOrder.
+    /// The first-order filter as Window1.FilterNext runs GetFilterData: each value fed in order
+    /// at FilterPosition, passed through NoFilter and then FirstOrder.
     /// </summary>
     public class FilterTests
     {
