@@ -55,6 +55,8 @@ namespace MeldaTia
             try
             {
                 byte slaveId = Convert.ToByte(TBSlaveID.Text);
+                // Bytes of a reply that came too late would shift this one.
+                serialPort1.DiscardInBuffer();
                 if (ModbusWriteFlag != 0)
                 {
                     // Register k of the write is WriteValues[2k] << 8 | WriteValues[2k + 1]. The
