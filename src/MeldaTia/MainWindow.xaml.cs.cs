@@ -183,14 +183,14 @@ namespace MeldaTia
 
                     Cursor = System.Windows.Input.Cursors.Arrow;
 
-                    // Release the Excel COM objects
-                    Marshal.ReleaseComObject(worksheet);
+                    // Release the Excel COM objects (the stand-in of stubs/ holds none)
+                    if (Marshal.IsComObject(worksheet)) Marshal.ReleaseComObject(worksheet);
                     // References are released from child to parent: worksheet, workbook,
                     // workbooks, then the application. Each local holds its own runtime callable
                     // wrapper.
-                    Marshal.ReleaseComObject(workbook);
-                    Marshal.ReleaseComObject(workbooks);
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
+                    if (Marshal.IsComObject(workbooks)) Marshal.ReleaseComObject(workbooks);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
 
                     worksheet = null;
                     workbook = null;
@@ -332,11 +332,11 @@ namespace MeldaTia
                 // Reset the cursor to the default arrow
                 Cursor = System.Windows.Input.Cursors.Arrow;
 
-                // Release the Excel COM objects
-                Marshal.ReleaseComObject(worksheet);
-                Marshal.ReleaseComObject(workbook);
-                Marshal.ReleaseComObject(workbooks);
-                Marshal.ReleaseComObject(excelApp);
+                // Release the Excel COM objects (the stand-in of stubs/ holds none)
+                if (Marshal.IsComObject(worksheet)) Marshal.ReleaseComObject(worksheet);
+                if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
+                if (Marshal.IsComObject(workbooks)) Marshal.ReleaseComObject(workbooks);
+                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
 
                 worksheet = null;
                 workbook = null;
