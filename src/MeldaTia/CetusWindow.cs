@@ -88,66 +88,19 @@ namespace MeldaTia
             TitleBarCetus.MouseLeftButtonDown += (sender, e) => DragMove();
             MinimizeApp.Click += (sender, e) => WindowState = WindowState.Minimized;
             CloseApp.Click += CloseApp_Click;
-            COMPort.DropDownOpened += (sender, e) => GetSerialPorts();
+            COMPort.DropDownOpened += (sender, e) => Window1.FillPorts(COMPort);
             StartBtn.Click += (sender, e) => OpenPort();
             EndBtn.Click += (sender, e) => ClosePort();
             port.DataReceived += Port_DataReceived;
 
-            GetSerialPorts();
-            foreach (string baud in new[] { "2400", "4800", "9600" })
-            {
-                ComBaud.Items.Add(baud);
-            }
-            ComBaud.SelectedIndex = 2;
-            foreach (string parity in new[] { "None", "Odd", "Even" })
-            {
-                ComParity.Items.Add(parity);
-            }
-            ComParity.SelectedIndex = 0;
-        }
-
-        private void GetSerialPorts()
-        {
-            COMPort.Items.Clear();
-            foreach (string name in SerialPort.GetPortNames())
-            {
-                COMPort.Items.Add(name);
-            }
-            if (COMPort.Items.Count != 0)
-            {
-                COMPort.SelectedIndex = 0;
-            }
+            Window1.FillPorts(COMPort);
+            Window1.FillBaudAndParity(ComBaud, ComParity);
         }
 
         private void OpenPort()
         {
-            if (COMPort.Items.Count == 0)
-            {
-                MessageBox.Show("No Communication Ports In Master", "Communication Setup Error", MessageBoxButton.OK, MessageBoxImage.Error);
-                return;
-            }
-            try
-            {
-                if (port.IsOpen)
-                {
-                    port.Close();
-                }
-                port.PortName = COMPort.SelectedItem.ToString();
-                port.Parity = (Parity)ComParity.SelectedIndex;
-                port.BaudRate = Convert.ToInt32(ComBaud.SelectedItem.ToString());
-                port.DataBits = 8;
-                port.StopBits = StopBits.One;
-                received.Clear();
-                port.Open();
-                TBMeterConStatus.Foreground = Brushes.Green;
-                TBMeterConStatus.Text = "Communication Port is Opened!";
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Error opening port: " + ex.Message, "Communication Setup Error", MessageBoxButton.OK, MessageBoxImage.Error);
-                TBMeterConStatus.Foreground = Brushes.Red;
-                TBMeterConStatus.Text = "Communication Port Opening Failed!";
-            }
+            received.Clear();
+            Window1.OpenPort(port, COMPort, ComBaud, ComParity, TBMeterConStatus, () => { });
         }
 
         private void ClosePort()

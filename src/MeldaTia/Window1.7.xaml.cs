@@ -127,16 +127,7 @@ namespace MeldaTia
             conn = new NpgsqlConnection(connstring);
 
             GetSerialPorts();
-            foreach (string baud in new[] { "2400", "4800", "9600" })
-            {
-                ComBaud.Items.Add(baud);
-            }
-            ComBaud.SelectedIndex = 2;
-            foreach (string parity in new[] { "None", "Odd", "Even" })
-            {
-                ComParity.Items.Add(parity);
-            }
-            ComParity.SelectedIndex = 0;
+            FillBaudAndParity(ComBaud, ComParity);
             // The meter's slave id, its main block (start and register count) and the poll interval.
             TBSlaveID.Text = "1";
             TBStartAdd.Text = "0";
@@ -174,15 +165,7 @@ namespace MeldaTia
 
         private void GetSerialPorts()
         {
-            COMPort.Items.Clear();
-            foreach (string port in SerialPort.GetPortNames())
-            {
-                COMPort.Items.Add(port);
-            }
-            if (COMPort.Items.Count != 0)
-            {
-                COMPort.SelectedIndex = 0;
-            }
+            FillPorts(COMPort);
         }
 
         private void COMPort_DropDownOpened(object sender, EventArgs e)
@@ -191,12 +174,47 @@ namespace MeldaTia
         }
 
         /// <summary>
-        /// Opens serialPort1 with the chosen port, baud and parity, as NL3Window's OpenPort does,
-        /// and starts polling.
+        /// Opens serialPort1 with the chosen port, baud and parity, and starts polling.
         /// </summary>
         private void StartBtn_Click(object sender, RoutedEventArgs e)
         {
-            if (COMPort.Items.Count == 0)
+            OpenPort(serialPort1, COMPort, ComBaud, ComParity, TBMeterConStatus, StartPoll);
+        }
+
+        /// <summary>
+        /// The port list, shared with CetusWindow: the first port is chosen.
+        /// </summary>
+        internal static void FillPorts(ComboBox ports)
+        {
+            ports.Items.Clear();
+            foreach (string port in SerialPort.GetPortNames())
+            {
+                ports.Items.Add(port);
+            }
+            if (ports.Items.Count != 0)
+            {
+                ports.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// The baud and parity lists of NL3Window, shared with CetusWindow: 9600 and no parity.
+        /// </summary>
+        internal static void FillBaudAndParity(ComboBox baud, ComboBox parity)
+        {
+            AddItems(baud, "2400", "4800", "9600");
+            baud.SelectedIndex = 2;
+            AddItems(parity, "None", "Odd", "Even");
+            parity.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Opens a port with the chosen settings, as NL3Window's OpenPort does, then runs opened.
+        /// A failure is shown in a message and in the status text. Shared with CetusWindow.
+        /// </summary>
+        internal static void OpenPort(SerialPort port, ComboBox ports, ComboBox baud, ComboBox parity, TextBlock status, Action opened)
+        {
+            if (ports.Items.Count == 0)
             {
                 MessageBox.Show("No Communication Ports In Master", "Communication Setup Error",
                     MessageBoxButton.OK, MessageBoxImage.Error);
@@ -204,27 +222,27 @@ namespace MeldaTia
             }
             try
             {
-                if (serialPort1.IsOpen)
+                if (port.IsOpen)
                 {
-                    serialPort1.Close();
+                    port.Close();
                 }
-                serialPort1.PortName = COMPort.SelectedItem.ToString();
-                serialPort1.Parity = (Parity)ComParity.SelectedIndex;
-                serialPort1.BaudRate = Convert.ToInt32(ComBaud.SelectedItem.ToString());
-                serialPort1.DataBits = 8;
-                serialPort1.StopBits = StopBits.One;
-                serialPort1.Open();
+                port.PortName = ports.SelectedItem.ToString();
+                port.Parity = (Parity)parity.SelectedIndex;
+                port.BaudRate = Convert.ToInt32(baud.SelectedItem.ToString());
+                port.DataBits = 8;
+                port.StopBits = StopBits.One;
+                port.Open();
 
-                TBMeterConStatus.Foreground = Brushes.GreenYellow;
-                TBMeterConStatus.Text = "Communication Port is Opened!";
-                StartPoll();
+                status.Foreground = Brushes.GreenYellow;
+                status.Text = "Communication Port is Opened!";
+                opened();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Error opening port: " + ex.Message, "Communication Setup Error",
                     MessageBoxButton.OK, MessageBoxImage.Error);
-                TBMeterConStatus.Foreground = Brushes.Red;
-                TBMeterConStatus.Text = "Communication Port Opening Failed!";
+                status.Foreground = Brushes.Red;
+                status.Text = "Communication Port Opening Failed!";
             }
         }
 
