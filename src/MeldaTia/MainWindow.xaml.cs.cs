@@ -107,7 +107,7 @@ namespace MeldaTia
                     worksheet.Cells[20, 2] = GARROVEX.FlowPrameter.transK.ToString();
                     worksheet.Cells[21, 2] = GARROVEX.FlowPrameter.runPauseTim.ToString();
                     worksheet.Cells[22, 2] = GARROVEX.FlowPrameter.total_PQ.ToString();
-                    worksheet.Cells[23, 2] = GARROVEX.Flow_Data.ReverseTotalFlow.ToString();
+                    worksheet.Cells[23, 2] = GARROVEX.Flow_Data.ReverseTotalFlowDot.ToString();
                     worksheet.Cells[24, 2] = GARROVEX.FlowPrameter.changeTh.ToString();
                     worksheet.Cells[25, 2] = GARROVEX.FlowPrameter.pulseType.ToString();
                     worksheet.Cells[26, 2] = GARROVEX.FlowPrameter.ReverseEnable.ToString();

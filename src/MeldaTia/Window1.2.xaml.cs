@@ -641,6 +641,13 @@ namespace MeldaTia
                     TBReverseVolume.Text = tempData.ToString();
                     TBReverseFlowTotalizer.Text = tempData.ToString();
 
+                    // The meter's clock, as the last read of the logger-time block (0x200) gave it.
+                    PicDate.Text = GARROVEX.Flow_Datalog_Settime.Year + "-" + GARROVEX.Flow_Datalog_Settime.Month.ToString("00") +
+                        "-" + GARROVEX.Flow_Datalog_Settime.Day.ToString("00");
+                    PicTime.Text = GARROVEX.Flow_Datalog_Settime.Hour.ToString("00") + ":" +
+                        GARROVEX.Flow_Datalog_Settime.Minute.ToString("00") + ":" + GARROVEX.Flow_Datalog_Settime.Sencond.ToString("00");
+                    TBMeterTime.Text = TBCurrentTime.Text = PicDate.Text + " " + PicTime.Text;
+
 
                     // Unit codes index straight into the name tables. An out-of-range code throws,
                     // and every field after this one keeps its old value.

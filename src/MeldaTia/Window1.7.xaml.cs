@@ -278,6 +278,7 @@ namespace MeldaTia
             DisplayOriginData.Clear();
             DisplayFilterData.Clear();
             GetFilterData.FilterPosition = 0;
+            StartTime = default;
             datesDataSource.RaiseDataChanged();
             DisplayDataSource.RaiseDataChanged();
             DisplayOriginDataSource.RaiseDataChanged();

@@ -38,6 +38,7 @@ namespace MeldaTia
             QuequeSize = Queque.Length;
             QuequePosition = 0;
             QuequeFlag = 1;
+            StartTime = default;
 
             serialPort1.ReadTimeout = 1000;
             master = new ModbusRtuMaster(serialPort1.BaseStream);
@@ -100,7 +101,8 @@ namespace MeldaTia
         /// <summary>
         /// Adds one point to the data log after a read of the main block: velocity or flow rate by
         /// DataloggingType, through GetFilterData when real-time filtering is on. The chart series
-        /// grow in step and the header shows the value.
+        /// grow in step, the header shows the value, and the labels show the record's start, end
+        /// and duration.
         /// </summary>
         private void LogPoint()
         {
@@ -108,6 +110,16 @@ namespace MeldaTia
             float measurement = DataloggingType == 0 ? GARROVEX.Flow_Data.rate : GARROVEX.Flow_Data.flow;
             float filtered = RealTimeFileter == 1 ? FilterNext(measurement) : measurement;
             DateTime now = DateTime.Now;
+            // StartTime is cleared by Start and by Reset Record: the next point starts the record.
+            if (StartTime == default)
+            {
+                StartTime = now;
+            }
+            NowTime = now;
+            Period = NowTime - StartTime;
+            LTStartTime.Content = StartTime.ToString("yyyy-MM-dd HH:mm:ss");
+            LTEndTime.Content = NowTime.ToString("yyyy-MM-dd HH:mm:ss");
+            LTDuration.Content = ((int)Period.TotalHours).ToString("00") + Period.ToString(@"\:mm\:ss");
 
             DataList.Add(new DisplayData { Number = CountPollCount, RealTime = now, Measurement = measurement, FilterData = filtered });
             vardatetime.Add(now);
