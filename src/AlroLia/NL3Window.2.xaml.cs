@@ -263,8 +263,29 @@ namespace AlroLia
         {
             GetRealTime();
         }
+        /// <summary>
+        /// Takes the gathered text up to its last '#' out of hexStringBuilder (the rest waits for
+        /// the next tick) and puts each real-time value it carries into the Real Time Data box of
+        /// the protocol in use. A value the text lacks leaves its box as it is.
+        /// </summary>
         private void GetRealTime()
         {
+            string gathered = hexStringBuilder.ToString();
+            int end = gathered.LastIndexOf('#') + 1;
+            hexStringBuilder.Remove(0, end);
+            string[] values = NL3ASCIIDecoder.NL3Decoder.RealTimeDecoder(gathered.Substring(0, end));
+            TextBlock[] boxes = ProtocolMode == "75"
+                ? new[] { TBAD01, TBAD02, TBAD03, TBAD04, TBReadPIN1, TBReadPIN2, TBReadDIN1, TBReadDIN2 }
+                : ProtocolMode == "73"
+                ? new[] { TB73AD1, TB73AD2, TB73AD3, TB73AD4, TB73ReadPIN1, TB73ReadPIN2, TB73ReadDIN1, TB73ReadDIN2 }
+                : new TextBlock[0];
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                if (values[i] != string.Empty)
+                {
+                    boxes[i].Text = values[i];
+                }
+            }
         }
         #endregion
 

@@ -92,7 +92,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#INP1:" + CBP03Send + "#";
+            string TBSend4 = "JXSMDZ#INP3:" + CBP03Send + "#";
             NL3Communication(TBSend4);
         }
 
@@ -1222,7 +1222,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#INP1:" + CB73P03ChannelSend + "#";
+            string TBSend4 = "JXSMDZ#INP3:" + CB73P03ChannelSend + "#";
             NL3Communication(TBSend4);
 
         }

@@ -10,7 +10,8 @@ namespace AlroLia
     public partial class NL3Window : Window
     {
         /// <summary>
-        /// The logger's reply as DataReceivedHandler gathers it, read by NL3Communication.
+        /// The logger's reply as DataReceivedHandler gathers it, read by NL3Communication and
+        /// GetRealTime.
         /// </summary>
         private static StringBuilder hexStringBuilder = new StringBuilder();
 
@@ -38,13 +39,13 @@ namespace AlroLia
         /// <summary>
         /// Each combo box whose SelectedIndex a Save handler maps to a code holds one item per code,
         /// in index order, so a decoded code put into its Text selects the matching item. The date
-        /// and time boxes hold two-digit values.
+        /// and time boxes hold two-digit values, and the history record count boxes 01 to 99.
         /// </summary>
         private void InitialParameter()
         {
             AddCodes("0", 0, 1, CBDIN1, CBDIN2, CBDataRetentionPeriod, CBTCP_UDP, CBGPRSEnable, CBRemoteIP, CBRemotePort,
                 CBDataFormat, CBDataDuplication, CB13Hours, CB73DIN1, CB73DIN2, CB73DataRetentionPeriod, CB73TCP_UDP,
-                CB73GPRSEnable, CB73RemoteIP, CB73RemotePort);
+                CB73GPRSEnable, CB73RemoteIP, CB73RemotePort, CBConnectionMethod, CB73ConnectionMethod);
             AddCodes("0", 0, 2, CBAlarmEnable, CBPulseCountingMode, CB73AlarmEnable, CB73PulseCountingMode);
             AddCodes("0", 0, 4, CBNetworkType, CB73NetworkType);
             AddCodes("0", 0, 5, CBIP1Center);
@@ -52,6 +53,7 @@ namespace AlroLia
             AddCodes("00", 0, 6, CBAD01Line, CBAD02Line, CBAD03Line, CBAD04Line, CBP01Channel, CBP02Channel, CBP03Channel,
                 CB73AD01Line, CB73AD02Line, CB73AD03Line, CB73AD04Line, CB73P01Channel, CB73P02Channel, CB73P03Channel);
             AddCodes("00", 0, 99, CBYear, CB73Year, CBYearRead, CB73YearRead);
+            AddCodes("00", 1, 99, CBNoData, CB73NoData);
             AddCodes("00", 1, 12, CBMonth, CB73Month, CBMonthRead, CB73MonthRead);
             AddCodes("00", 1, 31, CBDay, CB73Day, CBDayRead, CB73DayRead);
             AddCodes("00", 0, 23, CBHour, CB73Hour, CBHourRead, CB73HourRead);

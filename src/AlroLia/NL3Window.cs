@@ -271,6 +271,16 @@ namespace AlroLia
 
                                 }
                                 break;
+                            case "AT:DISC?":
+                                {
+                                    // The list holds the devices of this reply only.
+                                    LBBluetoothList.Items.Clear();
+                                    foreach (string device in NL3ASCIIDecoder.NL3Decoder.BluetoothDecoder(hexString))
+                                    {
+                                        LBBluetoothList.Items.Add(device);
+                                    }
+                                }
+                                break;
                             default:
 
                                 {
@@ -472,6 +482,16 @@ namespace AlroLia
                                     // the shared query decoder supplies no voltage.
                                     TB73BatteryVoltage.Text = String.Empty;
 
+                                }
+                                break;
+                            case "AT:DISC?":
+                                {
+                                    // The list holds the devices of this reply only.
+                                    LBBluetoothList1.Items.Clear();
+                                    foreach (string device in NL3ASCIIDecoder.NL3Decoder.BluetoothDecoder(hexString))
+                                    {
+                                        LBBluetoothList1.Items.Add(device);
+                                    }
                                 }
                                 break;
                             default:

@@ -16,15 +16,18 @@ namespace NL3ASCIIDecoder
     ///   IH1 port number             IT1 heartbeat cycle          IR1 redraw cycle
     ///   IU1 TCP or UDP              IC1 GPRS enable              AD01-AD04 analog channel lines
     ///   AIN1, AIN2 length,lower,start                            AXS1, AXS2 coefficients
-    ///   DI1, DI2 digital inputs     INP1, INP2 pulse channels    ADBJ1 mode,limit1,limit2,upper,lower
+    ///   DI1, DI2 digital inputs     INP1-INP3 pulse channels     ADBJ1 mode,limit1,limit2,upper,lower
     ///   BJTMH alarm interval        MWAY pulse counting mode     PDL01, PDL02 pulse equivalents
     ///   LP1, LP2 pulse bases
     /// Values with no set command of their own:
     ///   CYC IP1 centre send cycle,data format,data duplication (set together by the 75' page)
-    ///   H13 13 hours                INP3 third pulse channel     STA five GPRS status flags, 0 or 1
+    ///   H13 13 hours                STA five GPRS status flags, 0 or 1
     ///   CSQ GSM strength            CON connection method        BAT battery voltage
     ///   IMEI, IMSI, CCID modem identities                        SIP1, SIH1 remote IP and port
-    /// A reply that reports a refusal carries ERROR.
+    ///   Real-time data: RAD1-RAD4 analog channels, RPIN1, RPIN2 pulse totals, RDIN1, RDIN2
+    ///   switch states
+    /// A reply that reports a refusal carries ERROR. The AT:DISC? reply is not in this form: it
+    /// gives one Bluetooth device a line and ends with OK.
     /// </summary>
     public static class NL3Decoder
     {
@@ -145,6 +148,27 @@ namespace NL3ASCIIDecoder
         {
             var f = Fields(reply);
             return (Get(f, "ST"), DateAndTime(f));
+        }
+
+        /// <summary>Real-time values of both protocols: RAD1-RAD4, RPIN1, RPIN2, RDIN1, RDIN2.</summary>
+        public static string[] RealTimeDecoder(string reply)
+        {
+            var f = Fields(reply);
+            return new[] { Get(f, "RAD1"), Get(f, "RAD2"), Get(f, "RAD3"), Get(f, "RAD4"),
+                Get(f, "RPIN1"), Get(f, "RPIN2"), Get(f, "RDIN1"), Get(f, "RDIN2") };
+        }
+
+        /// <summary>AT:DISC? of both protocols: each non-empty line other than OK is one device.</summary>
+        public static List<string> BluetoothDecoder(string reply)
+        {
+            var devices = new List<string>();
+            foreach (string line in reply.Split('\r', '\n'))
+            {
+                string device = line.Trim();
+                if (device != string.Empty && device != "OK")
+                    devices.Add(device);
+            }
+            return devices;
         }
 
         /// <summary>TM shown as YY-MM-DD hh:mm:ss, or as it came when it is not twelve digits.</summary>

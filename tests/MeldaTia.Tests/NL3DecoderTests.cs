@@ -81,6 +81,22 @@ namespace MeldaTia.Tests
         }
 
         [Fact]
+        public void RealTimeGivesTheAnalogPulseAndSwitchValues()
+        {
+            var d = NL3Decoder.RealTimeDecoder("#RAD1:4.01#RAD2:12.50#RAD3:0.00#RAD4:19.99#RPIN1:1024#RPIN2:77#RDIN1:1#RDIN2:0#");
+
+            Assert.Equal(new[] { "4.01", "12.50", "0.00", "19.99", "1024", "77", "1", "0" }, d);
+        }
+
+        [Fact]
+        public void BluetoothGivesOneDeviceALineWithoutTheOk()
+        {
+            var devices = NL3Decoder.BluetoothDecoder("NL3-0042 98:D3:31:F5:12:0A\r\nMETER-7 00:1A:7D:DA:71:13\r\n\r\nOK\r\n");
+
+            Assert.Equal(new[] { "NL3-0042 98:D3:31:F5:12:0A", "METER-7 00:1A:7D:DA:71:13" }, devices);
+        }
+
+        [Fact]
         public void StatusIsFalseOnlyForARefusal()
         {
             Assert.True(NL3Decoder.StatusDecoder("#SA:1#OK#"));
@@ -95,6 +111,7 @@ namespace MeldaTia.Tests
             Assert.Equal("2", d.Item3);
             Assert.Equal(("", "", ""), (d.Item7, d.Item14, d.Item20));
             Assert.Equal(("", ""), NL3Decoder.QueryDecoder("#BAT:3.6#"));
+            Assert.Equal(new[] { "", "", "", "", "", "", "", "" }, NL3Decoder.RealTimeDecoder("#ST:12345678901234567890#SA:1#"));
         }
     }
 }
