@@ -270,9 +270,14 @@ namespace AlroLia
         /// </summary>
         private void GetRealTime()
         {
-            string gathered = hexStringBuilder.ToString();
-            int end = gathered.LastIndexOf('#') + 1;
-            hexStringBuilder.Remove(0, end);
+            string gathered;
+            int end;
+            lock (hexStringBuilder)
+            {
+                gathered = hexStringBuilder.ToString();
+                end = gathered.LastIndexOf('#') + 1;
+                hexStringBuilder.Remove(0, end);
+            }
             string[] values = NL3ASCIIDecoder.NL3Decoder.RealTimeDecoder(gathered.Substring(0, end));
             TextBlock[] boxes = ProtocolMode == "75"
                 ? new[] { TBAD01, TBAD02, TBAD03, TBAD04, TBReadPIN1, TBReadPIN2, TBReadDIN1, TBReadDIN2 }
@@ -299,15 +304,15 @@ namespace AlroLia
             // The sender is the SerialPort this handler was attached to. Attaching it to any other
             // source makes this cast throw InvalidCastException.
             SerialPort rbPort = (SerialPort)sendersource;
-            // SerialPort raises DataReceived on a secondary thread, not the UI thread. Anything
-            // that reads hexStringBuilder on the UI thread therefore sees it from a different
-            // thread. One event can carry several bytes, and a message can be split across events.
+            // SerialPort raises DataReceived on a secondary thread, not the UI thread, so every
+            // use of hexStringBuilder takes its lock. One event can carry several bytes, and a
+            // message can be split across events.
             // ReadExisting can also return an empty string when the buffer was already drained.
             string hexString = rbPort.ReadExisting();
             // Text is appended in arrival order and never cleared here, so whatever consumes
             // hexStringBuilder must find message boundaries itself and remove what it has
             // processed.
-            hexStringBuilder.Append(hexString);
+            lock (hexStringBuilder) hexStringBuilder.Append(hexString);
         }
     }
 }

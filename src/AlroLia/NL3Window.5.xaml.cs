@@ -1070,6 +1070,7 @@ namespace AlroLia
                 RectUserProfile1, RectCommunicationSetup1, RectBasiarameters1, RectGPRSParameters1,
                 BRealTimeData, RectGPRSCollector1, RectRealTimeData1);
             AddTo(root, SelectGrid, PBNWLogo);
+            BUserProfile.Click += BUserModeEdit_Click;
             BCommunicationSetup.Click += BCommunicationSetup_Click;
             BBasicParameters.Click += BBasicParameters_Click;
             BGPRSParameters.Click += BGPRSParameters_Click;

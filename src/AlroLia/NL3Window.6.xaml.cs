@@ -10,8 +10,8 @@ namespace AlroLia
     public partial class NL3Window : Window
     {
         /// <summary>
-        /// The logger's reply as DataReceivedHandler gathers it, read by NL3Communication and
-        /// GetRealTime.
+        /// The logger's reply as DataReceivedHandler gathers it on the port's thread, read by
+        /// NL3Communication and GetRealTime on the UI thread. Each use takes its lock.
         /// </summary>
         private static StringBuilder hexStringBuilder = new StringBuilder();
 

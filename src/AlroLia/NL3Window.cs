@@ -26,7 +26,7 @@ namespace AlroLia
                 // The buffer is cleared before the write so that bytes from an earlier reply do
                 // not mix into this one. Moving this after the write could drop the start of a
                 // fast reply.
-                hexStringBuilder.Clear();
+                lock (hexStringBuilder) hexStringBuilder.Clear();
 
                 TBSend1.Text = "";
                 TBSend1.Text = Message;
@@ -59,7 +59,8 @@ namespace AlroLia
                     System.Threading.Thread.Sleep(2500);
                 }
 
-                string hexString = hexStringBuilder.ToString();
+                string hexString;
+                lock (hexStringBuilder) hexString = hexStringBuilder.ToString();
 
 
                 // An empty buffer after the wait counts as no reply and goes to the warning branch

@@ -23,13 +23,7 @@ namespace AlroLia
 
         private DispatcherTimer TNL3 = new DispatcherTimer();
 
-        private string connstring = string.Format
-            ("Server={0};Port={1};User Id={2};Password={3};Database={4};",
-            NetworkHelper.ServerHost,
-            "5432",
-            "postgres",
-            "YOUR_DB_PASSWORD",
-            "iot_db_development");
+        private string connstring = NetworkHelper.ConnectionString;
 
         private string sql = null;
         /// <summary>
@@ -449,8 +443,8 @@ namespace AlroLia
 
                     //Set BaudRate
                     port.BaudRate = Convert.ToInt32(ComBaud.SelectedItem.ToString());
-                    port.DataBits = 8;
-                    port.StopBits = StopBits.One;
+                    port.DataBits = Convert.ToInt32(TBDataBits.Text);
+                    port.StopBits = (StopBits)Enum.Parse(typeof(StopBits), CBStopBits.SelectedItem.ToString());
 
                     if (port.IsOpen)
                     {

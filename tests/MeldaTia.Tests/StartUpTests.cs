@@ -18,8 +18,10 @@ namespace MeldaTia.Tests
     {
         public StartUpTests()
         {
-            if (Environment.GetEnvironmentVariable("IOT_DB_HOST") == null)
-                Environment.SetEnvironmentVariable("IOT_DB_HOST", "127.0.0.1");
+            // The server db/setup.sh starts, unless the settings name another.
+            foreach (var (name, value) in new[] { ("IOT_DB_HOST", "127.0.0.1"), ("IOT_DB_USER", "postgres"), ("IOT_DB_PASSWORD", "YOUR_DB_PASSWORD") })
+                if (Environment.GetEnvironmentVariable(name) == null)
+                    Environment.SetEnvironmentVariable(name, value);
             string folder = Path.Combine(Path.GetTempPath(), "meldatia-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
@@ -70,6 +72,22 @@ namespace MeldaTia.Tests
             new UserSyncService().SyncUsers();
             Assert.Equal(1, LocalCount("WHERE username = 'startup_admin'"));
             Assert.Equal(1, LocalCount("WHERE username = 'startup_admin' AND password = 'new-pass'"));
+        }
+
+        [Fact]
+        public void TheServerAccountComesFromTheSettings()
+        {
+            string password = Environment.GetEnvironmentVariable("IOT_DB_PASSWORD");
+            Environment.SetEnvironmentVariable("IOT_DB_PASSWORD", "not-the-password");
+            try
+            {
+                LocalDatabaseHelper.InitializeDatabase();
+                Assert.ThrowsAny<NpgsqlException>(() => new UserSyncService().SyncUsers());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("IOT_DB_PASSWORD", password);
+            }
         }
 
         [Fact]
