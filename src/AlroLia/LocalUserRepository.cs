@@ -7,7 +7,7 @@ namespace AlroLia
 {
     public class LocalUserRepository
     {
-        private const string ConnectionString = "Data Source=local_users.db";
+        private static string ConnectionString => $"Data Source={LocalDatabaseHelper.DatabaseFile}";
 
         public int AuthenticateUser(string username, string password)
         {

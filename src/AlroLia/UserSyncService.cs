@@ -9,7 +9,7 @@ namespace AlroLia
     /// </summary>
     public class UserSyncService
     {
-        private const string LocalConnectionString = "Data Source=local_users.db";
+        private static string LocalConnectionString => $"Data Source={LocalDatabaseHelper.DatabaseFile}";
 
         /// <summary>
         /// Writes every row of the server's tbl_users into the local tbl_users. A local row with

@@ -34,13 +34,13 @@ namespace MeldaTia
         private bool CheckIfDatabaseIsSynced()
         {
             // Check if a flag file exists to indicate the database has been both created and synced
-            return File.Exists("db_synced.flag");
+            return File.Exists(Path.Combine(LocalDatabaseHelper.DataFolder, "db_synced.flag"));
         }
 
         private void MarkDatabaseAsSynced()
         {
             // Create a flag file to indicate successful database creation and sync
-            File.Create("db_synced.flag").Dispose();
+            File.Create(Path.Combine(LocalDatabaseHelper.DataFolder, "db_synced.flag")).Dispose();
         }
     }
 }

@@ -267,16 +267,14 @@ namespace MeldaTia
         public (string second, string minute, string hour, string date, string month, string year) TimeDate(string CetusTimeDate)
         {
             // The parts are returned as raw text and never parsed. Year is characters 0–1, month
-            // 2–3, date 4–5, hour 6–7 and minute 8–9. The field needs at least 14 characters.
+            // 2–3, date 4–5, hour 6–7, minute 8–9 and second 10–11. The field's seventh byte,
+            // characters 12–13, is not read.
             string second = "";
             string minute = "";
             string hour = "";
             string date = "";
             string month = "";
             string year = "";
-
-            second += CetusTimeDate[12].ToString();
-            second += CetusTimeDate[13].ToString();
 
             second += CetusTimeDate[10].ToString();
             second += CetusTimeDate[11].ToString();

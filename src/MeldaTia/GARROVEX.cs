@@ -30,7 +30,7 @@ namespace MeldaTia
                 Flow_Data.totalFlowDot = GetFloatData(10, values) + (float)Flow_Data.totalFlow;
                 temp1 = GetIntData(16, values); ;
                 FlowPrameter.Totalizerunit = GetIntData(14, values);
-                Flow_Data.ReverseTotalFlowDot = GetFloatData(20, values)/1000;
+                Flow_Data.ReverseTotalFlowDot = GetFloatData(20, values) + (float)temp1;
                 Flow_Data.netFlowDot = Flow_Data.totalFlowDot - Flow_Data.ReverseTotalFlowDot;
                 Flow_Unit.flow = values[5];
                 Flow_Unit.totalFlow = values[15];

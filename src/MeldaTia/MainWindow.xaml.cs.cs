@@ -89,7 +89,7 @@ namespace MeldaTia
                     worksheet.Cells[2, 2] = GARROVEX.Flow_Unit.flow.ToString();
                     worksheet.Cells[3, 2] = GARROVEX.FlowPrameter.Address.ToString();
                     worksheet.Cells[4, 2] = GARROVEX.FlowPrameter.outPulseD1.ToString();
-                    worksheet.Cells[5, 2] = GARROVEX.FlowPrameter.outPulseD1.ToString();
+                    worksheet.Cells[5, 2] = GARROVEX.FlowPrameter.KFactor.ToString();
                     worksheet.Cells[6, 2] = GARROVEX.FlowPrameter.Span.ToString();
                     worksheet.Cells[7, 2] = GARROVEX.FlowPrameter.MeterSize.ToString();
                     worksheet.Cells[8, 2] = GARROVEX.FlowPrameter.outFreqT.ToString();

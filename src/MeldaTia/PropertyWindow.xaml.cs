@@ -46,10 +46,10 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBMeterSpan;
-            // An empty box or non-numeric text makes Convert.ToSingle throw here, before
+            // An empty box or non-numeric text does not parse, and the handler returns before
             // WriteValues or any flag is touched. Nothing is queued and the setting stays in set
             // mode. The decimal separator follows the current culture.
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             // BitConverter returns the float in the machine's byte order, which is little-endian
             // wherever .NET Framework runs. The four lines below reverse it so the most
             // significant byte goes first. For 1.0f, the bytes 00 00 80 3F become 3F 80 00 00 in
@@ -103,7 +103,7 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBMeterSize;
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
 
@@ -148,7 +148,7 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBSensorFactor;
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
 
@@ -194,7 +194,7 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBTransducerFactor;
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -239,7 +239,7 @@ namespace MeldaTia
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBUserFactor;
 
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -281,7 +281,7 @@ namespace MeldaTia
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBSensorZero;
 
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -324,7 +324,7 @@ namespace MeldaTia
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBZeroCut_off;
 
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -367,8 +367,8 @@ namespace MeldaTia
             TextBox textbox = TBDampling;
 
             // Damping is one 16-bit register, so the value must fit a short. Text outside -32768
-            // to 32767, or non-numeric text, makes Convert.ToInt16 throw and nothing is queued.
-            short floatValue = Convert.ToInt16(textbox.Text);
+            // to 32767, or non-numeric text, does not parse and nothing is queued.
+            if (!short.TryParse(textbox.Text, out short floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // The two bytes are swapped to send the high byte first, so 10 goes out as 00 0A.
             WriteValues[0] = floatBytes[1]; // Last byte first
@@ -452,7 +452,7 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBEPDThreshold;
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -602,9 +602,8 @@ namespace MeldaTia
         private void BMeasureIntervalSet_Click(object sender, RoutedEventArgs e)
         {
             TextBox textbox = TBMeasureInterval;
-            // As with damping, the value must fit a short or Convert.ToInt16 throws before
-            // anything is queued.
-            short floatValue = Convert.ToInt16(textbox.Text);
+            // As with damping, the value must fit a short or nothing is queued.
+            if (!short.TryParse(textbox.Text, out short floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             WriteValues[0] = floatBytes[1]; // Last byte first
             WriteValues[1] = floatBytes[0]; // First byte last
@@ -823,7 +822,7 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBOutputPulseD1;
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -866,7 +865,7 @@ namespace MeldaTia
         {
             // Convert the float to a byte array to write to the modbus register
             TextBox textbox = TBFreqOPSpan;
-            float floatValue = Convert.ToSingle(textbox.Text);
+            if (!float.TryParse(textbox.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -908,10 +907,10 @@ namespace MeldaTia
         private void BPulseWidthSet_Click(object sender, RoutedEventArgs e)
         {
             TextBox textbox = TBPulseWidth;
-            // Convert.ToInt32 limits the value to the Int32 range even though it is held in a
-            // long. BitConverter.GetBytes(long) returns eight bytes, and only the low four are
+            // The value must fit the Int32 range even though it is held in a long. BitConverter.GetBytes(long) returns eight bytes, and only the low four are
             // sent, high byte first. So 1000 goes out as 00 00 03 E8.
-            long floatValue = Convert.ToInt32(textbox.Text);
+            if (!int.TryParse(textbox.Text, out int intValue)) return;
+            long floatValue = intValue;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             WriteValues[0] = floatBytes[3]; // Last byte first
             WriteValues[1] = floatBytes[2];

@@ -42,20 +42,20 @@ namespace MeldaTia
                 vardatetime.Add(dateTime);
                 DisplayOriginX.Add(dateTime);
 
-                // All three date sources wrap the same vardatetime list, so the velocity, origin
-                // and filter series share one set of X values.
+                // The velocity series runs on vardatetime. The origin and filter series run on
+                // DisplayOriginX, which also takes the timestamps of a loaded data file.
                 datesDataSource = new EnumerableDataSource<DateTime>(vardatetime);
                 datesDataSource.SetXMapping(x => dateAxis.ConvertToDouble(x));
 
-                datesDataSourceFO = new EnumerableDataSource<DateTime>(vardatetime);
+                datesDataSourceFO = new EnumerableDataSource<DateTime>(DisplayOriginX);
                 datesDataSourceFO.SetXMapping(x => dateAxis.ConvertToDouble(x));
 
 
-                datesDataSourceFF = new EnumerableDataSource<DateTime>(vardatetime);
+                datesDataSourceFF = new EnumerableDataSource<DateTime>(DisplayOriginX);
                 datesDataSourceFF.SetXMapping(x => dateAxis.ConvertToDouble(x));
 
                 // A composite source pairs X and Y by index, so each Y list has to grow in step
-                // with vardatetime. Here both hold one item.
+                // with its X list. Here both hold one item.
                 DisplayData.Add(0f);
                 DisplayDataSource = new EnumerableDataSource<float>(DisplayData);
 
@@ -301,7 +301,7 @@ namespace MeldaTia
             DataOpenFile.Title = "Open File..";
             DataOpenFile.Filter = "Excel(*.xlsx,*.xls)|*.xlsx;*.xls|All file|*.*";
             DataOpenFile.FilterIndex = 1;
-            DataOpenFile.InitialDirectory = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            DataOpenFile.InitialDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             DataOpenFile.Multiselect = false;
             // Get the selected file name
             if (DataOpenFile.ShowDialog() == true)
@@ -334,13 +334,13 @@ namespace MeldaTia
                 // With this provider the first sheet row is taken as the header by default, so it
                 // is never loaded as data.
                 string strConnExcel = "Provider=Microsoft.ACE.OLEDB.12.0;Extended Properties=Excel 12.0;Data Source=" + DataFileName;
-                OleDbConnection connExcel = new OleDbConnection(strConnExcel);
+                using OleDbConnection connExcel = new OleDbConnection(strConnExcel);
                 string strCmdText = "select * from [Sheet1$]";
                 connExcel.Open();
                 OleDbDataAdapter myCommand = new OleDbDataAdapter(strCmdText, strConnExcel);
                 myCommand.Fill(dt);
-                // Both lists are cleared before parsing starts. If a row fails to parse, only the
-                // rows before it are left.
+                // Both lists are cleared before parsing starts. If a row fails to parse, the catch
+                // below empties them again, so no part of the file is shown.
                 DisplayOriginX.Clear();
                 DisplayOriginData.Clear();
 
@@ -358,9 +358,13 @@ namespace MeldaTia
                 connExcel.Close();
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                DisplayOriginX.Clear();
+                DisplayOriginData.Clear();
+                DisplayOriginDataSource.RaiseDataChanged();
+                DrawOriginData();
+                MessageBox.Show("Error: " + ex.Message, "Open File Error", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -384,9 +388,10 @@ namespace MeldaTia
 
         private void SetFirstOrder_Click(object sender, RoutedEventArgs e)
         {
-            // int.Parse throws on empty or non-integer text, before the label or the buttons
-            // change.
-            GetFilterData.FirstOrderConstant = int.Parse(FSTBS21st.Text);
+            // Empty or non-integer text does not parse, and the label and the buttons stay as
+            // they are.
+            if (!int.TryParse(FSTBS21st.Text, out int firstOrder)) return;
+            GetFilterData.FirstOrderConstant = firstOrder;
             SetStage2Value();
 
             FSTBS21st.IsReadOnly = true;
@@ -425,6 +430,8 @@ namespace MeldaTia
 
         private void SetRate_Click(object sender, RoutedEventArgs e)
         {
+            SetStage1Value();
+
             FSTBS1Rate.IsReadOnly = true;
             SetRate.IsEnabled = false;
             EditRate.IsEnabled = true;

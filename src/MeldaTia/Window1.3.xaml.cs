@@ -65,14 +65,14 @@ namespace MeldaTia
             if (TabControl1.SelectedItem == TabItemFiltering)
             {
                 //Filtering tab button GUI update
-                this.BDataLogging.FontWeight = FontWeights.ExtraBlack;
-                this.BDataLogging.FontSize = 16;
-                this.BDataLogging.Foreground = Brushes.White;
-                this.BDataLogging.Background = new SolidColorBrush(Color.FromArgb(255, 7, 29, 47));
-                this.BFiltering.FontWeight = FontWeights.Bold;
-                this.BFiltering.FontSize = 13;
-                this.BFiltering.Foreground = new SolidColorBrush(Color.FromArgb(255, 225, 229, 232));
-                this.BFiltering.Background = new SolidColorBrush(Color.FromArgb(255, 7, 20, 32));
+                this.BFiltering.FontWeight = FontWeights.ExtraBlack;
+                this.BFiltering.FontSize = 16;
+                this.BFiltering.Foreground = Brushes.White;
+                this.BFiltering.Background = new SolidColorBrush(Color.FromArgb(255, 7, 29, 47));
+                this.BDataLogging.FontWeight = FontWeights.Bold;
+                this.BDataLogging.FontSize = 13;
+                this.BDataLogging.Foreground = new SolidColorBrush(Color.FromArgb(255, 225, 229, 232));
+                this.BDataLogging.Background = new SolidColorBrush(Color.FromArgb(255, 7, 20, 32));
                 this.BPropertyEditor.FontWeight = FontWeights.Bold;
                 this.BPropertyEditor.FontSize = 13;
                 this.BPropertyEditor.Foreground = new SolidColorBrush(Color.FromArgb(255, 225, 229, 232));
@@ -96,8 +96,8 @@ namespace MeldaTia
                 this.RectCommunicationSetup.Visibility = Visibility.Hidden;
                 this.RectMeasurements.Visibility = Visibility.Hidden;
                 this.RectPropertyEditor.Visibility = Visibility.Hidden;
-                this.RectDataLogging.Visibility = Visibility.Visible;
-                this.RectFiltering.Visibility = Visibility.Hidden;
+                this.RectDataLogging.Visibility = Visibility.Hidden;
+                this.RectFiltering.Visibility = Visibility.Visible;
             }
             if (TabControl1.SelectedItem == TabItemDataLogger)
             {

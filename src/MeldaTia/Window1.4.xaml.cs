@@ -19,7 +19,7 @@ namespace MeldaTia
         {
             
             TextBox DutyCycleSet = TBDutyCycle;
-            float DutyCycleValue = Convert.ToSingle(DutyCycleSet.Text);
+            if (!float.TryParse(DutyCycleSet.Text, out float DutyCycleValue)) return;
             byte[] tempbyte = BitConverter.GetBytes(DutyCycleValue);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -170,8 +170,10 @@ namespace MeldaTia
 
         private void BLinterFilterEnSet_Click(object sender, RoutedEventArgs e)
         {
+            // Register 102 holds the linear (bit 0), display (bit 1) and damping (bit 2) filter
+            // switches: the meter's other bits are written back as they are.
             WriteValues[0] = 0;
-            WriteValues[1] = (short)CBLinterFilterEn.SelectedIndex;
+            WriteValues[1] = (short)(GARROVEX.FlowPrameter.FilterSwich & ~0x1 | CBLinterFilterEn.SelectedIndex);
             ModbusWriteFlag = 2;
             ModubsWriteStart = 102;
             ModubsWriteLength = 1;
@@ -199,10 +201,10 @@ namespace MeldaTia
         private void BLDisplayFilterEnSet_Click(object sender, RoutedEventArgs e)
         {
             WriteValues[0] = 0;
-            WriteValues[1] = 0;
+            WriteValues[1] = (short)(GARROVEX.FlowPrameter.FilterSwich & ~0x2);
             if(CBLDisplayFilterEn.SelectedIndex==1)
             {
-                WriteValues[1] = 2;
+                WriteValues[1] |= 2;
             }
             ModbusWriteFlag = 2;
             ModubsWriteStart = 102;
@@ -231,10 +233,10 @@ namespace MeldaTia
         private void BLDamplingEnSet_Click(object sender, RoutedEventArgs e)
         {
             WriteValues[0] = 0;
-            WriteValues[1] = 0;
+            WriteValues[1] = (short)(GARROVEX.FlowPrameter.FilterSwich & ~0x4);
             if (CBLDamplingEn.SelectedIndex == 1)
             {
-                WriteValues[1] = 4;
+                WriteValues[1] |= 4;
             }
             ModbusWriteFlag = 2;
             ModubsWriteStart = 102;
@@ -293,7 +295,7 @@ namespace MeldaTia
         private void BScope0Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox Scope0Set = TBScope0;
-            float Scope0Value = Convert.ToSingle(Scope0Set.Text);
+            if (!float.TryParse(Scope0Set.Text, out float Scope0Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope0Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -327,7 +329,7 @@ namespace MeldaTia
         private void BScope1Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox Scope1Set = TBScope1;
-            float Scope1Value = Convert.ToSingle(Scope1Set.Text);
+            if (!float.TryParse(Scope1Set.Text, out float Scope1Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope1Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -361,7 +363,7 @@ namespace MeldaTia
         private void BScope2Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox Scope2Set = TBScope2;
-            float Scope2Value = Convert.ToSingle(Scope2Set.Text);
+            if (!float.TryParse(Scope2Set.Text, out float Scope2Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope2Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -395,7 +397,7 @@ namespace MeldaTia
         private void BScope3Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox Scope3Set = TBScope3;
-            float Scope3Value = Convert.ToSingle(Scope3Set.Text);
+            if (!float.TryParse(Scope3Set.Text, out float Scope3Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope3Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -429,7 +431,7 @@ namespace MeldaTia
         private void BScope4Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox Scope4Set = TBScope4;
-            float Scope4Value = Convert.ToSingle(Scope4Set.Text);
+            if (!float.TryParse(Scope4Set.Text, out float Scope4Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope4Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -463,7 +465,7 @@ namespace MeldaTia
         private void BK0Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox K0Set = TBK0;
-            float K0Value = Convert.ToSingle(K0Set.Text);
+            if (!float.TryParse(K0Set.Text, out float K0Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K0Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -497,7 +499,7 @@ namespace MeldaTia
         private void BK1Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox K1Set = TBK1;
-            float K1Value = Convert.ToSingle(K1Set.Text);
+            if (!float.TryParse(K1Set.Text, out float K1Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K1Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -531,7 +533,7 @@ namespace MeldaTia
         private void BK2Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox K2Set = TBK2;
-            float K2Value = Convert.ToSingle(K2Set.Text);
+            if (!float.TryParse(K2Set.Text, out float K2Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K2Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -565,7 +567,7 @@ namespace MeldaTia
         private void BK3Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox K3Set = TBK3;
-            float K3Value = Convert.ToSingle(K3Set.Text);
+            if (!float.TryParse(K3Set.Text, out float K3Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K3Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -599,7 +601,7 @@ namespace MeldaTia
         private void BK0Set4_Click(object sender, RoutedEventArgs e)
         {
             TextBox K4Set = TBK4;
-            float K4Value = Convert.ToSingle(K4Set.Text);
+            if (!float.TryParse(K4Set.Text, out float K4Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K4Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -666,7 +668,7 @@ namespace MeldaTia
 
         private void GetName()
         {
-            XmlTextReader textReader = new XmlTextReader("Data_Config.xml");
+            using XmlTextReader textReader = new XmlTextReader("Data_Config.xml");
             textReader.XmlResolver = null;
             int i = 0;
             while(textReader.Read())
@@ -685,7 +687,7 @@ namespace MeldaTia
 
         private void GetFileterConfigue()
         {
-            XmlTextReader textReader = new XmlTextReader("Filter_Config.xml");
+            using XmlTextReader textReader = new XmlTextReader("Filter_Config.xml");
             textReader.XmlResolver = null;
             int i = 0;
             while (textReader.Read())

@@ -274,6 +274,7 @@ namespace MeldaTia
         private void ClearData()
         {
             vardatetime.Clear();
+            DisplayOriginX.Clear();
             DisplayData.Clear();
             DisplayOriginData.Clear();
             DisplayFilterData.Clear();

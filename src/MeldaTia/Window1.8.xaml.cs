@@ -123,6 +123,7 @@ namespace MeldaTia
 
             DataList.Add(new DisplayData { Number = CountPollCount, RealTime = now, Measurement = measurement, FilterData = filtered });
             vardatetime.Add(now);
+            DisplayOriginX.Add(now);
             DisplayData.Add(measurement);
             DisplayOriginData.Add(measurement);
             DisplayFilterData.Add(filtered);

@@ -13,52 +13,52 @@ namespace MeldaTia {
     public partial class Window1 : System.Windows.Window {
         private void UpdateOrInsertProperties()
         {
-            string SensorSerialNumber = CleanseData(TBSensorSerial.Text);
-            string TransducerSerialNumber = CleanseData(TBTransducerSerial.Text);
-            float MeterSpan = float.Parse(TBMeterSpan.Text);
-            float MeterSize = float.Parse(TBMeterSize.Text);
-            float SensorFactor = float.Parse(TBSensorFactor.Text);
-            float TransducerFactor = float.Parse(TBTransducerFactor.Text);
-            float UserFactor = float.Parse(TBUserFactor.Text);
-            float SensorZero = float.Parse(TBSensorZero.Text);
-            float zero_cutOff = float.Parse(TBZeroCut_off.Text);
-            float Dampling = float.Parse(TBDampling.Text);
-            string EmptyPipeSwitch = CleanseData(CBEmptyPipeSwitch.Text);
-            float EDPThreshold = float.Parse(TBEPDThreshold.Text);
-            string FlowRateUnit = CleanseData(CBFlowRateUnits.Text);
-            string Direction = CleanseData(CBFlowDirection.Text);
-            string ReverseFlowEnable = CleanseData(CBReverseFlowEnable.Text);
-            int MeasurementInterval = int.Parse(TBMeasureInterval.Text);
-            string FlowTotalizerUnit = CleanseData(CBFlowTotalizerUnit.Text);
-            float ForwardFlowTotalizer = float.Parse(TBForwardFlowTotalizer.Text);
-            float ReverseFlowTotalizer = float.Parse(TBReverseFlowTotalizer.Text);
-            string DigitalOutputType = CleanseData(CBDigitalOutputType.Text);
-            float OutPulse = float.Parse(TBOutputPulseD1.Text);
-            float FreOPSpan = float.Parse(TBFreqOPSpan.Text);
-            float PulseWidth = float.Parse(TBPulseWidth.Text);
-            float DutyCycle = float.Parse(TBDutyCycle.Text);
-            string LoraRegion = CleanseData(CBLoraRegion.Text);
-            string Loradevui = CleanseData(TBLoraAdevui.Text);
-            string LoraAPPKEY = CleanseData(TBLoraAppKey.Text);
-            string LoraCMD = CleanseData(CBLoraCommand.Text);
-            int LoraInterval = int.Parse(TBLoraInterval.Text);
-            string Linter_filter_en = CleanseData(CBLinterFilterEn.Text);
-            string L_display_filter_en = CleanseData(CBLDisplayFilterEn.Text);
-            string L_dampling_en = CleanseData(CBLDamplingEn.Text);
-            string LinearizationSW = CleanseData(CBLinearizationSW.Text);
-            float SCOPE0 = float.Parse(TBScope0.Text);
-            float K0 = float.Parse(TBK0.Text);
-            float SCOPE1 = float.Parse(TBScope1.Text);
-            float K1 = float.Parse(TBK1.Text);
-            float SCOPE2 = float.Parse(TBScope2.Text);
-            float K2 = float.Parse(TBK2.Text);
-            float SCOPE3 = float.Parse(TBScope3.Text);
-            float K3 = float.Parse(TBK3.Text);
-            float SCOPE4 = float.Parse(TBScope4.Text);
-            float K4 = float.Parse(TBK4.Text);
-
             try
             {
+                string SensorSerialNumber = CleanseData(TBSensorSerial.Text);
+                string TransducerSerialNumber = CleanseData(TBTransducerSerial.Text);
+                float MeterSpan = float.Parse(TBMeterSpan.Text);
+                float MeterSize = float.Parse(TBMeterSize.Text);
+                float SensorFactor = float.Parse(TBSensorFactor.Text);
+                float TransducerFactor = float.Parse(TBTransducerFactor.Text);
+                float UserFactor = float.Parse(TBUserFactor.Text);
+                float SensorZero = float.Parse(TBSensorZero.Text);
+                float zero_cutOff = float.Parse(TBZeroCut_off.Text);
+                float Dampling = float.Parse(TBDampling.Text);
+                string EmptyPipeSwitch = CleanseData(CBEmptyPipeSwitch.Text);
+                float EDPThreshold = float.Parse(TBEPDThreshold.Text);
+                string FlowRateUnit = CleanseData(CBFlowRateUnits.Text);
+                string Direction = CleanseData(CBFlowDirection.Text);
+                string ReverseFlowEnable = CleanseData(CBReverseFlowEnable.Text);
+                int MeasurementInterval = int.Parse(TBMeasureInterval.Text);
+                string FlowTotalizerUnit = CleanseData(CBFlowTotalizerUnit.Text);
+                float ForwardFlowTotalizer = float.Parse(TBForwardFlowTotalizer.Text);
+                float ReverseFlowTotalizer = float.Parse(TBReverseFlowTotalizer.Text);
+                string DigitalOutputType = CleanseData(CBDigitalOutputType.Text);
+                float OutPulse = float.Parse(TBOutputPulseD1.Text);
+                float FreOPSpan = float.Parse(TBFreqOPSpan.Text);
+                float PulseWidth = float.Parse(TBPulseWidth.Text);
+                float DutyCycle = float.Parse(TBDutyCycle.Text);
+                string LoraRegion = CleanseData(CBLoraRegion.Text);
+                string Loradevui = CleanseData(TBLoraAdevui.Text);
+                string LoraAPPKEY = CleanseData(TBLoraAppKey.Text);
+                string LoraCMD = CleanseData(CBLoraCommand.Text);
+                int LoraInterval = int.Parse(TBLoraInterval.Text);
+                string Linter_filter_en = CleanseData(CBLinterFilterEn.Text);
+                string L_display_filter_en = CleanseData(CBLDisplayFilterEn.Text);
+                string L_dampling_en = CleanseData(CBLDamplingEn.Text);
+                string LinearizationSW = CleanseData(CBLinearizationSW.Text);
+                float SCOPE0 = float.Parse(TBScope0.Text);
+                float K0 = float.Parse(TBK0.Text);
+                float SCOPE1 = float.Parse(TBScope1.Text);
+                float K1 = float.Parse(TBK1.Text);
+                float SCOPE2 = float.Parse(TBScope2.Text);
+                float K2 = float.Parse(TBK2.Text);
+                float SCOPE3 = float.Parse(TBScope3.Text);
+                float K3 = float.Parse(TBK3.Text);
+                float SCOPE4 = float.Parse(TBScope4.Text);
+                float K4 = float.Parse(TBK4.Text);
+
                 using (NpgsqlConnection connection = new NpgsqlConnection(connstring))
                 {
                     connection.Open();

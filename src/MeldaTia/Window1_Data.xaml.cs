@@ -28,8 +28,8 @@ namespace MeldaTia
         private CompositeDataSource compositeDataSourceFF;
         IPointDataSource ds;
         LineAndMarker<ElementMarkerPointsGraph> chartOrign;
-        // The data log and the chart series. The X list vardatetime is shared by the three
-        // composite sources, so each Y list grows in step with it.
+        // The data log and the chart series. The velocity series has the X list vardatetime, the
+        // origin and filter series DisplayOriginX; each Y list grows in step with its X list.
         private ObservableCollection<DisplayData> DataList = new ObservableCollection<DisplayData>();
         private List<DateTime> vardatetime = new List<DateTime>();
         private List<float> DisplayData = new List<float>();

@@ -159,10 +159,14 @@ namespace MeldaTia
             wData_SINi[8] = Convert.ToByte(0x00);
             wData_SINi[9] = Convert.ToByte(0x00);
             wData_SINi[10] = Convert.ToByte(0x00);
-            wData_SINi[11] = Convert.ToByte(wData_SINi[0] + wData_SINi[1] + wData_SINi[2] + wData_SINi[3] + wData_SINi[4] + wData_SINi[5] + wData_SINi[6] + wData_SINi[7] + wData_SINi[8] + wData_SINi[9] + wData_SINi[10]);
+            // The check sum is the low byte of the bytes' sum.
+            wData_SINi[11] = Convert.ToByte((wData_SINi[0] + wData_SINi[1] + wData_SINi[2] + wData_SINi[3] + wData_SINi[4] + wData_SINi[5] + wData_SINi[6] + wData_SINi[7] + wData_SINi[8] + wData_SINi[9] + wData_SINi[10]) & 0xFF);
             wData_SINi[12] = 0xDD;
             
-            serialPort1.Write(wData_SINi, 0, wData_SINi.Length);
+            if (serialPort1.IsOpen)
+            {
+                serialPort1.Write(wData_SINi, 0, wData_SINi.Length);
+            }
         }
 
         private void BUserProfile_Click(object sender, RoutedEventArgs e)

@@ -70,7 +70,7 @@ namespace MeldaTia.Tests
             var time = decode.TimeDate("24011510304500");
 
             Assert.Equal(("24", "01", "15", "10", "30"), (time.year, time.month, time.date, time.hour, time.minute));
-            Assert.Equal("0045", time.second);
+            Assert.Equal("45", time.second);
         }
 
         [Fact]

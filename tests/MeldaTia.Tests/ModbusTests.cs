@@ -139,7 +139,8 @@ namespace MeldaTia.Tests
             Put(block, 6, 0, 0, 0x01, 0x00);    // forward total, whole part 256
             Put(block, 10, Float(0.25f));       // forward total, fraction
             Put(block, 14, 0, 3, 0, 0);         // total unit code in byte 15
-            Put(block, 20, Float(1500f));       // reverse total in thousandths
+            Put(block, 16, 0, 0, 0, 2);         // reverse total, whole part 2
+            Put(block, 20, Float(0.5f));        // reverse total, fraction
             Put(block, 26, 0, 1);               // excitation alarm
             Put(block, 28, 0, 0);               // low battery alarm
             Put(block, 30, 0, 1);               // empty pipe alarm
@@ -150,8 +151,8 @@ namespace MeldaTia.Tests
 
             Assert.Equal(12.5f, GARROVEX.Flow_Data.flow);
             Assert.Equal(256.25f, GARROVEX.Flow_Data.totalFlowDot);
-            Assert.Equal(1.5f, GARROVEX.Flow_Data.ReverseTotalFlowDot);
-            Assert.Equal(254.75f, GARROVEX.Flow_Data.netFlowDot);
+            Assert.Equal(2.5f, GARROVEX.Flow_Data.ReverseTotalFlowDot);
+            Assert.Equal(253.75f, GARROVEX.Flow_Data.netFlowDot);
             Assert.Equal(("m3/h", "gal"), (GARROVEX.LOW_UNIT_Type[GARROVEX.Flow_Unit.flow], GARROVEX.TotalUnit[GARROVEX.Flow_Unit.totalFlow]));
             Assert.Equal((1, 0, 1), (GARROVEX.Flow_Data.exitationAlarm, GARROVEX.Flow_Data.lowBatteryAlarm, GARROVEX.Flow_Data.emptyPipeAlarm));
             Assert.Equal(1.75f, GARROVEX.Flow_Data.rate);

@@ -5,7 +5,7 @@ using AlroLia;
 using Npgsql;
 using Xunit;
 
-// The local store is local_users.db in the current folder, which every test class here moves.
+// The local store is in the local application data folder, which each test here moves.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace MeldaTia.Tests
@@ -22,12 +22,15 @@ namespace MeldaTia.Tests
             foreach (var (name, value) in new[] { ("IOT_DB_HOST", "127.0.0.1"), ("IOT_DB_USER", "postgres"), ("IOT_DB_PASSWORD", "YOUR_DB_PASSWORD") })
                 if (Environment.GetEnvironmentVariable(name) == null)
                     Environment.SetEnvironmentVariable(name, value);
-            string folder = Path.Combine(Path.GetTempPath(), "meldatia-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Directory.SetCurrentDirectory(folder);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", NewFolder());
 
             SetServerUser("startup_admin", "admin-pass", 2);
             SetServerUser("startup_user", "user-pass", 1);
+        }
+
+        private static string NewFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "meldatia-" + Guid.NewGuid().ToString("N"))).FullName;
         }
 
         private static void SetServerUser(string username, string password, int userType)
@@ -49,7 +52,7 @@ namespace MeldaTia.Tests
 
         private static long LocalCount(string where)
         {
-            using (var connection = new SQLiteConnection("Data Source=local_users.db"))
+            using (var connection = new SQLiteConnection("Data Source=" + LocalDatabaseHelper.DatabaseFile))
             {
                 connection.Open();
                 using (var command = new SQLiteCommand("SELECT COUNT(*) FROM tbl_users " + where, connection))
@@ -95,6 +98,8 @@ namespace MeldaTia.Tests
         {
             LocalDatabaseHelper.InitializeDatabase();
             new UserSyncService().SyncUsers();
+            // A start from another working folder finds the same store.
+            Directory.SetCurrentDirectory(NewFolder());
             var repository = new LocalUserRepository();
 
             Assert.Equal(2, repository.AuthenticateUser("startup_admin", "admin-pass"));
