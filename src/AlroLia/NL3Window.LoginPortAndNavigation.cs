@@ -15,7 +15,7 @@ using Npgsql;
 namespace AlroLia
 {
     /// <summary>
-    /// ReadNL3.xaml 的交互逻辑
+    /// NL3Window.xaml 的交互逻辑
     /// </summary>
     public partial class NL3Window : Window
     {
