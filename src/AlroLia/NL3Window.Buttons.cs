@@ -62,7 +62,7 @@ namespace AlroLia
             NL3Communication(TBSend4);
         }
 
-        private void CBP03Channel1_Click(object sender, RoutedEventArgs e)
+        private void BSaveCBP03Channel_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
             string CBP03Send = string.Empty;
@@ -451,11 +451,11 @@ namespace AlroLia
         }
         void B73ReadSystemPara_Click(object sender, RoutedEventArgs e)
         {
-            // DecocdeStatus is set to 1 before the CHEACK1 request, as it is for CHEACK2 and
+            // DecodeStatus is set to 1 before the CHEACK1 request, as it is for CHEACK2 and
             // CHEACK3. The CHEACK0 ID check sets QueryStatus instead, so the four read buttons do
             // not share one flag. The flag is set first so its value is already in place when
             // NL3Communication runs.
-            DecocdeStatus = 1;
+            DecodeStatus = 1;
             NL3Communication("PPPPPP#CHEACK1#");
         }
         void B73ManualLogin_Click(object sender, RoutedEventArgs e)
@@ -472,12 +472,12 @@ namespace AlroLia
         }
         void B73ReadGPRSPara_Click(object sender, RoutedEventArgs e)
         {
-            DecocdeStatus = 1;
+            DecodeStatus = 1;
             NL3Communication("PPPPPP#CHEACK2#");
         }
         void B73ReadAnalogChannel_Click(object sender, RoutedEventArgs e)
         {
-            DecocdeStatus = 1;
+            DecodeStatus = 1;
             NL3Communication("PPPPPP#CHEACK3#");
         }
         void B73IDCheck_Click(object sender, RoutedEventArgs e)
@@ -586,16 +586,16 @@ namespace AlroLia
             NL3Communication(TBSendRetention);
         }
 
-        void B73SaveLDcPowerSupplyDealy_Click(object sender, RoutedEventArgs e)
+        void B73SaveDcPowerSupplyDelay_Click(object sender, RoutedEventArgs e)
         {
-            if (TB73DcPowerSupplyDealy.Text != "")
+            if (TB73DcPowerSupplyDelay.Text != "")
             {
-                if (IsNumeric(TB73DcPowerSupplyDealy.Text))
+                if (IsNumeric(TB73DcPowerSupplyDelay.Text))
                 {
                     ParameterChange = 1;
                     // The delay passes the same empty and numeric checks and is sent as typed
                     // under DY.
-                    string TBSend4 = "JXSMDZ#DY:" + TB73DcPowerSupplyDealy.Text + "#";
+                    string TBSend4 = "JXSMDZ#DY:" + TB73DcPowerSupplyDelay.Text + "#";
                     NL3Communication(TBSend4);
                 }
                 else

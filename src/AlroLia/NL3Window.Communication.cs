@@ -14,9 +14,9 @@ namespace AlroLia
     {
         /// <summary>
         /// Sends one command to the logger, waits a fixed time, then shows and decodes whatever
-        /// reply has gathered in hexStringBuilder. It sets control text directly, so it must run on
+        /// reply has gathered in receivedText. It sets control text directly, so it must run on
         /// the UI thread, and the window does not respond during the wait. The flags QueryStatus,
-        /// SpecialParameterChange, DecocdeStatus, ParameterChange and BluetoothStatus choose the
+        /// SpecialParameterChange, DecodeStatus, ParameterChange and BluetoothStatus choose the
         /// wait and the error message, and all of them are cleared before a normal return.
         /// </summary>
         private void NL3Communication(string Message)
@@ -26,7 +26,7 @@ namespace AlroLia
                 // The buffer is cleared before the write so that bytes from an earlier reply do
                 // not mix into this one. Moving this after the write could drop the start of a
                 // fast reply.
-                lock (hexStringBuilder) hexStringBuilder.Clear();
+                lock (receivedText) receivedText.Clear();
 
                 TBSend1.Text = "";
                 TBSend1.Text = Message;
@@ -59,17 +59,17 @@ namespace AlroLia
                     System.Threading.Thread.Sleep(2500);
                 }
 
-                string hexString;
-                lock (hexStringBuilder) hexString = hexStringBuilder.ToString();
+                string reply;
+                lock (receivedText) reply = receivedText.ToString();
 
 
                 // An empty buffer after the wait counts as no reply and goes to the warning branch
                 // below. Any non-empty text, even a partial reply, is decoded.
-                if (hexString != "")
+                if (reply != "")
                 {
                     // A failed status check only shows a warning. Display and decoding still go
                     // ahead with the same text.
-                    if (!NL3ASCIIDecoder.NL3Decoder.StatusDecoder(hexString))
+                    if (!NL3ASCIIDecoder.NL3Decoder.StatusDecoder(reply))
                     {
 
                         MessageBox.Show("Parameter Change Failed", "Status", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -90,17 +90,17 @@ namespace AlroLia
                             // no leading separator. For example, "A" followed by "B" gives "A\rB".
                             if (TBQuery.Text == String.Empty)
                             {
-                                TBQuery.Text += hexString;
+                                TBQuery.Text += reply;
                             }
                             else
                             {
-                                TBQuery.Text += "\r" + hexString;
+                                TBQuery.Text += "\r" + reply;
                             }
 
                         }
                         else
                         {
-                            TBRecieve1.Text = hexString;
+                            TBReceive1.Text = reply;
                         }
                         
 
@@ -113,7 +113,7 @@ namespace AlroLia
                         {
                             case "PPPPPP#CHEACK1#":
                                 {
-                                    var DecodedDataBase1 = NL3ASCIIDecoder.NL3Decoder._75Decoder1(hexString);
+                                    var DecodedDataBase1 = NL3ASCIIDecoder.NL3Decoder._75Decoder1(reply);
 
                                     // The field-to-tuple mapping for this command skips Item1 and
                                     // Item8.
@@ -128,13 +128,13 @@ namespace AlroLia
                                     CBDataFormat.Text = DecodedDataBase1.Item11;
                                     CBDataDuplication.Text = DecodedDataBase1.Item12;
                                     CB13Hours.Text = DecodedDataBase1.Item13;
-                                    TBDcPowerSupplyDealy.Text = DecodedDataBase1.Item14;
+                                    TBDcPowerSupplyDelay.Text = DecodedDataBase1.Item14;
 
                                 }
                                 break;
                             case "PPPPPP#CHEACK2#":
                                 {
-                                    var DecodedDataBase2 = NL3ASCIIDecoder.NL3Decoder._75Decoder2(hexString);
+                                    var DecodedDataBase2 = NL3ASCIIDecoder.NL3Decoder._75Decoder2(reply);
                                     
                                     CBNetworkType.Text = DecodedDataBase2.Item3;
                                     TBAPNEntry.Text = DecodedDataBase2.Item4;
@@ -204,8 +204,8 @@ namespace AlroLia
                                         ChBStatus5.IsChecked = true;
                                     }
 
-                                    TBGSMStrength.Text = DecodedDataBase2.Item19.ToString();
-                                    CBConnectionMethod.Text = DecodedDataBase2.Item20.ToString();
+                                    TBGSMStrength.Text = DecodedDataBase2.Item19;
+                                    CBConnectionMethod.Text = DecodedDataBase2.Item20;
                                 }
                                 break;
                             case "PPPPPP#CHEACK3#":
@@ -213,7 +213,7 @@ namespace AlroLia
                                     // Decoder3 is shared by both protocols, and both use the same
                                     // Item3–Item28 mapping. A change to its tuple layout affects
                                     // the "73" branch as well.
-                                    var DecodedDataBase3 = NL3ASCIIDecoder.NL3Decoder.Decoder3(hexString);
+                                    var DecodedDataBase3 = NL3ASCIIDecoder.NL3Decoder.Decoder3(reply);
 
                                     CBAD01Line.Text = DecodedDataBase3.Item3;
                                     CBAD02Line.Text = DecodedDataBase3.Item4;
@@ -250,7 +250,7 @@ namespace AlroLia
                                 {
                                     // STATUS uses a decoder specific to the protocol, while STATUL
                                     // uses the shared QueryDecoder in both branches.
-                                    var Decoded = NL3ASCIIDecoder.NL3Decoder._75ManualQueryDecoder(hexString);
+                                    var Decoded = NL3ASCIIDecoder.NL3Decoder._75ManualQueryDecoder(reply);
 
                                     TBReadSiteNumber.Text = Decoded.Item1;
                                     TBReadDateTime.Text = Decoded.Item2;
@@ -261,7 +261,7 @@ namespace AlroLia
 
                             case "PPPPPP#STATUL#":
                                 {
-                                    var Decoded = NL3ASCIIDecoder.NL3Decoder.QueryDecoder(hexString);
+                                    var Decoded = NL3ASCIIDecoder.NL3Decoder.QueryDecoder(reply);
 
                                     TBReadSiteNumber.Text = Decoded.Item1;
                                     TBReadDateTime.Text = Decoded.Item2;
@@ -276,7 +276,7 @@ namespace AlroLia
                                 {
                                     // The list holds the devices of this reply only.
                                     LBBluetoothList.Items.Clear();
-                                    foreach (string device in NL3ASCIIDecoder.NL3Decoder.BluetoothDecoder(hexString))
+                                    foreach (string device in NL3ASCIIDecoder.NL3Decoder.BluetoothDecoder(reply))
                                     {
                                         LBBluetoothList.Items.Add(device);
                                     }
@@ -286,8 +286,8 @@ namespace AlroLia
 
                                 {
                                     // The "75" branch reports undecodable replies in
-                                    // TBRecieveStatus, and the "73" branch uses TBRecieveStatus1.
-                                    TBRecieveStatus.Text = "Recieved Data Cannot be decoded...";
+                                    // TBReceiveStatus, and the "73" branch uses TBReceiveStatus1.
+                                    TBReceiveStatus.Text = "Recieved Data Cannot be decoded...";
 
                                 }
 
@@ -303,17 +303,17 @@ namespace AlroLia
                         {
                             if (TB73Query.Text == String.Empty)
                             {
-                                TB73Query.Text += hexString;
+                                TB73Query.Text += reply;
                             }
                             else
                             {
-                                TB73Query.Text += "\r" + hexString;
+                                TB73Query.Text += "\r" + reply;
                             }
 
                         }
                         else
                         {
-                            TBRecieve2.Text = hexString;
+                            TBReceive2.Text = reply;
                         }
 
 
@@ -324,7 +324,7 @@ namespace AlroLia
                             case "PPPPPP#CHEACK1#":
                                 {
                                     // Unlike the "75" mapping, this one uses Item1 onward.
-                                    var DecodedDataBase1 = NL3ASCIIDecoder.NL3Decoder._73Decoder1(hexString);
+                                    var DecodedDataBase1 = NL3ASCIIDecoder.NL3Decoder._73Decoder1(reply);
 
                                     TB73SiteNumber.Text = DecodedDataBase1.Item1;
                                     TB73SiteNumber1.Text = DecodedDataBase1.Item2;
@@ -337,13 +337,13 @@ namespace AlroLia
                                     CB73Hour.Text = DecodedDataBase1.Item9;
                                     CB73Minute.Text = DecodedDataBase1.Item10;
                                     CB73DataRetentionPeriod.Text = DecodedDataBase1.Item11;
-                                    TB73DcPowerSupplyDealy.Text = DecodedDataBase1.Item12;
+                                    TB73DcPowerSupplyDelay.Text = DecodedDataBase1.Item12;
 
                                 }
                                 break;
                             case "PPPPPP#CHEACK2#":
                                 {
-                                    var DecodedDataBase2 = NL3ASCIIDecoder.NL3Decoder._73Decoder2(hexString);
+                                    var DecodedDataBase2 = NL3ASCIIDecoder.NL3Decoder._73Decoder2(reply);
 
                                     CB73NetworkType.Text = DecodedDataBase2.Item2;
                                     TB73APNEntry.Text = DecodedDataBase2.Item3;
@@ -410,8 +410,8 @@ namespace AlroLia
                                         ChB73Status5.IsChecked = true;
                                     }
 
-                                    TB73GSMStrength.Text = DecodedDataBase2.Item17.ToString();
-                                    CB73ConnectionMethod.Text = DecodedDataBase2.Item18.ToString();
+                                    TB73GSMStrength.Text = DecodedDataBase2.Item17;
+                                    CB73ConnectionMethod.Text = DecodedDataBase2.Item18;
 
                                     TB73IMEI.Text = DecodedDataBase2.Item19;
                                     TB73IMSI.Text = DecodedDataBase2.Item20;
@@ -425,13 +425,13 @@ namespace AlroLia
                                     TB73RemoteIP3.Text = SplittedRemoteIP4[2];
                                     TB73RemoteIP4.Text = SplittedRemoteIP4[3];
 
-                                    TB73RemotePort.Text = DecodedDataBase2.Item23.ToString();
+                                    TB73RemotePort.Text = DecodedDataBase2.Item23;
                                     
                                 }
                                 break;
                             case "PPPPPP#CHEACK3#":
                                 {
-                                    var DecodedDataBase3 = NL3ASCIIDecoder.NL3Decoder.Decoder3(hexString);
+                                    var DecodedDataBase3 = NL3ASCIIDecoder.NL3Decoder.Decoder3(reply);
 
                                     CB73AD01Line.Text = DecodedDataBase3.Item3;
                                     CB73AD02Line.Text = DecodedDataBase3.Item4;
@@ -464,7 +464,7 @@ namespace AlroLia
 
                             case "PPPPPP#STATUS#":
                                 {
-                                    var Decoded = NL3ASCIIDecoder.NL3Decoder._73ManualQueryDecoder(hexString);
+                                    var Decoded = NL3ASCIIDecoder.NL3Decoder._73ManualQueryDecoder(reply);
 
                                     TB73ReadSiteNumber.Text = Decoded.Item1;
                                     TB73ReadDateTime.Text = Decoded.Item2;
@@ -475,7 +475,7 @@ namespace AlroLia
 
                             case "PPPPPP#STATUL#":
                                 {
-                                    var Decoded = NL3ASCIIDecoder.NL3Decoder.QueryDecoder(hexString);
+                                    var Decoded = NL3ASCIIDecoder.NL3Decoder.QueryDecoder(reply);
 
                                     TB73ReadSiteNumber.Text = Decoded.Item1;
                                     TB73ReadDateTime.Text = Decoded.Item2;
@@ -489,7 +489,7 @@ namespace AlroLia
                                 {
                                     // The list holds the devices of this reply only.
                                     LBBluetoothList1.Items.Clear();
-                                    foreach (string device in NL3ASCIIDecoder.NL3Decoder.BluetoothDecoder(hexString))
+                                    foreach (string device in NL3ASCIIDecoder.NL3Decoder.BluetoothDecoder(reply))
                                     {
                                         LBBluetoothList1.Items.Add(device);
                                     }
@@ -498,8 +498,8 @@ namespace AlroLia
                             default:
 
                                 {
-                                    // Undecodable "73" replies are reported in TBRecieveStatus1.
-                                    TBRecieveStatus1.Text = "Recieved Data Cannot be decoded...";
+                                    // Undecodable "73" replies are reported in TBReceiveStatus1.
+                                    TBReceiveStatus1.Text = "Recieved Data Cannot be decoded...";
 
                                 }
 
@@ -514,13 +514,13 @@ namespace AlroLia
                 {
 
                     // Only one message is shown, picked by the first flag set, in this order:
-                    // DecocdeStatus, QueryStatus, ParameterChange, BluetoothStatus. For example, a
-                    // query sent while DecocdeStatus is 1 shows the "No Data Received" text, not
+                    // DecodeStatus, QueryStatus, ParameterChange, BluetoothStatus. For example, a
+                    // query sent while DecodeStatus is 1 shows the "No Data Received" text, not
                     // the query text.
-                    if (DecocdeStatus == 1)
+                    if (DecodeStatus == 1)
                     {
                         MessageBox.Show("No Data Received. \rData Logger might be still initialized", "Status", MessageBoxButton.OK, MessageBoxImage.Hand);
-                        DecocdeStatus = 0;
+                        DecodeStatus = 0;
 
                     }
                     else if ( QueryStatus == 1 || QueryStatus == 2)
@@ -548,14 +548,14 @@ namespace AlroLia
                         BluetoothStatus = 0;
                         ParameterChange = 0;
                         QueryStatus = 0;
-                        DecocdeStatus = 0;
+                        DecodeStatus = 0;
 
                     }
 
 
-                    // The no-reply text always goes to TBRecieveStatus, whichever ProtocolMode is
+                    // The no-reply text always goes to TBReceiveStatus, whichever ProtocolMode is
                     // active.
-                    TBRecieveStatus.Text = "No Data Received...";
+                    TBReceiveStatus.Text = "No Data Received...";
                 }
                 // All flags are cleared after every call that returns normally, whether or not a
                 // reply came. So a caller must set its flag again before each send. If an
@@ -564,7 +564,7 @@ namespace AlroLia
                 BluetoothStatus = 0;
                 ParameterChange = 0;
                 QueryStatus = 0;
-                DecocdeStatus = 0;
+                DecodeStatus = 0;
             }
             catch (UnauthorizedAccessException ex)
             {

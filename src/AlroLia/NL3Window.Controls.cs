@@ -93,9 +93,9 @@ namespace AlroLia
         #endregion
 
         #region 基本参数
-        internal TabItem TabItemBaiscParameters = new TabItem();
+        internal TabItem TabItemBasicParameters = new TabItem();
         internal TextBox TestSend = new TextBox();
-        internal TextBox TestRecieve = new TextBox();
+        internal TextBox TestReceive = new TextBox();
         internal GroupBox GBSystemParameters = new GroupBox();
         internal Button BParametersBack = new Button();
         /// <summary>
@@ -106,7 +106,7 @@ namespace AlroLia
         internal Button BReadSystemPara = new Button();
         internal Button BSaveSiteNumber = new Button();
         internal TextBlock TBSend1 = new TextBlock();
-        internal TextBlock TBRecieve1 = new TextBlock();
+        internal TextBlock TBReceive1 = new TextBlock();
         internal GroupBox GBBluetoothSettings = new GroupBox();
         internal Button BBluetoothLookup = new Button();
         internal Label LModuleType = new Label();
@@ -147,10 +147,10 @@ namespace AlroLia
         internal ComboBox CB13Hours = new ComboBox();
         internal Label LMeterType_Copy19 = new Label();
         internal Button BSave13Hours = new Button();
-        internal Label LDcPowerSupplyDealy = new Label();
+        internal Label LDcPowerSupplyDelay = new Label();
         internal Label LNote1 = new Label();
-        internal Button BSaveLDcPowerSupplyDealy = new Button();
-        internal TextBox TBDcPowerSupplyDealy = new TextBox();
+        internal Button BSaveDcPowerSupplyDelay = new Button();
+        internal TextBox TBDcPowerSupplyDelay = new TextBox();
         internal Button BBluetoothConnect = new Button();
         /// <summary>
         /// LBBluetoothList and BBluetoothConnect have no handlers wired in InitializeComponent.
@@ -158,7 +158,7 @@ namespace AlroLia
         /// </summary>
         internal ListBox LBBluetoothList = new ListBox();
         internal Button BResetSystemPara = new Button();
-        internal TextBlock TBRecieveStatus = new TextBlock();
+        internal TextBlock TBReceiveStatus = new TextBlock();
         #endregion
 
         #region GPRS参数
@@ -294,11 +294,7 @@ namespace AlroLia
         internal ComboBox CBP03Channel = new ComboBox();
         internal Button BSaveCBP01Channel = new Button();
         internal Button BSaveCBP02Channel = new Button();
-        /// <summary>
-        /// This is a Button despite the CB prefix, and its Click goes to CBP03Channel1_Click. It
-        /// holds the place in the AddTab list that B73SaveCBP03Channel holds on the 73 tab.
-        /// </summary>
-        internal Button CBP03Channel1 = new Button();
+        internal Button BSaveCBP03Channel = new Button();
         internal Label LP01Channel = new Label();
         internal GroupBox GBPulseCountMode = new GroupBox();
         internal ComboBox CBPulseCountingMode = new ComboBox();
@@ -310,7 +306,7 @@ namespace AlroLia
         internal Label LAnalogLowerLimit1 = new Label();
         internal Label LStartPoint1 = new Label();
         internal Button BSaveAnalogChannel1 = new Button();
-        internal Label LCoefff1 = new Label();
+        internal Label LCoeff1 = new Label();
         internal TextBox TBAnalogLowerLimit1 = new TextBox();
         internal TextBox TBStartPoint1 = new TextBox();
         internal TextBox TBCoeff1 = new TextBox();
@@ -406,9 +402,9 @@ namespace AlroLia
         /// The 73-prefixed fields mirror the unprefixed set on four separate tabs, each with its
         /// own handlers. BParametersBack73 is the one exception and shares its handler.
         /// </summary>
-        internal TabItem TabItem73BaiscParameters = new TabItem();
+        internal TabItem TabItem73BasicParameters = new TabItem();
         internal TextBox TestSend1 = new TextBox();
-        internal TextBox TestRecieve1 = new TextBox();
+        internal TextBox TestReceive1 = new TextBox();
         internal GroupBox GB73SystemParameters = new GroupBox();
         /// <summary>
         /// This button uses BParametersBack_Click, shared with BParametersBack, rather than a
@@ -419,7 +415,7 @@ namespace AlroLia
         internal Button B73ReadSystemPara = new Button();
         internal Button B73SaveSiteNumber = new Button();
         internal TextBlock TBSend2 = new TextBlock();
-        internal TextBlock TBRecieve2 = new TextBlock();
+        internal TextBlock TBReceive2 = new TextBlock();
         internal GroupBox GB73BluetoothSettings1 = new GroupBox();
         internal Button B73BluetoothLookup1 = new Button();
         internal Label L73SiteNumber = new Label();
@@ -442,10 +438,10 @@ namespace AlroLia
         internal Label L73DataRetentionPeriod = new Label();
         internal ComboBox CB73DataRetentionPeriod = new ComboBox();
         internal Button B73SaveDataRetentionPeriod = new Button();
-        internal Label L73DcPowerSupplyDealy = new Label();
+        internal Label L73DcPowerSupplyDelay = new Label();
         internal Label L73Note2 = new Label();
-        internal Button B73SaveLDcPowerSupplyDealy = new Button();
-        internal TextBox TB73DcPowerSupplyDealy = new TextBox();
+        internal Button B73SaveDcPowerSupplyDelay = new Button();
+        internal TextBox TB73DcPowerSupplyDelay = new TextBox();
         internal Button BBluetoothConnect1 = new Button();
         /// <summary>
         /// As on the first basic parameters tab, only the lookup button in this Bluetooth group
@@ -453,7 +449,7 @@ namespace AlroLia
         /// </summary>
         internal ListBox LBBluetoothList1 = new ListBox();
         internal Button B73ResetSystemPara = new Button();
-        internal TextBlock TBRecieveStatus1 = new TextBlock();
+        internal TextBlock TBReceiveStatus1 = new TextBlock();
         /// <summary>
         /// L73SiteNumber1, TB73SiteNumber1 and B73SaveSiteNumber1 are a second site number row with
         /// their own save handler. They exist only on the 73 basic parameters tab.
@@ -626,7 +622,7 @@ namespace AlroLia
         internal Label L73AnalogLowerLimit1 = new Label();
         internal Label L73StartPoint1 = new Label();
         internal Button B73SaveAnalogChannel1 = new Button();
-        internal Label L73Coefff1 = new Label();
+        internal Label L73Coeff1 = new Label();
         internal TextBox TB73AnalogLowerLimit1 = new TextBox();
         internal TextBox TB73StartPoint1 = new TextBox();
         internal TextBox TB73Coeff1 = new TextBox();
@@ -734,10 +730,10 @@ namespace AlroLia
         internal Button BADDISettings = new Button();
         internal Rectangle RectUserProfile1 = new Rectangle();
         internal Rectangle RectCommunicationSetup1 = new Rectangle();
-        internal Rectangle RectBasiarameters1 = new Rectangle();
+        internal Rectangle RectBasicParameters1 = new Rectangle();
         internal Rectangle RectGPRSParameters1 = new Rectangle();
         internal Button BRealTimeData = new Button();
-        internal Rectangle RectGPRSCollector1 = new Rectangle();
+        internal Rectangle RectADDISettings1 = new Rectangle();
         internal Rectangle RectRealTimeData1 = new Rectangle();
         /// <summary>
         /// PBNWLogo shares PBSWAbout_MouseDown with TBSWAbout and PBSWAbout. Changing that handler
@@ -771,7 +767,7 @@ namespace AlroLia
             // This replaces any Content the TabItem already held with the new panel.
             tabItem.Content = panel;
             // Tab order is the order of the AddTab calls in InitializeComponent. UserProfile is 0,
-            // CommunicationSetup 1, BaiscParameters 2, GPRSParameters 3, ADDISettings 4 and
+            // CommunicationSetup 1, BasicParameters 2, GPRSParameters 3, ADDISettings 4 and
             // RealTimeData 5. The 73 tabs follow as 6 to 9 in the same sequence. Moving a call
             // renumbers every tab after it.
             tabControl.Items.Add(tabItem);
@@ -826,17 +822,17 @@ namespace AlroLia
             #endregion
 
             #region 基本参数
-            AddTab(TabControl1, TabItemBaiscParameters,
-                TestSend, TestRecieve, GBSystemParameters, BParametersBack, BCheckCommunication,
-                BReadSystemPara, BSaveSiteNumber, TBSend1, TBRecieve1, GBBluetoothSettings,
+            AddTab(TabControl1, TabItemBasicParameters,
+                TestSend, TestReceive, GBSystemParameters, BParametersBack, BCheckCommunication,
+                BReadSystemPara, BSaveSiteNumber, TBSend1, TBReceive1, GBBluetoothSettings,
                 BBluetoothLookup, LModuleType, CBModuleType1, CBModuleType2, LSiteNumber, TBSiteNumber,
                 LDateTime, LYear, CBYear, LMonth, CBMonth, LDay, CBDay, LHour, CBHour, LMinute, CBMinute,
                 BSaveDateTime, LIP1CenterSendCycle, CBIP1Center, LDataFormat, CBDataFormat,
                 LMeterType_Copy13, LMeterType_Copy14, LMeterType_Copy15, LDataDuplication,
                 CBDataDuplication, BSaveDataCycle, LDataRetentionPeriod, CBDataRetentionPeriod,
                 BSaveDataRetentionPeriod, L13hours, CB13Hours, LMeterType_Copy19, BSave13Hours,
-                LDcPowerSupplyDealy, LNote1, BSaveLDcPowerSupplyDealy, TBDcPowerSupplyDealy,
-                BBluetoothConnect, LBBluetoothList, BResetSystemPara, TBRecieveStatus);
+                LDcPowerSupplyDelay, LNote1, BSaveDcPowerSupplyDelay, TBDcPowerSupplyDelay,
+                BBluetoothConnect, LBBluetoothList, BResetSystemPara, TBReceiveStatus);
             BParametersBack.Click += BParametersBack_Click;
             BCheckCommunication.Click += BCheckCommunication_Click;
             BReadSystemPara.Click += BReadSystemPara_Click;
@@ -846,7 +842,7 @@ namespace AlroLia
             BSaveDataCycle.Click += BSaveDataCycle_Click;
             BSaveDataRetentionPeriod.Click += BSaveDataRetentionPeriod_Click;
             BSave13Hours.Click += BSave13Hours_Click;
-            BSaveLDcPowerSupplyDealy.Click += BSaveLDcPowerSupplyDealy_Click;
+            BSaveDcPowerSupplyDelay.Click += BSaveDcPowerSupplyDelay_Click;
             BResetSystemPara.Click += BResetSystemPara_Click;
             #endregion
 
@@ -893,9 +889,9 @@ namespace AlroLia
                 LAlarmLowerLimit, TBAlarmLowerLimit, BSaveAlarm, LAlarmInterval, TBAlarmInterval,
                 BSaveAlarmInterval, LFact1, LUnit3, GBSpectralChannelDisplay, LP02Channel, LP03Channel,
                 CBP01Channel, CBP02Channel, CBP03Channel, BSaveCBP01Channel, BSaveCBP02Channel,
-                CBP03Channel1, LP01Channel, GBPulseCountMode, CBPulseCountingMode, BSavePulseCounting,
+                BSaveCBP03Channel, LP01Channel, GBPulseCountMode, CBPulseCountingMode, BSavePulseCounting,
                 GBDINPara, GBAnalogChannelPara, LAnalogChannel1, TBAnalogLengthLimit1, LAnalogLowerLimit1,
-                LStartPoint1, BSaveAnalogChannel1, LCoefff1, TBAnalogLowerLimit1, TBStartPoint1, TBCoeff1,
+                LStartPoint1, BSaveAnalogChannel1, LCoeff1, TBAnalogLowerLimit1, TBStartPoint1, TBCoeff1,
                 BSaveCoeff1, LAnalogChannel2, TBAnalogLengthLimit2, LAnalogLowerLimit2, LStartPoint2,
                 BSaveAnalogChannel2, LCoeff2, TBAnalogLowerLimit2, TBStartPoint2, TBCoeff2, BSaveCoeff2,
                 LDIN1, CBDIN1, BSaveDIN1, LDIN2, CBDIN2, BSaveDIN2, GBPulseEquivalent, LPIN1, BSavePIN1,
@@ -910,7 +906,7 @@ namespace AlroLia
             BSaveAlarmInterval.Click += BSaveAlarmInterval_Click;
             BSaveCBP01Channel.Click += BSaveCBP01Channel_Click;
             BSaveCBP02Channel.Click += BSaveCBP02Channel_Click;
-            CBP03Channel1.Click += CBP03Channel1_Click;
+            BSaveCBP03Channel.Click += BSaveCBP03Channel_Click;
             BSavePulseCounting.Click += BSavePulseCounting_Click;
             BSaveAnalogChannel1.Click += BSaveAnalogChannel1_Click;
             BSaveCoeff1.Click += BSaveCoeff1_Click;
@@ -941,15 +937,15 @@ namespace AlroLia
             #endregion
 
             #region 73-基本参数
-            AddTab(TabControl1, TabItem73BaiscParameters,
-                TestSend1, TestRecieve1, GB73SystemParameters, BParametersBack73, B73CheckCommunication,
-                B73ReadSystemPara, B73SaveSiteNumber, TBSend2, TBRecieve2, GB73BluetoothSettings1,
+            AddTab(TabControl1, TabItem73BasicParameters,
+                TestSend1, TestReceive1, GB73SystemParameters, BParametersBack73, B73CheckCommunication,
+                B73ReadSystemPara, B73SaveSiteNumber, TBSend2, TBReceive2, GB73BluetoothSettings1,
                 B73BluetoothLookup1, L73SiteNumber, TB73SiteNumber, L73DateTime, L73Year, CB73Year,
                 L73Month, CB73Month, L73Day, CB73Day, L73Hour, CB73Hour, L73Minute, CB73Minute,
                 B73SaveDateTime, L73Dot1, L73Dot2, L73Dot3, L73DataRetentionPeriod,
-                CB73DataRetentionPeriod, B73SaveDataRetentionPeriod, L73DcPowerSupplyDealy, L73Note2,
-                B73SaveLDcPowerSupplyDealy, TB73DcPowerSupplyDealy, BBluetoothConnect1, LBBluetoothList1,
-                B73ResetSystemPara, TBRecieveStatus1, L73SiteNumber1, TB73SiteNumber1, B73SaveSiteNumber1,
+                CB73DataRetentionPeriod, B73SaveDataRetentionPeriod, L73DcPowerSupplyDelay, L73Note2,
+                B73SaveDcPowerSupplyDelay, TB73DcPowerSupplyDelay, BBluetoothConnect1, LBBluetoothList1,
+                B73ResetSystemPara, TBReceiveStatus1, L73SiteNumber1, TB73SiteNumber1, B73SaveSiteNumber1,
                 L73StartingTime, CB73StartingTime, L73AcceptTime, TB73AcceptTime, L73Group, TB73Group,
                 L73Unit2, B73SaveStart, B73ManualLogin, B73ManualTrigger6, B73ManualTrigger12);
             BParametersBack73.Click += BParametersBack_Click;
@@ -959,7 +955,7 @@ namespace AlroLia
             B73BluetoothLookup1.Click += B73BluetoothLookup1_Click;
             B73SaveDateTime.Click += B73SaveDateTime_Click;
             B73SaveDataRetentionPeriod.Click += B73SaveDataRetentionPeriod_Click;
-            B73SaveLDcPowerSupplyDealy.Click += B73SaveLDcPowerSupplyDealy_Click;
+            B73SaveDcPowerSupplyDelay.Click += B73SaveDcPowerSupplyDelay_Click;
             B73ResetSystemPara.Click += B73ResetSystemPara_Click;
             B73SaveSiteNumber1.Click += B73SaveSiteNumber1_Click;
             B73SaveStart.Click += B73SaveStart_Click;
@@ -1016,7 +1012,7 @@ namespace AlroLia
                 B73SaveCBP02Channel, B73SaveCBP03Channel, L73P01Channel, GB73PulseCountMode,
                 CB73PulseCountingMode, B73SavePulseCounting, GB73DINPara, GB73AnalogChannelPara,
                 L73AnalogChannel1, TB73AnalogLengthLimit1, L73AnalogLowerLimit1, L73StartPoint1,
-                B73SaveAnalogChannel1, L73Coefff1, TB73AnalogLowerLimit1, TB73StartPoint1, TB73Coeff1,
+                B73SaveAnalogChannel1, L73Coeff1, TB73AnalogLowerLimit1, TB73StartPoint1, TB73Coeff1,
                 B73SaveCoeff1, L73AnalogChannel2, TB73AnalogLengthLimit2, L73AnalogLowerLimit2,
                 L73StartPoint2, B73SaveAnalogChannel2, L73Coeff2, TB73AnalogLowerLimit2, TB73StartPoint2,
                 TB73Coeff2, B73SaveCoeff2, L73DIN1, CB73DIN1, B73SaveDIN1, L73DIN2, CB73DIN2, B73SaveDIN2,
@@ -1067,8 +1063,8 @@ namespace AlroLia
             #region 导航栏
             AddTo(SelectGrid,
                 BUserProfile, BCommunicationSetup, BBasicParameters, BGPRSParameters, BADDISettings,
-                RectUserProfile1, RectCommunicationSetup1, RectBasiarameters1, RectGPRSParameters1,
-                BRealTimeData, RectGPRSCollector1, RectRealTimeData1);
+                RectUserProfile1, RectCommunicationSetup1, RectBasicParameters1, RectGPRSParameters1,
+                BRealTimeData, RectADDISettings1, RectRealTimeData1);
             AddTo(root, SelectGrid, PBNWLogo);
             BUserProfile.Click += BUserModeEdit_Click;
             BCommunicationSetup.Click += BCommunicationSetup_Click;

@@ -13,7 +13,7 @@ namespace AlroLia
         /// The logger's reply as DataReceivedHandler gathers it on the port's thread, read by
         /// NL3Communication and GetRealTime on the UI thread. Each use takes its lock.
         /// </summary>
-        private static StringBuilder hexStringBuilder = new StringBuilder();
+        private static StringBuilder receivedText = new StringBuilder();
 
         #region Input Checks
 
@@ -98,19 +98,19 @@ namespace AlroLia
 
         void BReadSystemPara_Click(object sender, RoutedEventArgs e)
         {
-            DecocdeStatus = 1;
+            DecodeStatus = 1;
             NL3Communication("PPPPPP#CHEACK1#");
         }
 
         void BReadGPRSPara_Click(object sender, RoutedEventArgs e)
         {
-            DecocdeStatus = 1;
+            DecodeStatus = 1;
             NL3Communication("PPPPPP#CHEACK2#");
         }
 
         void BReadAnalogChannel_Click(object sender, RoutedEventArgs e)
         {
-            DecocdeStatus = 1;
+            DecodeStatus = 1;
             NL3Communication("PPPPPP#CHEACK3#");
         }
 
@@ -179,14 +179,14 @@ namespace AlroLia
             NL3Communication(TBSendRetention);
         }
 
-        void BSaveLDcPowerSupplyDealy_Click(object sender, RoutedEventArgs e)
+        void BSaveDcPowerSupplyDelay_Click(object sender, RoutedEventArgs e)
         {
-            if (TBDcPowerSupplyDealy.Text != "")
+            if (TBDcPowerSupplyDelay.Text != "")
             {
-                if (IsNumeric(TBDcPowerSupplyDealy.Text))
+                if (IsNumeric(TBDcPowerSupplyDelay.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#DY:" + TBDcPowerSupplyDealy.Text + "#";
+                    string TBSend4 = "JXSMDZ#DY:" + TBDcPowerSupplyDelay.Text + "#";
                     NL3Communication(TBSend4);
                 }
                 else

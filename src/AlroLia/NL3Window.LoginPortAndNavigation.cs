@@ -43,7 +43,7 @@ namespace AlroLia
         public string ProtocolMode = "00";
 
         public int QueryStatus = 0;
-        public int DecocdeStatus = 0;
+        public int DecodeStatus = 0;
         public int ParameterChange = 0;
         public int SpecialParameterChange = 0;
         public int BluetoothStatus = 0;
@@ -75,17 +75,17 @@ namespace AlroLia
             //Database Connection
             conn = new NpgsqlConnection(connstring);
 
-            //RecieveStatus
-            TBRecieveStatus.Visibility = Visibility.Hidden;
-            TBRecieveStatus1.Visibility = Visibility.Hidden;
+            //ReceiveStatus
+            TBReceiveStatus.Visibility = Visibility.Hidden;
+            TBReceiveStatus1.Visibility = Visibility.Hidden;
 
             //Send Command
             TBSend1.Visibility = Visibility.Hidden;
             TBSend2.Visibility = Visibility.Hidden;
 
-            //Recieve Command
-            TBRecieve1.Visibility = Visibility.Hidden;
-            TBRecieve2.Visibility = Visibility.Hidden;
+            //Receive Command
+            TBReceive1.Visibility = Visibility.Hidden;
+            TBReceive2.Visibility = Visibility.Hidden;
 
             //COM
             LMeterIDSet_Copy.Visibility = Visibility.Hidden;
@@ -149,7 +149,7 @@ namespace AlroLia
 
         #region BLogin_Click
         //Login in
-        private void Login1()
+        private void Login()
         {
 
             try
@@ -186,7 +186,7 @@ namespace AlroLia
                 LocalUserRepository LUR = new LocalUserRepository();
                 int result = LUR.AuthenticateUser(TBUserName.Text, TBPassword.Password);
 
-                LoginLogic(Convert.ToInt32(result));
+                LoginLogic(result);
 
                 return;
             }
@@ -194,7 +194,7 @@ namespace AlroLia
 
         private void BLogin_Click(object sender, RoutedEventArgs e)
         {
-            Login1();
+            Login();
         }
         #endregion
 
@@ -215,7 +215,7 @@ namespace AlroLia
         {
             if (e.Key == Key.Return)
             {
-                Login1();
+                Login();
             }
 
             if (e.Key == Key.Tab)
@@ -232,7 +232,7 @@ namespace AlroLia
         {
             if (e.Key == Key.Return)
             {
-                Login1();
+                Login();
             }
 
             if (e.Key == Key.Tab)
@@ -247,7 +247,7 @@ namespace AlroLia
         {
             if (e.Key == Key.Return)
             {
-                Login1();
+                Login();
             }
 
             if (e.Key == Key.Tab)
@@ -332,7 +332,7 @@ namespace AlroLia
         }
 
         /// <summary>
-        /// Login1 always reads TBPassword.Password, even when the plain box is shown. This keeps
+        /// Login always reads TBPassword.Password, even when the plain box is shown. This keeps
         /// the masked box in step with every edit made in the plain one.
         /// </summary>
         private void PasswordTextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
@@ -853,10 +853,10 @@ namespace AlroLia
             //RectAllCommand
             RectUserProfile1.Visibility = Visibility.Visible;
             RectCommunicationSetup1.Visibility = Visibility.Hidden;
-            RectBasiarameters1.Visibility = Visibility.Hidden;
+            RectBasicParameters1.Visibility = Visibility.Hidden;
 
             RectGPRSParameters1.Visibility = Visibility.Hidden;
-            RectGPRSCollector1.Visibility = Visibility.Hidden;
+            RectADDISettings1.Visibility = Visibility.Hidden;
             RectRealTimeData1.Visibility = Visibility.Hidden;
         }
         #endregion

@@ -66,9 +66,9 @@ namespace AlroLia
                 RectRealTimeData1.Visibility = Visibility.Visible;
                 RectUserProfile1.Visibility = Visibility.Hidden;
                 RectCommunicationSetup1.Visibility = Visibility.Hidden;
-                RectBasiarameters1.Visibility = Visibility.Hidden;
+                RectBasicParameters1.Visibility = Visibility.Hidden;
                 RectGPRSParameters1.Visibility = Visibility.Hidden;
-                RectGPRSCollector1.Visibility = Visibility.Hidden;
+                RectADDISettings1.Visibility = Visibility.Hidden;
             }
             // The branches do not overlap because SelectedItem is a single item. They are written
             // as separate ifs, so their order does not matter.
@@ -108,11 +108,9 @@ namespace AlroLia
 
                 RectUserProfile1.Visibility = Visibility.Hidden;
                 RectCommunicationSetup1.Visibility = Visibility.Hidden;
-                RectBasiarameters1.Visibility = Visibility.Hidden;
+                RectBasicParameters1.Visibility = Visibility.Hidden;
                 RectGPRSParameters1.Visibility = Visibility.Hidden;
-                // For the ADDI tabs the marker shown is RectGPRSCollector1, and RectRealTimeData1
-                // is hidden.
-                RectGPRSCollector1.Visibility = Visibility.Visible;
+                RectADDISettings1.Visibility = Visibility.Visible;
                 RectRealTimeData1.Visibility = Visibility.Hidden;
             }
             if (TabControl1.SelectedItem == TabItemGPRSParameters ||
@@ -151,13 +149,13 @@ namespace AlroLia
 
                 RectUserProfile1.Visibility = Visibility.Hidden;
                 RectCommunicationSetup1.Visibility = Visibility.Hidden;
-                RectBasiarameters1.Visibility = Visibility.Hidden;
+                RectBasicParameters1.Visibility = Visibility.Hidden;
                 RectGPRSParameters1.Visibility = Visibility.Visible;
-                RectGPRSCollector1.Visibility = Visibility.Hidden;
+                RectADDISettings1.Visibility = Visibility.Hidden;
                 RectRealTimeData1.Visibility = Visibility.Hidden;
             }
-            if (TabControl1.SelectedItem == TabItemBaiscParameters ||
-                TabControl1.SelectedItem == TabItem73BaiscParameters)
+            if (TabControl1.SelectedItem == TabItemBasicParameters ||
+                TabControl1.SelectedItem == TabItem73BasicParameters)
             {
                 this.BBasicParameters.FontWeight = System.Windows.FontWeights.ExtraBlack;
                 this.BBasicParameters.FontSize = 16;
@@ -190,11 +188,11 @@ namespace AlroLia
                 this.BUserProfile.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 07, 20, 32));
 
 
-                RectBasiarameters1.Visibility = Visibility.Visible;
+                RectBasicParameters1.Visibility = Visibility.Visible;
                 RectUserProfile1.Visibility = Visibility.Hidden;
                 RectCommunicationSetup1.Visibility = Visibility.Hidden;
                 RectGPRSParameters1.Visibility = Visibility.Hidden;
-                RectGPRSCollector1.Visibility = Visibility.Hidden;
+                RectADDISettings1.Visibility = Visibility.Hidden;
                 RectRealTimeData1.Visibility = Visibility.Hidden;
             }
             // Only one tab item maps to this button, with no "73" variant.
@@ -234,9 +232,9 @@ namespace AlroLia
                 // Exactly one marker is Visible after each branch, and the other five are Hidden.
                 RectCommunicationSetup1.Visibility = Visibility.Visible;
                 RectUserProfile1.Visibility = Visibility.Hidden;
-                RectBasiarameters1.Visibility = Visibility.Hidden;
+                RectBasicParameters1.Visibility = Visibility.Hidden;
                 RectGPRSParameters1.Visibility = Visibility.Hidden;
-                RectGPRSCollector1.Visibility = Visibility.Hidden;
+                RectADDISettings1.Visibility = Visibility.Hidden;
                 RectRealTimeData1.Visibility = Visibility.Hidden;
             }
         }
@@ -248,23 +246,23 @@ namespace AlroLia
         private void InitialTimer()
         {
             // The handler is attached before Start, so the first tick is not missed.
-            TNL3.Tick += new EventHandler(TCetus_Tick);
+            TNL3.Tick += new EventHandler(TNL3_Tick);
             // SampleRate must render as a whole number of milliseconds. "250" gives a tick every
             // 250 ms, or 4 refreshes a second. Text such as "1.5" makes Convert.ToInt32 throw
             // FormatException.
-            TNL3.Interval = TimeSpan.FromMilliseconds(Convert.ToInt32(SampleRate.ToString()));//采集频率
+            TNL3.Interval = TimeSpan.FromMilliseconds(Convert.ToInt32(SampleRate));//采集频率
             // The interval is set before Start, so the first tick already uses the chosen rate.
             TNL3.Start();
         }
         /// <summary>
         /// The timer calls this each interval, and each call does one refresh.
         /// </summary>
-        private void TCetus_Tick(object sender, EventArgs e)
+        private void TNL3_Tick(object sender, EventArgs e)
         {
             GetRealTime();
         }
         /// <summary>
-        /// Takes the gathered text up to its last '#' out of hexStringBuilder (the rest waits for
+        /// Takes the gathered text up to its last '#' out of receivedText (the rest waits for
         /// the next tick) and puts each real-time value it carries into the Real Time Data box of
         /// the protocol in use. A value the text lacks leaves its box as it is.
         /// </summary>
@@ -272,11 +270,11 @@ namespace AlroLia
         {
             string gathered;
             int end;
-            lock (hexStringBuilder)
+            lock (receivedText)
             {
-                gathered = hexStringBuilder.ToString();
+                gathered = receivedText.ToString();
                 end = gathered.LastIndexOf('#') + 1;
-                hexStringBuilder.Remove(0, end);
+                receivedText.Remove(0, end);
             }
             string[] values = NL3ASCIIDecoder.NL3Decoder.RealTimeDecoder(gathered.Substring(0, end));
             TextBlock[] boxes = ProtocolMode == "75"
@@ -297,22 +295,22 @@ namespace AlroLia
         /// <summary>
         /// 当一个字节到达端口py时触发事件
         /// </summary>
-        /// <param name="sendersource"></param>
-        /// <param name="eeventdata"></param>
-        private static void DataReceivedHandler(object sendersource, SerialDataReceivedEventArgs eeventdata)
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private static void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
             // The sender is the SerialPort this handler was attached to. Attaching it to any other
             // source makes this cast throw InvalidCastException.
-            SerialPort rbPort = (SerialPort)sendersource;
+            SerialPort serialPort = (SerialPort)sender;
             // SerialPort raises DataReceived on a secondary thread, not the UI thread, so every
-            // use of hexStringBuilder takes its lock. One event can carry several bytes, and a
+            // use of receivedText takes its lock. One event can carry several bytes, and a
             // message can be split across events.
             // ReadExisting can also return an empty string when the buffer was already drained.
-            string hexString = rbPort.ReadExisting();
+            string received = serialPort.ReadExisting();
             // Text is appended in arrival order and never cleared here, so whatever consumes
-            // hexStringBuilder must find message boundaries itself and remove what it has
+            // receivedText must find message boundaries itself and remove what it has
             // processed.
-            lock (hexStringBuilder) hexStringBuilder.Append(hexString);
+            lock (receivedText) receivedText.Append(received);
         }
     }
 }
