@@ -22,28 +22,26 @@ namespace AlroLia
                     // This is set only after every field has passed both checks, and before the
                     // command is sent. A rejected input leaves it unchanged.
                     ParameterChange = 1;
-                    string y;
-                    string x = string.Empty;
+                    string CB73AlarmSend = string.Empty;
                     // The selected index maps straight to the same digit. With no selection (index
-                    // -1), x stays empty and the first field is sent blank.
+                    // -1), CB73AlarmSend stays empty and the first field is sent blank.
                     switch (CB73AlarmEnable.SelectedIndex)
                     {
                         case 0:
-                            x = "0";
+                            CB73AlarmSend = "0";
                             break;
                         case 1:
-                            x = "1";
+                            CB73AlarmSend = "1";
                             break;
                         case 2:
-                            x = "2";
+                            CB73AlarmSend = "2";
                             break;
                     }
                     // Fields go in a fixed order: enable mode, limit 1, limit 2, upper, lower.
                     // With mode index 1 and inputs 10, 20, 90, 5 this sends
                     // "JXSMDZ#ADBJ1:1,10,20,90,5#". Text is inserted exactly as typed, with no
                     // reformatting.
-                    y = "JXSMDZ#ADBJ1:" + x + "," + TB73AlarmLimit1.Text + "," + TB73AlarmLimit2.Text + "," + TB73AlarmUpperLimit.Text + "," + TB73AlarmLowerLimit.Text + "#";
-                    NL3Communication(y);
+                    NL3Communication("JXSMDZ#ADBJ1:" + CB73AlarmSend + "," + TB73AlarmLimit1.Text + "," + TB73AlarmLimit2.Text + "," + TB73AlarmUpperLimit.Text + "," + TB73AlarmLowerLimit.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -59,8 +57,7 @@ namespace AlroLia
                 {
                     ParameterChange = 1;
                     // For example, an interval of 30 sends "JXSMDZ#BJTMH:30#".
-                    string x = "JXSMDZ#BJTMH:" + TB73AlarmInterval.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#BJTMH:" + TB73AlarmInterval.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -77,8 +74,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // Channel 1 fields go in this order: length limit, lower limit, start point.
                     // Inputs 100, 0, 4 send "JXSMDZ#AIN1:100,0,4#".
-                    string x = "JXSMDZ#AIN1:" + TB73AnalogLengthLimit1.Text + "," + TB73AnalogLowerLimit1.Text + "," + TB73StartPoint1.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#AIN1:" + TB73AnalogLengthLimit1.Text + "," + TB73AnalogLowerLimit1.Text + "," + TB73StartPoint1.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -94,8 +90,7 @@ namespace AlroLia
                 {
                     ParameterChange = 1;
                     // Same layout as channel 1, but under the AIN2 key.
-                    string x = "JXSMDZ#AIN2:" + TB73AnalogLengthLimit2.Text + "," + TB73AnalogLowerLimit2.Text + "," + TB73StartPoint2.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#AIN2:" + TB73AnalogLengthLimit2.Text + "," + TB73AnalogLowerLimit2.Text + "," + TB73StartPoint2.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -111,8 +106,7 @@ namespace AlroLia
                 {
                     ParameterChange = 1;
                     // A single value is sent as typed. An input of 1.5 gives "JXSMDZ#AXS1:1.5#".
-                    string x = "JXSMDZ#AXS1:" + TB73Coeff1.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#AXS1:" + TB73Coeff1.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -127,8 +121,7 @@ namespace AlroLia
                 if (IsNumeric(TB73Coeff2.Text))
                 {
                     ParameterChange = 1;
-                    string x = "JXSMDZ#AXS2:" + TB73Coeff2.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#AXS2:" + TB73Coeff2.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -141,55 +134,52 @@ namespace AlroLia
             // This has no validation because the value comes only from a combo box. The flag is
             // therefore set on every click.
             ParameterChange = 1;
-            string x = string.Empty;
+            string CB73PulseCountingModeSend = string.Empty;
             // Indexes 0–2 map to the same digit. With no selection the command is "JXSMDZ#MWAY:#".
             switch (CB73PulseCountingMode.SelectedIndex)
             {
                 case 0:
-                    x = "0";
+                    CB73PulseCountingModeSend = "0";
                     break;
                 case 1:
-                    x = "1";
+                    CB73PulseCountingModeSend = "1";
                     break;
                 case 2:
-                    x = "2";
+                    CB73PulseCountingModeSend = "2";
                     break;
             }
-            string y = "JXSMDZ#MWAY:" + x + "#";
-            NL3Communication(y);
+            NL3Communication("JXSMDZ#MWAY:" + CB73PulseCountingModeSend + "#");
         }
         private void B73SaveDIN1_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string x = string.Empty;
+            string CB73DIN1Send = string.Empty;
             // A digital input has only two states, 0 or 1. Any other index leaves the field empty.
             switch (CB73DIN1.SelectedIndex)
             {
                 case 0:
-                    x = "0";
+                    CB73DIN1Send = "0";
                     break;
                 case 1:
-                    x = "1";
+                    CB73DIN1Send = "1";
                     break;
             }
-            string y = "JXSMDZ#DI1:" + x + "#";
-            NL3Communication(y);
+            NL3Communication("JXSMDZ#DI1:" + CB73DIN1Send + "#");
         }
         private void B73SaveDIN2_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string x = string.Empty;
+            string CB73DIN2Send = string.Empty;
             switch (CB73DIN2.SelectedIndex)
             {
                 case 0:
-                    x = "0";
+                    CB73DIN2Send = "0";
                     break;
                 case 1:
-                    x = "1";
+                    CB73DIN2Send = "1";
                     break;
             }
-            string y = "JXSMDZ#DI2:" + x + "#";
-            NL3Communication(y);
+            NL3Communication("JXSMDZ#DI2:" + CB73DIN2Send + "#");
         }
         private void B73SavePIN1_Click(object sender, RoutedEventArgs e)
         {
@@ -199,8 +189,7 @@ namespace AlroLia
                 {
                     ParameterChange = 1;
                     // PDL01 and PDL02 take one numeric value each, for pulse input 1 and 2.
-                    string x = "JXSMDZ#PDL01:" + TB73PIN1.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#PDL01:" + TB73PIN1.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -215,8 +204,7 @@ namespace AlroLia
                 if (IsNumeric(TB73PIN2.Text))
                 {
                     ParameterChange = 1;
-                    string x = "JXSMDZ#PDL02:" + TB73PIN2.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#PDL02:" + TB73PIN2.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -232,8 +220,7 @@ namespace AlroLia
                 {
                     ParameterChange = 1;
                     // LP1 and LP2 carry the base value for pulse input 1 and 2 respectively.
-                    string x = "JXSMDZ#LP1:" + TB73PIN1Base.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#LP1:" + TB73PIN1Base.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -248,8 +235,7 @@ namespace AlroLia
                 if (IsNumeric(TB73PIN2Base.Text))
                 {
                     ParameterChange = 1;
-                    string x = "JXSMDZ#LP2:" + TB73PIN2Base.Text + "#";
-                    NL3Communication(x);
+                    NL3Communication("JXSMDZ#LP2:" + TB73PIN2Base.Text + "#");
                 }
                 else
                     MessageBox.Show("Enter a Numeric Value", "Invalid Input", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -283,9 +269,8 @@ namespace AlroLia
             // Year, month, day, hour, minute and count are joined with no separators, so each
             // part's width comes from what its combo box shows. An empty combo drops its part and
             // shifts the later parts left.
-            string y = "PPPPPP#REDEEM" + CB73YearRead.Text + CB73MonthRead.Text + CB73DayRead.Text + CB73HourRead.Text +
-                CB73MinuteRead.Text + CB73NoData.Text + "#";
-            NL3Communication(y);
+            NL3Communication("PPPPPP#REDEEM" + CB73YearRead.Text + CB73MonthRead.Text + CB73DayRead.Text + CB73HourRead.Text +
+                CB73MinuteRead.Text + CB73NoData.Text + "#");
         }
         private void B73ClearQuery_Click(object sender, RoutedEventArgs e)
         {

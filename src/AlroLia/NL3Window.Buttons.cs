@@ -58,8 +58,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#INP2:" + CBP02Send + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#INP2:" + CBP02Send + "#");
         }
 
         private void BSaveCBP03Channel_Click(object sender, RoutedEventArgs e)
@@ -92,8 +91,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#INP3:" + CBP03Send + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#INP3:" + CBP03Send + "#");
         }
 
         void BSaveAlarm_Click(object sender, RoutedEventArgs e)
@@ -125,8 +123,7 @@ namespace AlroLia
                             break;
                     }
 
-                    string TBSend4 = "JXSMDZ#ADBJ1:" + CBAlarmSend + "," + TBAlarmLimit1.Text + "," + TBAlarmLimit2.Text + "," + TBAlarmUpperLimit.Text + "," + TBAlarmLowerLimit.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#ADBJ1:" + CBAlarmSend + "," + TBAlarmLimit1.Text + "," + TBAlarmLimit2.Text + "," + TBAlarmUpperLimit.Text + "," + TBAlarmLowerLimit.Text + "#");
                 }
                 else
                 {
@@ -148,8 +145,7 @@ namespace AlroLia
                 if (IsNumeric(TBAlarmInterval.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#BJTMH:" + TBAlarmInterval.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#BJTMH:" + TBAlarmInterval.Text + "#");
                 }
                 else
                 {
@@ -172,8 +168,7 @@ namespace AlroLia
                 if (IsNumeric(TBAnalogLengthLimit1.Text) && IsNumeric(TBAnalogLowerLimit1.Text) && IsNumeric(TBStartPoint1.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend5 = "JXSMDZ#AIN1:" + TBAnalogLengthLimit1.Text + "," + TBAnalogLowerLimit1.Text + "," + TBStartPoint1.Text + "#";
-                    NL3Communication(TBSend5);
+                    NL3Communication("JXSMDZ#AIN1:" + TBAnalogLengthLimit1.Text + "," + TBAnalogLowerLimit1.Text + "," + TBStartPoint1.Text + "#");
                 }
                 else
                 {
@@ -193,8 +188,7 @@ namespace AlroLia
                 if (IsNumeric(TBAnalogLengthLimit2.Text) && IsNumeric(TBAnalogLowerLimit2.Text) && IsNumeric(TBStartPoint2.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend5 = "JXSMDZ#AIN2:" + TBAnalogLengthLimit2.Text + "," + TBAnalogLowerLimit2.Text + "," + TBStartPoint2.Text + "#";
-                    NL3Communication(TBSend5);
+                    NL3Communication("JXSMDZ#AIN2:" + TBAnalogLengthLimit2.Text + "," + TBAnalogLowerLimit2.Text + "," + TBStartPoint2.Text + "#");
                 }
                 else
                 {
@@ -216,8 +210,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // The coefficient is sent as typed after IsNumeric passes. The channel 2
                     // handler differs only in the AXS2 key.
-                    string TBSend5 = "JXSMDZ#AXS1:" + TBCoeff1.Text + "#";
-                    NL3Communication(TBSend5);
+                    NL3Communication("JXSMDZ#AXS1:" + TBCoeff1.Text + "#");
                 }
                 else
                 {
@@ -237,8 +230,7 @@ namespace AlroLia
                 if (IsNumeric(TBCoeff2.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend5 = "JXSMDZ#AXS2:" + TBCoeff2.Text + "#";
-                    NL3Communication(TBSend5);
+                    NL3Communication("JXSMDZ#AXS2:" + TBCoeff2.Text + "#");
                 }
                 else
                 {
@@ -271,8 +263,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSendPulse = "JXSMDZ#MWAY:" + CBPulseCountingModeSend + "#";
-            NL3Communication(TBSendPulse);
+            NL3Communication("JXSMDZ#MWAY:" + CBPulseCountingModeSend + "#");
         }
 
         void BSaveDIN1_Click(object sender, RoutedEventArgs e)
@@ -292,8 +283,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSendDIN1 = "JXSMDZ#DI1:" + CBDIN1Send + "#";
-            NL3Communication(TBSendDIN1);
+            NL3Communication("JXSMDZ#DI1:" + CBDIN1Send + "#");
         }
 
         void BSaveDIN2_Click(object sender, RoutedEventArgs e)
@@ -312,8 +302,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSendDIN2 = "JXSMDZ#DI2:" + CBDIN2Send + "#";
-            NL3Communication(TBSendDIN2);
+            NL3Communication("JXSMDZ#DI2:" + CBDIN2Send + "#");
         }
 
         void BSavePIN1_Click(object sender, RoutedEventArgs e)
@@ -325,8 +314,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // PDL01 carries the typed value, while the base for the same input goes out
                     // under LP1 in BSavePIN1Base_Click.
-                    string TBSendPIN1 = "JXSMDZ#PDL01:" + TBPIN1.Text + "#";
-                    NL3Communication(TBSendPIN1);
+                    NL3Communication("JXSMDZ#PDL01:" + TBPIN1.Text + "#");
                 }
                 else
                 {
@@ -346,8 +334,7 @@ namespace AlroLia
                 if (IsNumeric(TBPIN2.Text))
                 {
                     ParameterChange = 1;
-                    string TBSendPIN2 = "JXSMDZ#PDL02:" + TBPIN2.Text + "#";
-                    NL3Communication(TBSendPIN2);
+                    NL3Communication("JXSMDZ#PDL02:" + TBPIN2.Text + "#");
                 }
                 else
                 {
@@ -369,8 +356,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // The base value has the same empty and numeric checks as the pulse value, but
                     // is sent under LP1.
-                    string TBSendPIN1 = "JXSMDZ#LP1:" + TBPIN1Base.Text + "#";
-                    NL3Communication(TBSendPIN1);
+                    NL3Communication("JXSMDZ#LP1:" + TBPIN1Base.Text + "#");
                 }
                 else
                 {
@@ -390,8 +376,7 @@ namespace AlroLia
                 if (IsNumeric(TBPIN2Base.Text))
                 {
                     ParameterChange = 1;
-                    string TBSendPIN2 = "JXSMDZ#LP2:" + TBPIN2Base.Text + "#";
-                    NL3Communication(TBSendPIN2);
+                    NL3Communication("JXSMDZ#LP2:" + TBPIN2Base.Text + "#");
                 }
                 else
                 {
@@ -410,8 +395,7 @@ namespace AlroLia
             // the same flag.
             QueryStatus = 1;
 
-            string TBManualSend = "PPPPPP#STATUS#";
-            NL3Communication(TBManualSend);
+            NL3Communication("PPPPPP#STATUS#");
         }
 
 
@@ -419,8 +403,7 @@ namespace AlroLia
         {
             QueryStatus = 1;
 
-            string TBManualSend = "PPPPPP#STATUL#";
-            NL3Communication(TBManualSend);
+            NL3Communication("PPPPPP#STATUL#");
         }
 
         //Query
@@ -434,8 +417,7 @@ namespace AlroLia
             // with no separators. The text width of each combo box therefore decides where the
             // next field starts. Nothing here pads or checks the values: whatever text the boxes
             // hold is sent as it stands.
-            string TBManualSend = "PPPPPP#REDEEM" + CBYearRead.Text + CBMonthRead.Text + CBDayRead.Text + CBHourRead.Text + CBMinuteRead.Text + CBNoData.Text + "#";
-            NL3Communication(TBManualSend);
+            NL3Communication("PPPPPP#REDEEM" + CBYearRead.Text + CBMonthRead.Text + CBDayRead.Text + CBHourRead.Text + CBMinuteRead.Text + CBNoData.Text + "#");
         }
 
         void BClearQuery_Click(object sender, RoutedEventArgs e)
@@ -500,8 +482,7 @@ namespace AlroLia
             ParameterChange = 1;
             // RESET carries no value, so it is sent on every click without any input check. It
             // still sets ParameterChange like the value setters do.
-            string TBSend4 = "JXSMDZ#RESET#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#RESET#");
         }
 
         void B73SaveSiteNumber_Click(object sender, RoutedEventArgs e)
@@ -515,8 +496,7 @@ namespace AlroLia
                 if (IsValidTwentyDigitNumber(TB73SiteNumber.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#ST:" + TB73SiteNumber.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#ST:" + TB73SiteNumber.Text + "#");
                 }
                 else
                 {
@@ -538,8 +518,7 @@ namespace AlroLia
                 if (IsValidSixteenDigitNumber(TB73SiteNumber1.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#SB:" + TB73SiteNumber1.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#SB:" + TB73SiteNumber1.Text + "#");
                 }
                 else
                 {
@@ -559,8 +538,7 @@ namespace AlroLia
             // boxes holding YY, MM, DD, hh and mm, the command reads "JXSMDZ#TM:YYMMDDhhmm00#".
             // The texts are not padded here, so a one-character entry shifts every later field by
             // one.
-            string TBSend4 = "JXSMDZ#TM:" + CB73Year.Text + CB73Month.Text + CB73Day.Text + CB73Hour.Text + CB73Minute.Text + "00" + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#TM:" + CB73Year.Text + CB73Month.Text + CB73Day.Text + CB73Hour.Text + CB73Minute.Text + "00" + "#");
         }
 
         void B73SaveDataRetentionPeriod_Click(object sender, RoutedEventArgs e)
@@ -580,10 +558,10 @@ namespace AlroLia
                     break;
             }
 
-            string TBSendRetention = "JXSMDZ#SA:" + CB73DataRetentionPeriodSend + "#";
-            TBSend2.Text = TBSendRetention;
+            string retentionCommand = "JXSMDZ#SA:" + CB73DataRetentionPeriodSend + "#";
+            TBSend2.Text = retentionCommand;
 
-            NL3Communication(TBSendRetention);
+            NL3Communication(retentionCommand);
         }
 
         void B73SaveDcPowerSupplyDelay_Click(object sender, RoutedEventArgs e)
@@ -595,8 +573,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // The delay passes the same empty and numeric checks and is sent as typed
                     // under DY.
-                    string TBSend4 = "JXSMDZ#DY:" + TB73DcPowerSupplyDelay.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#DY:" + TB73DcPowerSupplyDelay.Text + "#");
                 }
                 else
                 {
@@ -644,8 +621,7 @@ namespace AlroLia
                     // example, index 3, accept time "15" and group "2" give "JXSMDZ#STT:03152#".
                     // The lengths of the two typed fields are therefore part of the layout, and
                     // they are only checked for being non-empty and numeric.
-                    string TBSend4 = "JXSMDZ#STT:" + CB73StartingTimeSend + TB73AcceptTime.Text + TB73Group.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#STT:" + CB73StartingTimeSend + TB73AcceptTime.Text + TB73Group.Text + "#");
                 }
                 else
                 {
@@ -661,31 +637,30 @@ namespace AlroLia
         void B73SaveNetworkType_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string B73NetworkTypeSend = string.Empty;
+            string CB73NetworkTypeSend = string.Empty;
 
             // The network type is one digit from index 0 to 4, so the combo box order must match
             // these codes.
             switch (CB73NetworkType.SelectedIndex)
             {
                 case 0:
-                    B73NetworkTypeSend = "0";
+                    CB73NetworkTypeSend = "0";
                     break;
                 case 1:
-                    B73NetworkTypeSend = "1";
+                    CB73NetworkTypeSend = "1";
                     break;
                 case 2:
-                    B73NetworkTypeSend = "2";
+                    CB73NetworkTypeSend = "2";
                     break;
                 case 3:
-                    B73NetworkTypeSend = "3";
+                    CB73NetworkTypeSend = "3";
                     break;
                 case 4:
-                    B73NetworkTypeSend = "4";
+                    CB73NetworkTypeSend = "4";
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#NEX:" + B73NetworkTypeSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#NEX:" + CB73NetworkTypeSend + "#");
         }
 
         void B73SaveAPNEntry_Click(object sender, RoutedEventArgs e)
@@ -696,8 +671,7 @@ namespace AlroLia
             {
                 // Free-text settings close with "!" before the final "#", unlike the numeric ones.
                 // The text is sent exactly as typed, so a "!" or "#" inside it goes out unchanged.
-                string TBSend5 = "JXSMDZ#DNS:" + TB73APNEntry.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#DNS:" + TB73APNEntry.Text + "!#");
             }
             else
             {
@@ -713,8 +687,7 @@ namespace AlroLia
             {
                 // The user name follows the free-text rule: it is closed with "!" and only refused
                 // when empty.
-                string TBSend5 = "JXSMDZ#INA:" + TB73Username2.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#INA:" + TB73Username2.Text + "!#");
             }
             else
             {
@@ -729,8 +702,7 @@ namespace AlroLia
 
             if (TB73Password2.Text != "")
             {
-                string TBSend5 = "JXSMDZ#IWD:" + TB73Password2.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#IWD:" + TB73Password2.Text + "!#");
             }
             else
             {
@@ -746,8 +718,7 @@ namespace AlroLia
             {
                 // The domain name is sent as free text under IY1, closed with "!", with only the
                 // empty check applied.
-                string TBSend5 = "JXSMDZ#IY1:" + TB73DomainName.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#IY1:" + TB73DomainName.Text + "!#");
             }
             else
             {
@@ -762,8 +733,7 @@ namespace AlroLia
                 if (IsValidThreeDigitNumber(TB73IP1.Text) && IsValidThreeDigitNumber(TB73IP2.Text) && IsValidThreeDigitNumber(TB73IP3.Text) && IsValidThreeDigitNumber(TB73IP4.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#IP1:" + TB73IP1.Text + "." + TB73IP2.Text + "." + TB73IP3.Text + "." + TB73IP4.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IP1:" + TB73IP1.Text + "." + TB73IP2.Text + "." + TB73IP3.Text + "." + TB73IP4.Text + "#");
                 }
                 else
                 {
@@ -785,8 +755,7 @@ namespace AlroLia
                 if (IsValidFiveDigitNumber(TB73PortNumber.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#IH1:" + TB73PortNumber.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IH1:" + TB73PortNumber.Text + "#");
                 }
                 else
                 {
@@ -808,8 +777,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // The heartbeat cycle is sent as typed under IT1 once it is non-empty and
                     // numeric.
-                    string TBSend4 = "JXSMDZ#IT1:" + TB73HeartPackCycle.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IT1:" + TB73HeartPackCycle.Text + "#");
                 }
                 else
                 {
@@ -831,8 +799,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // The redraw cycle follows the same rules as the heartbeat cycle, sent under
                     // IR1.
-                    string TBSend4 = "JXSMDZ#IR1:" + TB73RedrawCycle.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IR1:" + TB73RedrawCycle.Text + "#");
                 }
                 else
                 {
@@ -848,69 +815,67 @@ namespace AlroLia
         void B73SaveTCP_UDP_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string B73TCP_UDPSend = string.Empty;
+            string CB73TCP_UDPSend = string.Empty;
 
             // Index 0 sends "0" and index 1 sends "1" under IU1. The command carries no other
             // transport setting.
             switch (CB73TCP_UDP.SelectedIndex)
             {
                 case 0:
-                    B73TCP_UDPSend = "0";
+                    CB73TCP_UDPSend = "0";
                     break;
                 case 1:
-                    B73TCP_UDPSend = "1";
+                    CB73TCP_UDPSend = "1";
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#IU1:" + B73TCP_UDPSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#IU1:" + CB73TCP_UDPSend + "#");
         }
 
         void B73SaveGPRSEnable_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string B73GPRSEnableSend = string.Empty;
+            string CB73GPRSEnableSend = string.Empty;
 
             // The GPRS enable flag is a single digit, "0" or "1", taken straight from the combo
             // index.
             switch (CB73GPRSEnable.SelectedIndex)
             {
                 case 0:
-                    B73GPRSEnableSend = "0";
+                    CB73GPRSEnableSend = "0";
                     break;
                 case 1:
-                    B73GPRSEnableSend = "1";
+                    CB73GPRSEnableSend = "1";
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#IC1:" + B73GPRSEnableSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#IC1:" + CB73GPRSEnableSend + "#");
         }
 
         void B73SaveRemoteIPPort_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string B73RemoteIP = string.Empty;
+            string CB73RemoteIPSend = string.Empty;
 
             switch (CB73RemoteIP.SelectedIndex)
             {
                 case 0:
-                    B73RemoteIP = "0";
+                    CB73RemoteIPSend = "0";
                     break;
                 case 1:
-                    B73RemoteIP = "1";
+                    CB73RemoteIPSend = "1";
                     break;
             }
 
-            string B73RemotePort = string.Empty;
+            string CB73RemotePortSend = string.Empty;
 
             switch (CB73RemotePort.SelectedIndex)
             {
                 case 0:
-                    B73RemotePort = "0";
+                    CB73RemotePortSend = "0";
                     break;
                 case 1:
-                    B73RemotePort = "1";
+                    CB73RemotePortSend = "1";
                     break;
             }
 
@@ -918,8 +883,7 @@ namespace AlroLia
             // the port flag. For example, remote IP index 1 and remote port index 0 give
             // "SDXZST#IPE:10#". If a box has no selection, its character is left out and the field
             // shrinks to one character or none.
-            string TBSend4 = "SDXZST#IPE:" + B73RemoteIP + B73RemotePort + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("SDXZST#IPE:" + CB73RemoteIPSend + CB73RemotePortSend + "#");
         }
 
         void B73SaveRemoteIP_Click(object sender, RoutedEventArgs e)
@@ -931,8 +895,7 @@ namespace AlroLia
                     ParameterChange = 1;
                     // This uses the same dotted layout as the local IP command, but under the
                     // SDXZST prefix that the remote-settings buttons use instead of JXSMDZ.
-                    string TBSend4 = "SDXZST#IP1:" + TB73RemoteIP1.Text + "." + TB73RemoteIP2.Text + "." + TB73RemoteIP3.Text + "." + TB73RemoteIP4.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("SDXZST#IP1:" + TB73RemoteIP1.Text + "." + TB73RemoteIP2.Text + "." + TB73RemoteIP3.Text + "." + TB73RemoteIP4.Text + "#");
                 }
                 else
                 {
@@ -955,8 +918,7 @@ namespace AlroLia
                 if (IsValidFiveDigitNumber(TB73RemotePort.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "SDXZST#IH1:" + TB73RemotePort.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("SDXZST#IH1:" + TB73RemotePort.Text + "#");
                 }
                 else
                 {
@@ -976,8 +938,7 @@ namespace AlroLia
             ParameterChange = 1;
             // RESTART goes under SDXZST, the prefix shared by the remote IP and port commands, not
             // under JXSMDZ.
-            string TBSend4 = "SDXZST#RESTART#";
-            NL3Communication(TBSend4);
+            NL3Communication("SDXZST#RESTART#");
         }
 
         void B73SaveAD01Line_Click(object sender, RoutedEventArgs e)
@@ -1013,8 +974,7 @@ namespace AlroLia
 
             }
 
-            string TBSend4 = "JXSMDZ#AD01:" + CB73AD01LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD01:" + CB73AD01LineSend + "#");
         }
 
         void B73SaveAD02Line_Click(object sender, RoutedEventArgs e)
@@ -1048,8 +1008,7 @@ namespace AlroLia
 
             }
 
-            string TBSend4 = "JXSMDZ#AD02:" + CB73AD02LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD02:" + CB73AD02LineSend + "#");
         }
 
         void B73SaveAD03Line_Click(object sender, RoutedEventArgs e)
@@ -1082,8 +1041,7 @@ namespace AlroLia
                     break;
 
             }
-            string TBSend4 = "JXSMDZ#AD03:" + CB73AD03LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD03:" + CB73AD03LineSend + "#");
         }
 
         void B73SaveAD04Line_Click(object sender, RoutedEventArgs e)
@@ -1116,8 +1074,7 @@ namespace AlroLia
                     break;
 
             }
-            string TBSend4 = "JXSMDZ#AD04:" + CB73AD04LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD04:" + CB73AD04LineSend + "#");
         }
 
         void B73SaveCBP01Channel_Click(object sender, RoutedEventArgs e)
@@ -1153,8 +1110,7 @@ namespace AlroLia
 
             }
 
-            string TBSend4 = "JXSMDZ#INP1:" + CB73P01ChannelSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#INP1:" + CB73P01ChannelSend + "#");
         }
 
         //Only sends partial parameters
@@ -1188,8 +1144,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#INP2:" + CB73P02ChannelSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#INP2:" + CB73P02ChannelSend + "#");
         }
 
         void B73SaveCBP03Channel_Click(object sender, RoutedEventArgs e)
@@ -1222,8 +1177,7 @@ namespace AlroLia
                     break;
             }
 
-            string TBSend4 = "JXSMDZ#INP3:" + CB73P03ChannelSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#INP3:" + CB73P03ChannelSend + "#");
 
         }
     }

@@ -80,15 +80,13 @@ namespace AlroLia
         void BSaveDataCycle_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string TBSend4 = "JXSMDZ#CYC:" + CBIP1Center.Text + "," + CBDataFormat.Text + "," + CBDataDuplication.Text + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#CYC:" + CBIP1Center.Text + "," + CBDataFormat.Text + "," + CBDataDuplication.Text + "#");
         }
 
         void BSave13Hours_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string TBSend4 = "JXSMDZ#H13:" + CB13Hours.Text + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#H13:" + CB13Hours.Text + "#");
         }
 
         void BCheckCommunication_Click(object sender, RoutedEventArgs e)
@@ -123,15 +121,13 @@ namespace AlroLia
         void BResetSystemPara_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string TBSend4 = "JXSMDZ#RESET#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#RESET#");
         }
 
         void BResetRemoteSettings_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string TBSend4 = "SDXZST#RESTART#";
-            NL3Communication(TBSend4);
+            NL3Communication("SDXZST#RESTART#");
         }
 
         void BSaveSiteNumber_Click(object sender, RoutedEventArgs e)
@@ -141,8 +137,7 @@ namespace AlroLia
                 if (IsValidTwentyDigitNumber(TBSiteNumber.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#ST:" + TBSiteNumber.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#ST:" + TBSiteNumber.Text + "#");
                 }
                 else
                 {
@@ -158,8 +153,7 @@ namespace AlroLia
         void BSaveDateTime_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string TBSend4 = "JXSMDZ#TM:" + CBYear.Text + CBMonth.Text + CBDay.Text + CBHour.Text + CBMinute.Text + "00" + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#TM:" + CBYear.Text + CBMonth.Text + CBDay.Text + CBHour.Text + CBMinute.Text + "00" + "#");
         }
 
         void BSaveDataRetentionPeriod_Click(object sender, RoutedEventArgs e)
@@ -175,8 +169,7 @@ namespace AlroLia
                     CBDataRetentionPeriodSend = "1";
                     break;
             }
-            string TBSendRetention = "JXSMDZ#SA:" + CBDataRetentionPeriodSend + "#";
-            NL3Communication(TBSendRetention);
+            NL3Communication("JXSMDZ#SA:" + CBDataRetentionPeriodSend + "#");
         }
 
         void BSaveDcPowerSupplyDelay_Click(object sender, RoutedEventArgs e)
@@ -186,8 +179,7 @@ namespace AlroLia
                 if (IsNumeric(TBDcPowerSupplyDelay.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#DY:" + TBDcPowerSupplyDelay.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#DY:" + TBDcPowerSupplyDelay.Text + "#");
                 }
                 else
                 {
@@ -203,27 +195,26 @@ namespace AlroLia
         void BSaveNetworkType_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string BNetworkTypeSend = string.Empty;
+            string CBNetworkTypeSend = string.Empty;
             switch (CBNetworkType.SelectedIndex)
             {
                 case 0:
-                    BNetworkTypeSend = "0";
+                    CBNetworkTypeSend = "0";
                     break;
                 case 1:
-                    BNetworkTypeSend = "1";
+                    CBNetworkTypeSend = "1";
                     break;
                 case 2:
-                    BNetworkTypeSend = "2";
+                    CBNetworkTypeSend = "2";
                     break;
                 case 3:
-                    BNetworkTypeSend = "3";
+                    CBNetworkTypeSend = "3";
                     break;
                 case 4:
-                    BNetworkTypeSend = "4";
+                    CBNetworkTypeSend = "4";
                     break;
             }
-            string TBSend4 = "JXSMDZ#NEX:" + BNetworkTypeSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#NEX:" + CBNetworkTypeSend + "#");
         }
 
         void BSaveAPNEntry_Click(object sender, RoutedEventArgs e)
@@ -231,8 +222,7 @@ namespace AlroLia
             ParameterChange = 1;
             if (TBAPNEntry.Text != "")
             {
-                string TBSend5 = "JXSMDZ#DNS:" + TBAPNEntry.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#DNS:" + TBAPNEntry.Text + "!#");
             }
             else
             {
@@ -245,8 +235,7 @@ namespace AlroLia
             ParameterChange = 1;
             if (TBUsername1.Text != "")
             {
-                string TBSend5 = "JXSMDZ#INA:" + TBUsername1.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#INA:" + TBUsername1.Text + "!#");
             }
             else
             {
@@ -259,8 +248,7 @@ namespace AlroLia
             ParameterChange = 1;
             if (TBPassword1.Text != "")
             {
-                string TBSend5 = "JXSMDZ#IWD:" + TBPassword1.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#IWD:" + TBPassword1.Text + "!#");
             }
             else
             {
@@ -273,8 +261,7 @@ namespace AlroLia
             ParameterChange = 1;
             if (TBDomainName.Text != "")
             {
-                string TBSend5 = "JXSMDZ#IY1:" + TBDomainName.Text + "!#";
-                NL3Communication(TBSend5);
+                NL3Communication("JXSMDZ#IY1:" + TBDomainName.Text + "!#");
             }
             else
             {
@@ -289,8 +276,7 @@ namespace AlroLia
                 if (IsValidThreeDigitNumber(TBIP1.Text) && IsValidThreeDigitNumber(TBIP2.Text) && IsValidThreeDigitNumber(TBIP3.Text) && IsValidThreeDigitNumber(TBIP4.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#IP1:" + TBIP1.Text + "." + TBIP2.Text + "." + TBIP3.Text + "." + TBIP4.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IP1:" + TBIP1.Text + "." + TBIP2.Text + "." + TBIP3.Text + "." + TBIP4.Text + "#");
                 }
                 else
                 {
@@ -310,8 +296,7 @@ namespace AlroLia
                 if (IsValidFiveDigitNumber(TBPortNumber.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#IH1:" + TBPortNumber.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IH1:" + TBPortNumber.Text + "#");
                 }
                 else
                 {
@@ -331,8 +316,7 @@ namespace AlroLia
                 if (IsNumeric(TBHeartPackCycle.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#IT1:" + TBHeartPackCycle.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IT1:" + TBHeartPackCycle.Text + "#");
                 }
                 else
                 {
@@ -352,8 +336,7 @@ namespace AlroLia
                 if (IsNumeric(TBRedrawCycle.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "JXSMDZ#IR1:" + TBRedrawCycle.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("JXSMDZ#IR1:" + TBRedrawCycle.Text + "#");
                 }
                 else
                 {
@@ -369,62 +352,59 @@ namespace AlroLia
         void BSaveTCP_UDP_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string BTCP_UDPSend = string.Empty;
+            string CBTCP_UDPSend = string.Empty;
             switch (CBTCP_UDP.SelectedIndex)
             {
                 case 0:
-                    BTCP_UDPSend = "0";
+                    CBTCP_UDPSend = "0";
                     break;
                 case 1:
-                    BTCP_UDPSend = "1";
+                    CBTCP_UDPSend = "1";
                     break;
             }
-            string TBSend4 = "JXSMDZ#IU1:" + BTCP_UDPSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#IU1:" + CBTCP_UDPSend + "#");
         }
 
         void BSaveGPRSEnable_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string BGPRSEnableSend = string.Empty;
+            string CBGPRSEnableSend = string.Empty;
             switch (CBGPRSEnable.SelectedIndex)
             {
                 case 0:
-                    BGPRSEnableSend = "0";
+                    CBGPRSEnableSend = "0";
                     break;
                 case 1:
-                    BGPRSEnableSend = "1";
+                    CBGPRSEnableSend = "1";
                     break;
             }
-            string TBSend4 = "JXSMDZ#IC1:" + BGPRSEnableSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#IC1:" + CBGPRSEnableSend + "#");
         }
 
         void BSaveRemoteIPPort_Click(object sender, RoutedEventArgs e)
         {
             ParameterChange = 1;
-            string BRemoteIP = string.Empty;
+            string CBRemoteIPSend = string.Empty;
             switch (CBRemoteIP.SelectedIndex)
             {
                 case 0:
-                    BRemoteIP = "0";
+                    CBRemoteIPSend = "0";
                     break;
                 case 1:
-                    BRemoteIP = "1";
+                    CBRemoteIPSend = "1";
                     break;
             }
-            string BRemotePort = string.Empty;
+            string CBRemotePortSend = string.Empty;
             switch (CBRemotePort.SelectedIndex)
             {
                 case 0:
-                    BRemotePort = "0";
+                    CBRemotePortSend = "0";
                     break;
                 case 1:
-                    BRemotePort = "1";
+                    CBRemotePortSend = "1";
                     break;
             }
-            string TBSend4 = "SDXZST#IPE:" + BRemoteIP + BRemotePort + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("SDXZST#IPE:" + CBRemoteIPSend + CBRemotePortSend + "#");
         }
 
         void BSaveRemoteIP_Click(object sender, RoutedEventArgs e)
@@ -434,8 +414,7 @@ namespace AlroLia
                 if (IsValidThreeDigitNumber(TBRemoteIP1.Text) && IsValidThreeDigitNumber(TBRemoteIP2.Text) && IsValidThreeDigitNumber(TBRemoteIP3.Text) && IsValidThreeDigitNumber(TBRemoteIP4.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "SDXZST#IP1:" + TBRemoteIP1.Text + "." + TBRemoteIP2.Text + "." + TBRemoteIP3.Text + "." + TBRemoteIP4.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("SDXZST#IP1:" + TBRemoteIP1.Text + "." + TBRemoteIP2.Text + "." + TBRemoteIP3.Text + "." + TBRemoteIP4.Text + "#");
                 }
                 else
                 {
@@ -455,8 +434,7 @@ namespace AlroLia
                 if (IsValidFiveDigitNumber(TBRemotePort.Text))
                 {
                     ParameterChange = 1;
-                    string TBSend4 = "SDXZST#IH1:" + TBRemotePort.Text + "#";
-                    NL3Communication(TBSend4);
+                    NL3Communication("SDXZST#IH1:" + TBRemotePort.Text + "#");
                 }
                 else
                 {
@@ -497,8 +475,7 @@ namespace AlroLia
                     CBAD01LineSend = "06";
                     break;
             }
-            string TBSend4 = "JXSMDZ#AD01:" + CBAD01LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD01:" + CBAD01LineSend + "#");
         }
 
         void BSaveAD02Line_Click(object sender, RoutedEventArgs e)
@@ -529,8 +506,7 @@ namespace AlroLia
                     CBAD02LineSend = "06";
                     break;
             }
-            string TBSend4 = "JXSMDZ#AD02:" + CBAD02LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD02:" + CBAD02LineSend + "#");
         }
 
         void BSaveAD03Line_Click(object sender, RoutedEventArgs e)
@@ -561,8 +537,7 @@ namespace AlroLia
                     CBAD03LineSend = "06";
                     break;
             }
-            string TBSend4 = "JXSMDZ#AD03:" + CBAD03LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD03:" + CBAD03LineSend + "#");
         }
 
         void BSaveAD04Line_Click(object sender, RoutedEventArgs e)
@@ -593,8 +568,7 @@ namespace AlroLia
                     CBAD04LineSend = "06";
                     break;
             }
-            string TBSend4 = "JXSMDZ#AD04:" + CBAD04LineSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#AD04:" + CBAD04LineSend + "#");
         }
 
         void BSaveCBP01Channel_Click(object sender, RoutedEventArgs e)
@@ -625,8 +599,7 @@ namespace AlroLia
                     CBP01ChannelSend = "06";
                     break;
             }
-            string TBSend4 = "JXSMDZ#INP1:" + CBP01ChannelSend + "#";
-            NL3Communication(TBSend4);
+            NL3Communication("JXSMDZ#INP1:" + CBP01ChannelSend + "#");
         }
 
         #endregion
