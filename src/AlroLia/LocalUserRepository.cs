@@ -22,9 +22,9 @@ namespace AlroLia
                     {
                         if (reader.Read())
                         {
-                            string hashedPassword = reader.GetString(0);
+                            string storedPassword = reader.GetString(0);
                             int userType = reader.GetInt32(1);
-                            if (hashedPassword == password)
+                            if (storedPassword == password)
                             {
                                 return userType;
                             }
