@@ -3,7 +3,7 @@ namespace MeldaTia
     class Filter<T>
     {
         public int FilterPosition;
-        int FilterDataLenth, FilterStage;
+        int FilterDataLength, FilterStage;
         private enum Stage1Filter
         {
             S1PeakSuppression = 0,
@@ -27,7 +27,7 @@ namespace MeldaTia
         public Filter()
         {
             FilterPosition = 0;
-            FilterDataLenth = 1000;
+            FilterDataLength = 1000;
             Stage1 = (int)Stage1Filter.S1PeakSuppression;
             Stage2 = (int)Stage2Filter.S2FirstOrder;
             FirstOrderConstant = 100;

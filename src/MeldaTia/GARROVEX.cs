@@ -5,14 +5,14 @@ namespace MeldaTia
 {
     public static class GARROVEX
     {
-        public static int DataLenth;
+        public static int DataLength;
         public static void Modbus_03(float Reg)
         {
-            DataLenth = 4;
+            DataLength = 4;
         }
         public static void Modbus_03(int Reg)
         {
-            DataLenth=2;
+            DataLength=2;
         }
         
 
@@ -46,7 +46,7 @@ namespace MeldaTia
                 Flow_Data.conR = GetFloatData(44, values);
                 FlowPrameter.DN = GetFloatData(48, values);
                 FlowPrameter.MeterSize = GetFloatData(48, values);
-                FlowPrameter.languate = GetShortData(52, values);
+                FlowPrameter.language = GetShortData(52, values);
                 FlowPrameter.Address = GetShortData(54, values);
                 FlowPrameter.baundSn = GetShortData(56, values);
                 FlowPrameter.protoPause = GetShortData(58, values);
@@ -84,7 +84,7 @@ namespace MeldaTia
                 Flow_Datalog_Settime.Day = values[7];
                 Flow_Datalog_Settime.Hour = values[8];
                 Flow_Datalog_Settime.Minute = values[9];
-                Flow_Datalog_Settime.Sencond = values[10];
+                Flow_Datalog_Settime.Second = values[10];
                 Flow_Datalog_Settime.DayofWeek = values[11];
             }
             else if (start == 56)
@@ -216,7 +216,7 @@ namespace MeldaTia
             "Ft","kFt","MFt","Acre In","k Acre In","M Acre In","MID","k MID","M MID"
         };
 
-        public struct Flow_Datalog_Rcord
+        public struct Flow_Datalog_Record
         {
             public static Int64 Position;
             public static int Year;
@@ -224,7 +224,7 @@ namespace MeldaTia
             public static ushort Day;
             public static ushort Hour;
             public static ushort Minute;
-            public static ushort Sencond;
+            public static ushort Second;
             public static ushort DayofWeek;
             public static float Flow;
             public static double ForwardFlow;
@@ -239,7 +239,7 @@ namespace MeldaTia
             public static ushort Day;
             public static ushort Hour;
             public static ushort Minute;
-            public static ushort Sencond;
+            public static ushort Second;
             public static ushort DayofWeek;
         }
 
@@ -283,7 +283,7 @@ namespace MeldaTia
         public struct FlowPrameter
         {
             public static float DN;
-            public static int languate;
+            public static int language;
             public static int Address;
             public static int baundSn;
             public static int protoPause;

@@ -21,7 +21,7 @@ namespace MeldaTia
         private double FOriginXToDouble(DateTime x) => ((AxisBase<DateTime>)FOriginX).ConvertToDouble.Invoke(x);
         private double FFilterXToDouble(DateTime x) => ((AxisBase<DateTime>)FFilterX).ConvertToDouble.Invoke(x);
 
-        private struct ModbusQueque
+        private struct ModbusQueue
         {
             public ushort StartAddress;
             public ushort Length;

@@ -27,7 +27,7 @@ namespace MeldaTia
         private CompositeDataSource compositeDataSourceFO;
         private CompositeDataSource compositeDataSourceFF;
         IPointDataSource ds;
-        LineAndMarker<ElementMarkerPointsGraph> chartOrign;
+        LineAndMarker<ElementMarkerPointsGraph> chartOrigin;
         // The data log and the chart series. The velocity series has the X list vardatetime, the
         // origin and filter series DisplayOriginX; each Y list grows in step with its X list.
         private ObservableCollection<DisplayData> DataList = new ObservableCollection<DisplayData>();
@@ -50,7 +50,7 @@ namespace MeldaTia
         private HorizontalDateTimeAxis dateAxis => OriginX;
         private Filter<float> GetFilterData = new Filter<float>();
         private int DataloggingType;
-        private int RealTimeFileter;
+        private int RealTimeFilter;
         #endregion
         NpgsqlConnection conn;
         NpgsqlCommand cmd;

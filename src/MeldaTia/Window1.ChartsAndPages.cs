@@ -89,7 +89,7 @@ namespace MeldaTia
 
                 //*-----------------------Draw------------------------------------------
 
-                chartOrign = plotter.AddLineGraph(ds,
+                chartOrigin = plotter.AddLineGraph(ds,
                             new Pen(Brushes.Green, 1),
                             new CircleElementPointMarker
                             { Size = 3.0, Fill = Brushes.Red },
@@ -220,15 +220,15 @@ namespace MeldaTia
         /// <summary>
         /// A null marker source hides only the point markers. The line is still drawn from ds.
         /// </summary>
-        private void CheckBox_Click_1(object sender, RoutedEventArgs e)
+        private void CBMarker_Click(object sender, RoutedEventArgs e)
         {
-            if (CBMarket.IsChecked == true)
+            if (CBMarker.IsChecked == true)
             {
-                chartOrign.MarkerGraph.DataSource = ds;
+                chartOrigin.MarkerGraph.DataSource = ds;
             }
             else
             {
-                chartOrign.MarkerGraph.DataSource = null;
+                chartOrigin.MarkerGraph.DataSource = null;
             }
         }
 
@@ -238,10 +238,10 @@ namespace MeldaTia
 
         }
 
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void dataLoggerButton_Click(object sender, RoutedEventArgs e)
         {
 
-            SaveLogData2();
+            SaveLogData();
 
         }
 
@@ -291,9 +291,9 @@ namespace MeldaTia
 
         /// <summary>
         /// DataFileName is stored even when no file is loaded. A file is read only while real-time
-        /// filtering is off (RealTimeFileter == 0).
+        /// filtering is off (RealTimeFilter == 0).
         /// </summary>
-        private void Button_Click_3(object sender, RoutedEventArgs e)
+        private void BTOpenOrigin_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog DataOpenFile = new OpenFileDialog();
 
@@ -308,7 +308,7 @@ namespace MeldaTia
             {
                 //Open document
                 DataFileName = DataOpenFile.FileName;
-                if (RealTimeFileter == 0)
+                if (RealTimeFilter == 0)
                 {
                     OpenOriginDataFile();
 
@@ -369,19 +369,19 @@ namespace MeldaTia
         }
 
         /// <summary>
-        /// Real-time mode sets RealTimeFileter to 1 and disables loading a file. Turning it off
+        /// Real-time mode sets RealTimeFilter to 1 and disables loading a file. Turning it off
         /// allows loading again.
         /// </summary>
-        private void CheckBox_Click_2(object sender, RoutedEventArgs e)
+        private void CBRealTime_Click(object sender, RoutedEventArgs e)
         {
             if (CBRealTime.IsChecked == true)
             {
-                RealTimeFileter = 1;
+                RealTimeFilter = 1;
                 BTOpenOrigin.IsEnabled = false;
             }
             else
             {
-                RealTimeFileter = 0;
+                RealTimeFilter = 0;
                 BTOpenOrigin.IsEnabled = true;
             }
         }
@@ -400,7 +400,7 @@ namespace MeldaTia
 
         }
 
-        private void Button_Click_4(object sender, RoutedEventArgs e)
+        private void SetStage2Peak_Click(object sender, RoutedEventArgs e)
         {
             SetStage2Value();
 
@@ -652,7 +652,7 @@ namespace MeldaTia
                     PicDate.Text = GARROVEX.Flow_Datalog_Settime.Year + "-" + GARROVEX.Flow_Datalog_Settime.Month.ToString("00") +
                         "-" + GARROVEX.Flow_Datalog_Settime.Day.ToString("00");
                     PicTime.Text = GARROVEX.Flow_Datalog_Settime.Hour.ToString("00") + ":" +
-                        GARROVEX.Flow_Datalog_Settime.Minute.ToString("00") + ":" + GARROVEX.Flow_Datalog_Settime.Sencond.ToString("00");
+                        GARROVEX.Flow_Datalog_Settime.Minute.ToString("00") + ":" + GARROVEX.Flow_Datalog_Settime.Second.ToString("00");
                     TBMeterTime.Text = TBCurrentTime.Text = PicDate.Text + " " + PicTime.Text;
 
 
@@ -800,7 +800,7 @@ namespace MeldaTia
 
                     // FilterSwich packs three switches: bit 0 is the linear filter, bit 1 the
                     // display filter and bit 2 damping. For example, 5 (binary 101) gives 1, 0, 1.
-                    CBLinterFilterEn.SelectedIndex =
+                    CBLinearFilterEn.SelectedIndex =
                          GARROVEX.FlowPrameter.FilterSwich & 0X1;
                     CBLDisplayFilterEn.SelectedIndex =
                            (GARROVEX.FlowPrameter.FilterSwich & 0x2) >> 1;

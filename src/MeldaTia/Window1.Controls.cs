@@ -142,7 +142,7 @@ namespace MeldaTia
         internal Label LDamplingEn = new Label();
         internal ComboBox CBLDisplayFilterEn = new ComboBox();
         internal ComboBox CBLDamplingEn = new ComboBox();
-        internal ComboBox CBLinterFilterEn = new ComboBox();
+        internal ComboBox CBLinearFilterEn = new ComboBox();
         internal GroupBox GBDigiOpSettings = new GroupBox();
         internal Label LDigitalOutputType = new Label();
         internal Label LOutPulseD1 = new Label();
@@ -261,8 +261,8 @@ namespace MeldaTia
         internal Button BPulseWidthSet = new Button();
         internal Button BDutyCycleEdit = new Button();
         internal Button BDutyCycleSet = new Button();
-        internal Button BLinterFilterEnEdit = new Button();
-        internal Button BLinterFilterEnSet = new Button();
+        internal Button BLinearFilterEnEdit = new Button();
+        internal Button BLinearFilterEnSet = new Button();
         internal Button BLDamplingEnEdit = new Button();
         internal Button BLDamplingEnSet = new Button();
         internal Button BLDisplayFilterEnEdit = new Button();
@@ -289,10 +289,10 @@ namespace MeldaTia
         internal Button BScope4Set = new Button();
         internal Button BK4Edit = new Button();
         /// <summary>
-        /// BK0Set4 is the Set button that pairs with BK4Edit and TBK4. It is wired next to them
+        /// BK4Set is the Set button that pairs with BK4Edit and TBK4. It is wired next to them
         /// below, despite the 0 in its name.
         /// </summary>
-        internal Button BK0Set4 = new Button();
+        internal Button BK4Set = new Button();
         internal Button BPropertyEditorBack_Copy2 = new Button();
         internal Button BPropertyEditorBack_Copy3 = new Button();
         internal Label LTransducerSerial_Copy1 = new Label();
@@ -387,10 +387,10 @@ namespace MeldaTia
         internal TabItem TabItemDataLogger = new TabItem();
         internal Label LDataParameter = new Label();
         internal ComboBox CBParameters = new ComboBox();
-        internal CheckBox CBMarket = new CheckBox();
-        internal Label LRecoardPeriod = new Label();
+        internal CheckBox CBMarker = new CheckBox();
+        internal Label LRecordPeriod = new Label();
         internal ComboBox CBRecord = new ComboBox();
-        internal Label LRecoardPeriodTime = new Label();
+        internal Label LRecordPeriodTime = new Label();
         internal Label LStartTime = new Label();
         internal Label LEndTime = new Label();
         internal Label LDuration = new Label();
@@ -399,7 +399,7 @@ namespace MeldaTia
         internal Label LTDuration = new Label();
         internal CheckBox CBAutoSave = new CheckBox();
         private Button dataLoggerButton = new Button();
-        internal Button BResetRecoard = new Button();
+        internal Button BResetRecord = new Button();
         internal ChartPlotter plotter = new ChartPlotter();
         /// <summary>
         /// This is a date-time axis, so X values given to plotter are expected in the axis's double
@@ -504,7 +504,7 @@ namespace MeldaTia
         /// </summary>
         private void InitializeLayout()
         {
-            Loaded += Window_Loaded_1;
+            Loaded += Window_Loaded;
             // SelectionChanged is a routed event that bubbles. A ComboBox placed inside one of the
             // tab items, such as CBParameters or FCBStage1, also raises a SelectionChanged that
             // reaches TabControl1. This handler then runs for those changes as well as for tab
@@ -645,10 +645,10 @@ namespace MeldaTia
             BDutyCycleSet.Click += BDutyCycleSet_Click;
             BDutyCycleSet.MouseEnter += BDutyCycleSet_MouseEnter;
             BDutyCycleSet.MouseLeave += BDutyCycleSet_MouseLeave;
-            BLinterFilterEnEdit.Click += BLinterFilterEnEdit_Click;
-            BLinterFilterEnSet.Click += BLinterFilterEnSet_Click;
-            BLinterFilterEnSet.MouseEnter += BLinterFilterEnSet_MouseEnter;
-            BLinterFilterEnSet.MouseLeave += BLinterFilterEnSet_MouseLeave;
+            BLinearFilterEnEdit.Click += BLinearFilterEnEdit_Click;
+            BLinearFilterEnSet.Click += BLinearFilterEnSet_Click;
+            BLinearFilterEnSet.MouseEnter += BLinearFilterEnSet_MouseEnter;
+            BLinearFilterEnSet.MouseLeave += BLinearFilterEnSet_MouseLeave;
             BLDamplingEnEdit.Click += BLDamplingEnEdit_Click;
             BLDamplingEnSet.Click += BLDamplingEnSet_Click;
             BLDamplingEnSet.MouseEnter += BLDamplingEnSet_MouseEnter;
@@ -698,10 +698,9 @@ namespace MeldaTia
             BScope4Set.MouseEnter += BScope4Set_MouseEnter;
             BScope4Set.MouseLeave += BScope4Set_MouseLeave;
             BK4Edit.Click += BK4Edit_Click;
-            // This is the K4 Set button; its handlers carry the BK0Set4 name, not BK4Set.
-            BK0Set4.Click += BK0Set4_Click;
-            BK0Set4.MouseEnter += BK0Set4_MouseEnter;
-            BK0Set4.MouseLeave += BK0Set4_MouseLeave;
+            BK4Set.Click += BK4Set_Click;
+            BK4Set.MouseEnter += BK4Set_MouseEnter;
+            BK4Set.MouseLeave += BK4Set_MouseLeave;
             // These two buttons reuse the Data Logger and Filtering navigation handlers. Changing
             // BDataLoggerNext_Click or BFilteringNext_Click changes what they do too. Their names
             // do not say where they lead.
@@ -751,16 +750,13 @@ namespace MeldaTia
             // itself.
             CBParameters.DataContextChanged += CBParameters_DataContextChanged;
             CBParameters.SelectionChanged += CBParameters_SelectionChanged;
-            // CBMarket and CBAutoSave share one Click handler, so it has to use the sender to know
+            // CBMarker and CBAutoSave share one Click handler, so it has to use the sender to know
             // which box changed. Click fires only on user interaction; setting IsChecked in code
             // does not raise it.
-            CBMarket.Click += CheckBox_Click_1;
-            CBAutoSave.Click += CheckBox_Click_1;
-            // dataLoggerButton, SetStage2Peak and BTOpenOrigin use handlers named Button_Click_2,
-            // Button_Click_4 and Button_Click_3. The handler names do not reveal the control, so
-            // search by the += line to find the owner.
-            dataLoggerButton.Click += Button_Click_2;
-            BResetRecoard.Click += BResetRecoard_Click;
+            CBMarker.Click += CBMarker_Click;
+            CBAutoSave.Click += CBMarker_Click;
+            dataLoggerButton.Click += dataLoggerButton_Click;
+            BResetRecord.Click += BResetRecord_Click;
             // Each tab's navigation buttons are routed to the same shared handlers:
             // BPropertyEditorNext_Click, BFilteringNext_Click, BDataLoggerNext_Click and
             // BPropertyEditorBack_Click. Follow the handler, not the button name. Property_Copy1,
@@ -784,16 +780,15 @@ namespace MeldaTia
             SingleSelect.Click += SingleSelect_Click;
             // CBRealTime has its own Click handler, separate from the one shared by the two logger
             // check boxes.
-            CBRealTime.Click += CheckBox_Click_2;
+            CBRealTime.Click += CBRealTime_Click;
             SetStage1Peak.Click += SetStage1Peak_Click;
             SetRate.Click += SetRate_Click;
             SetDampling.Click += SetDampling_Click;
             SetFirstOrder.Click += SetFirstOrder_Click;
-            // Each filter parameter has an Edit button and a Set button. Only SetStage2Peak is
-            // wired to a generically named handler, Button_Click_4.
-            SetStage2Peak.Click += Button_Click_4;
+            // Each filter parameter has an Edit button and a Set button.
+            SetStage2Peak.Click += SetStage2Peak_Click;
             SetTotal.Click += SetTotal_Click;
-            BTOpenOrigin.Click += Button_Click_3;
+            BTOpenOrigin.Click += BTOpenOrigin_Click;
             // These are the Filtering tab's navigation buttons. They go through the same shared
             // handlers as the Data Logger tab's buttons above, so a change to one tab's navigation
             // changes both.

@@ -216,11 +216,11 @@ namespace MeldaTia
         /// The auto-save export runs before the list is cleared. Clearing happens whether the user
         /// saved, cancelled or hit an error, so a cancelled dialog loses the logged data.
         /// </summary>
-        private void BResetRecoard_Click(object sender, RoutedEventArgs e)
+        private void BResetRecord_Click(object sender, RoutedEventArgs e)
         {
             if (CBAutoSave.IsChecked == true)
             {
-                SaveLogData2();
+                SaveLogData();
             }
 
             DataList.Clear();
@@ -255,7 +255,7 @@ namespace MeldaTia
         /// Row 1 holds the headers, and row r holds DataList element r - 2. For example, three
         /// entries fill rows 2 to 4. An empty list produces a header-only sheet.
         /// </summary>
-        private void SaveLogData2()
+        private void SaveLogData()
         {
             Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
 

@@ -26,8 +26,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 48;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 48;
+            ModbusWriteLength = 2;
             TBDutyCycle.IsReadOnly = true;
             BDutyCycleSet.IsEnabled = false;
             BDutyCycleEdit.IsEnabled = true;
@@ -156,31 +156,31 @@ namespace MeldaTia
             BackToReadMode();
         }
 
-        private void BLinterFilterEnEdit_Click(object sender, RoutedEventArgs e)
+        private void BLinearFilterEnEdit_Click(object sender, RoutedEventArgs e)
         {
-            CBLinterFilterEn.IsReadOnly = false;
-            BLinterFilterEnEdit.IsEnabled = false;
-            BLinterFilterEnSet.IsEnabled = true;
-            CBLinterFilterEn.IsEnabled = true;
+            CBLinearFilterEn.IsReadOnly = false;
+            BLinearFilterEnEdit.IsEnabled = false;
+            BLinearFilterEnSet.IsEnabled = true;
+            CBLinearFilterEn.IsEnabled = true;
             ModbusStatus = 0;
             BPropertyMode.BorderBrush = Brushes.IndianRed;
             BPropertyMode.Foreground = Brushes.IndianRed;
             BPropertyMode.Content = "SET MODE";
         }
 
-        private void BLinterFilterEnSet_Click(object sender, RoutedEventArgs e)
+        private void BLinearFilterEnSet_Click(object sender, RoutedEventArgs e)
         {
             // Register 102 holds the linear (bit 0), display (bit 1) and damping (bit 2) filter
             // switches: the meter's other bits are written back as they are.
             WriteValues[0] = 0;
-            WriteValues[1] = (short)(GARROVEX.FlowPrameter.FilterSwich & ~0x1 | CBLinterFilterEn.SelectedIndex);
+            WriteValues[1] = (short)(GARROVEX.FlowPrameter.FilterSwich & ~0x1 | CBLinearFilterEn.SelectedIndex);
             ModbusWriteFlag = 2;
-            ModubsWriteStart = 102;
-            ModubsWriteLength = 1;
-            CBLinterFilterEn.IsEnabled = false;
-            CBLinterFilterEn.IsReadOnly = true;
-            BLinterFilterEnSet.IsEnabled = false;
-            BLinterFilterEnEdit.IsEnabled = true;
+            ModbusWriteStart = 102;
+            ModbusWriteLength = 1;
+            CBLinearFilterEn.IsEnabled = false;
+            CBLinearFilterEn.IsReadOnly = true;
+            BLinearFilterEnSet.IsEnabled = false;
+            BLinearFilterEnEdit.IsEnabled = true;
             ModbusStatus = 1;
             BPropertyMode.Content = "READ MODE";
             BackToReadMode();
@@ -207,8 +207,8 @@ namespace MeldaTia
                 WriteValues[1] |= 2;
             }
             ModbusWriteFlag = 2;
-            ModubsWriteStart = 102;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 102;
+            ModbusWriteLength = 1;
             CBLDisplayFilterEn.IsEnabled = false;
             CBLDisplayFilterEn.IsReadOnly = true;
             BLDisplayFilterEnSet.IsEnabled = false;
@@ -239,8 +239,8 @@ namespace MeldaTia
                 WriteValues[1] |= 4;
             }
             ModbusWriteFlag = 2;
-            ModubsWriteStart = 102;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 102;
+            ModbusWriteLength = 1;
             CBLDamplingEn.IsEnabled = false;
             CBLDamplingEn.IsReadOnly = true;
             BLDamplingEnSet.IsEnabled = false;
@@ -267,8 +267,8 @@ namespace MeldaTia
             WriteValues[0] = 0;
             WriteValues[1] = (short)CBLinearizationSW.SelectedIndex;
             ModbusWriteFlag = 2;
-            ModubsWriteStart = 62;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 62;
+            ModbusWriteLength = 1;
             CBLinearizationSW.IsEnabled = false;
             CBLinearizationSW.IsReadOnly = true;
             BLinearizationSWSet.IsEnabled = false;
@@ -302,8 +302,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 63;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 63;
+            ModbusWriteLength = 2;
             TBScope0.IsReadOnly = true;
             BScope0Set.IsEnabled = false;
             BScope0Edit.IsEnabled = true;
@@ -336,8 +336,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 67;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 67;
+            ModbusWriteLength = 2;
             TBScope1.IsReadOnly = true;
             BScope1Set.IsEnabled = false;
             BScope1Edit.IsEnabled = true;
@@ -370,8 +370,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 71;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 71;
+            ModbusWriteLength = 2;
             TBScope2.IsReadOnly = true;
             BScope2Set.IsEnabled = false;
             BScope2Edit.IsEnabled = true;
@@ -404,8 +404,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 75;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 75;
+            ModbusWriteLength = 2;
             TBScope3.IsReadOnly = true;
             BScope3Set.IsEnabled = false;
             BScope3Edit.IsEnabled = true;
@@ -438,8 +438,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 79;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 79;
+            ModbusWriteLength = 2;
             TBScope4.IsReadOnly = true;
             BScope4Set.IsEnabled = false;
             BScope4Edit.IsEnabled = true;
@@ -472,8 +472,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 65;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 65;
+            ModbusWriteLength = 2;
             TBK0.IsReadOnly = true;
             BK0Set.IsEnabled = false;
             BK0Edit.IsEnabled = true;
@@ -506,8 +506,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 69;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 69;
+            ModbusWriteLength = 2;
             TBK1.IsReadOnly = true;
             BK1Set.IsEnabled = false;
             BK1Edit.IsEnabled = true;
@@ -540,8 +540,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 73;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 73;
+            ModbusWriteLength = 2;
             TBK2.IsReadOnly = true;
             BK2Set.IsEnabled = false;
             BK2Edit.IsEnabled = true;
@@ -574,8 +574,8 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 77;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 77;
+            ModbusWriteLength = 2;
             TBK3.IsReadOnly = true;
             BK3Set.IsEnabled = false;
             BK3Edit.IsEnabled = true;
@@ -588,7 +588,7 @@ namespace MeldaTia
         {
             TBK4.IsReadOnly = false;
             BK4Edit.IsEnabled = false;
-            BK0Set4.IsEnabled = true;
+            BK4Set.IsEnabled = true;
             ModbusStatus = 0;
             BPropertyMode.BorderBrush = Brushes.IndianRed;
             BPropertyMode.Foreground = Brushes.IndianRed;
@@ -598,7 +598,7 @@ namespace MeldaTia
             TBK4.SelectAll();
         }
 
-        private void BK0Set4_Click(object sender, RoutedEventArgs e)
+        private void BK4Set_Click(object sender, RoutedEventArgs e)
         {
             TextBox K4Set = TBK4;
             if (!float.TryParse(K4Set.Text, out float K4Value)) return;
@@ -608,10 +608,10 @@ namespace MeldaTia
             WriteValues[2] = tempbyte[1];
             WriteValues[3] = tempbyte[0];
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 81;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 81;
+            ModbusWriteLength = 2;
             TBK4.IsReadOnly = true;
-            BK0Set4.IsEnabled = false;
+            BK4Set.IsEnabled = false;
             BK4Edit.IsEnabled = true;
             ModbusStatus = 1;
             BPropertyMode.Content = "READ MODE";
@@ -628,8 +628,8 @@ namespace MeldaTia
             WriteValues[0] = 0;
             WriteValues[1] = 1;
             ModbusWriteFlag = 2;
-            ModubsWriteStart = 198;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 198;
+            ModbusWriteLength = 1;
         }
 
         private void BCheckSum_Click(object sender, RoutedEventArgs e)
@@ -637,8 +637,8 @@ namespace MeldaTia
             WriteValues[0] = 0;
             WriteValues[1] = 2;
             ModbusWriteFlag = 2;
-            ModubsWriteStart = 198;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 198;
+            ModbusWriteLength = 1;
         }
 
         private void BSETTime_Click(object sender, RoutedEventArgs e)
@@ -655,8 +655,8 @@ namespace MeldaTia
             WriteValues[WriteTimeStart + 6] = Convert.ToInt16(tempTime.Second);
             WriteValues[WriteTimeStart + 7] = Convert.ToInt16(tempTime.DayOfWeek);
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 514;
-            ModubsWriteLength = 4;
+            ModbusWriteStart = 514;
+            ModbusWriteLength = 4;
         }
 
         // Data_Config.xml names the logged columns; Filter_Config.xml holds three cells a filter
@@ -685,7 +685,7 @@ namespace MeldaTia
             }
         }
 
-        private void GetFileterConfigue()
+        private void GetFilterConfig()
         {
             using XmlTextReader textReader = new XmlTextReader("Filter_Config.xml");
             textReader.XmlResolver = null;

@@ -12,11 +12,11 @@ namespace MeldaTia
 
         /// <summary>
         /// Ticks every TBSampleRate ms while the port is open: a queued write goes out first,
-        /// otherwise the next block of Queque is read.
+        /// otherwise the next block of Queue is read.
         /// </summary>
         private DispatcherTimer PollTimer = new DispatcherTimer();
         private ModbusRtuMaster master;
-        private ModbusQueque[] Queque;
+        private ModbusQueue[] Queue;
 
         /// <summary>
         /// The blocks DataAnalyze decodes: first the main block from TBStartAdd and TBRegQty, then
@@ -27,17 +27,17 @@ namespace MeldaTia
         {
             PollStart = Convert.ToUInt16(TBStartAdd.Text);
             PollLength = Convert.ToUInt16(TBRegQty.Text);
-            Queque = new[]
+            Queue = new[]
             {
-                new ModbusQueque { StartAddress = PollStart, Length = PollLength },
-                new ModbusQueque { StartAddress = 56, Length = 27 },
-                new ModbusQueque { StartAddress = 83, Length = 9 },
-                new ModbusQueque { StartAddress = 94, Length = 9 },
-                new ModbusQueque { StartAddress = 0x200, Length = 6 },
+                new ModbusQueue { StartAddress = PollStart, Length = PollLength },
+                new ModbusQueue { StartAddress = 56, Length = 27 },
+                new ModbusQueue { StartAddress = 83, Length = 9 },
+                new ModbusQueue { StartAddress = 94, Length = 9 },
+                new ModbusQueue { StartAddress = 0x200, Length = 6 },
             };
-            QuequeSize = Queque.Length;
-            QuequePosition = 0;
-            QuequeFlag = 1;
+            QueueSize = Queue.Length;
+            QueuePosition = 0;
+            QueueFlag = 1;
             StartTime = default;
 
             serialPort1.ReadTimeout = 1000;
@@ -49,7 +49,7 @@ namespace MeldaTia
 
         private void PollTimer_Tick(object sender, EventArgs e)
         {
-            if (QuequeFlag == 0)
+            if (QueueFlag == 0)
             {
                 return;
             }
@@ -62,7 +62,7 @@ namespace MeldaTia
                 {
                     // Register k of the write is WriteValues[2k] << 8 | WriteValues[2k + 1]. The
                     // flag is cleared as the write goes out, so a refused write is not repeated.
-                    ushort[] registers = new ushort[ModubsWriteLength];
+                    ushort[] registers = new ushort[ModbusWriteLength];
                     for (int k = 0; k < registers.Length; k++)
                     {
                         registers[k] = (ushort)(WriteValues[2 * k] << 8 | WriteValues[2 * k + 1]);
@@ -70,15 +70,15 @@ namespace MeldaTia
                     ushort flag = ModbusWriteFlag;
                     ModbusWriteFlag = 0;
                     if (flag == 1)
-                        master.WriteMultipleRegisters(slaveId, ModubsWriteStart, registers);
+                        master.WriteMultipleRegisters(slaveId, ModbusWriteStart, registers);
                     else
-                        master.WriteSingleRegister(slaveId, ModubsWriteStart, registers[0]);
+                        master.WriteSingleRegister(slaveId, ModbusWriteStart, registers[0]);
                 }
                 else
                 {
-                    int position = QuequePosition;
-                    QuequePosition = (QuequePosition + 1) % QuequeSize;
-                    ModbusQueque block = Queque[position];
+                    int position = QueuePosition;
+                    QueuePosition = (QueuePosition + 1) % QueueSize;
+                    ModbusQueue block = Queue[position];
                     byte[] data = master.ReadHoldingRegisters(slaveId, block.StartAddress, block.Length);
                     // DataAnalyze takes the reply's data one byte a element.
                     GARROVEX.DataAnalyze(block.StartAddress, block.Length, Array.ConvertAll(data, b => (ushort)b));
@@ -108,7 +108,7 @@ namespace MeldaTia
         {
             CountPollCount++;
             float measurement = DataloggingType == 0 ? GARROVEX.Flow_Data.rate : GARROVEX.Flow_Data.flow;
-            float filtered = RealTimeFileter == 1 ? FilterNext(measurement) : measurement;
+            float filtered = RealTimeFilter == 1 ? FilterNext(measurement) : measurement;
             DateTime now = DateTime.Now;
             // StartTime is cleared by Start and by Reset Record: the next point starts the record.
             if (StartTime == default)

@@ -66,8 +66,8 @@ namespace MeldaTia
             // set here describe the queued write. A count of 2 means the four bytes fill two
             // 16-bit registers, here 31 and 32.
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 31;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 31;
+            ModbusWriteLength = 2;
 
             // Reached only when the parse above succeeded, so a bad entry leaves the box editable.
             TBMeterSpan.IsReadOnly = true;
@@ -114,8 +114,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Size takes registers 24 and 25.
-            ModubsWriteStart = 24;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 24;
+            ModbusWriteLength = 2;
 
             TBMeterSize.IsReadOnly = true;
             BMeterSizeSet.IsEnabled = false;
@@ -159,8 +159,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Sensor factor takes registers 52 and 53.
-            ModubsWriteStart = 52;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 52;
+            ModbusWriteLength = 2;
 
             TBSensorFactor.IsReadOnly = true;
             BSensorFactorSet.IsEnabled = false;
@@ -204,8 +204,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Transducer factor takes registers 90 and 91.
-            ModubsWriteStart = 90;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 90;
+            ModbusWriteLength = 2;
 
             TBTransducerFactor.IsReadOnly = true;
             BTransducerFactorSet.IsEnabled = false;
@@ -249,8 +249,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // User factor takes registers 54 and 55.
-            ModubsWriteStart = 54;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 54;
+            ModbusWriteLength = 2;
             TBUserFactor.IsReadOnly = true;
             BUserFactorSet.IsEnabled = false;
             BUserFactorEdit.IsEnabled = true;
@@ -291,8 +291,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Sensor zero takes registers 34 and 35.
-            ModubsWriteStart = 34;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 34;
+            ModbusWriteLength = 2;
             TBSensorZero.IsReadOnly = true;
             BSensorZeroSet.IsEnabled = false;
             BSensorZeroEdit.IsEnabled = true;
@@ -334,8 +334,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Zero cutoff takes registers 36 and 37.
-            ModubsWriteStart = 36;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 36;
+            ModbusWriteLength = 2;
 
             TBZeroCut_off.IsReadOnly = true;
             BZeroCutoffSet.IsEnabled = false;
@@ -375,9 +375,9 @@ namespace MeldaTia
             WriteValues[1] = floatBytes[0]; // First byte last
 
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 38;
+            ModbusWriteStart = 38;
             // A single register, 38.
-            ModubsWriteLength = 1;
+            ModbusWriteLength = 1;
 
             TBDampling.IsReadOnly = true;
             BDamplingSet.IsEnabled = false;
@@ -415,8 +415,8 @@ namespace MeldaTia
             // Selections from a list are queued with flag 2, while typed values use flag 1.
             ModbusWriteFlag = 2;
             // A single register, 101.
-            ModubsWriteStart = 101;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 101;
+            ModbusWriteLength = 1;
 
             // Disabling the list again is what stops further changes once the selection is queued.
             CBEmptyPipeSwitch.IsEnabled = false;
@@ -462,8 +462,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // EPD threshold takes registers 50 and 51.
-            ModubsWriteStart = 50;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 50;
+            ModbusWriteLength = 2;
 
             TBEPDThreshold.IsReadOnly = true;
             BEPDThreSet.IsEnabled = false;
@@ -497,8 +497,8 @@ namespace MeldaTia
             WriteValues[1] = (short)CBFlowRateUnits.SelectedIndex;
             ModbusWriteFlag = 2;
             // A single register, 30.
-            ModubsWriteStart = 30;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 30;
+            ModbusWriteLength = 1;
 
             CBFlowRateUnits.IsEnabled = false;
             CBFlowRateUnits.IsReadOnly = true;
@@ -534,8 +534,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 2;
             // A single register, 33.
-            ModubsWriteStart = 33;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 33;
+            ModbusWriteLength = 1;
 
             CBFlowDirection.IsEnabled = false;
             CBFlowDirection.IsReadOnly = true;
@@ -570,8 +570,8 @@ namespace MeldaTia
             WriteValues[1] = (short)CBReverseFlowEnable.SelectedIndex;
             ModbusWriteFlag = 2;
             // A single register, 40.
-            ModubsWriteStart = 40;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 40;
+            ModbusWriteLength = 1;
 
             CBReverseFlowEnable.IsEnabled = false;
             CBReverseFlowEnable.IsReadOnly = true;
@@ -608,9 +608,9 @@ namespace MeldaTia
             WriteValues[0] = floatBytes[1]; // Last byte first
             WriteValues[1] = floatBytes[0]; // First byte last
             ModbusWriteFlag = 1;
-            ModubsWriteStart = 87;
+            ModbusWriteStart = 87;
             // A single register, 87.
-            ModubsWriteLength = 1;
+            ModbusWriteLength = 1;
 
             TBMeasureInterval.IsReadOnly = true;
             BMeasureIntervalSet.IsEnabled = false;
@@ -643,8 +643,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 2;
             // A single register, 39.
-            ModubsWriteStart = 39;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 39;
+            ModbusWriteLength = 1;
 
             CBFlowTotalizerUnit.IsEnabled = false;
             CBFlowTotalizerUnit.IsReadOnly = true;
@@ -697,8 +697,8 @@ namespace MeldaTia
 
                 ModbusWriteFlag = 1;
                 // Forward totalizer takes registers 83 and 84.
-                ModubsWriteStart = 83;
-                ModubsWriteLength = 2;
+                ModbusWriteStart = 83;
+                ModbusWriteLength = 2;
             }
             else
             {
@@ -749,8 +749,8 @@ namespace MeldaTia
 
                 ModbusWriteFlag = 1;
                 // Reverse totalizer takes registers 85 and 86.
-                ModubsWriteStart = 85;
-                ModubsWriteLength = 2;
+                ModbusWriteStart = 85;
+                ModbusWriteLength = 2;
             }
             else
             {
@@ -788,8 +788,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 2;
             // A single register, 41.
-            ModubsWriteStart = 41;
-            ModubsWriteLength = 1;
+            ModbusWriteStart = 41;
+            ModbusWriteLength = 1;
 
             CBDigitalOutputType.IsEnabled = false;
             CBDigitalOutputType.IsReadOnly = true;
@@ -832,8 +832,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Output pulse takes registers 42 and 43.
-            ModubsWriteStart = 42;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 42;
+            ModbusWriteLength = 2;
 
             TBOutputPulseD1.IsReadOnly = true;
             BOutputPulseD1Set.IsEnabled = false;
@@ -875,8 +875,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Frequency span takes registers 46 and 47.
-            ModubsWriteStart = 46;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 46;
+            ModbusWriteLength = 2;
 
             TBFreqOPSpan.IsReadOnly = true;
             BFreqOPSpanSet.IsEnabled = false;
@@ -919,8 +919,8 @@ namespace MeldaTia
 
             ModbusWriteFlag = 1;
             // Pulse width takes registers 44 and 45.
-            ModubsWriteStart = 44;
-            ModubsWriteLength = 2;
+            ModbusWriteStart = 44;
+            ModbusWriteLength = 2;
 
             TBPulseWidth.IsReadOnly = true;
             BPulseWidthSet.IsEnabled = false;

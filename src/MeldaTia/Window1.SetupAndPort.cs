@@ -56,7 +56,7 @@ namespace MeldaTia
                 CBReverseFlowEnable, GBVolumeTotalizerSett, LFlowTotalizerUnit, LForwardFlowTotalizer,
                 LReverseFlowTotalizer, TBForwardFlowTotalizer, CBFlowTotalizerUnit, GBCaliFiltering,
                 LInterFilterEn, LDisplayFilterEn, LDamplingEn, CBLDisplayFilterEn, CBLDamplingEn,
-                CBLinterFilterEn, GBDigiOpSettings, LDigitalOutputType, LOutPulseD1, FrequnecyOutputSpan,
+                CBLinearFilterEn, GBDigiOpSettings, LDigitalOutputType, LOutPulseD1, FrequnecyOutputSpan,
                 TBDutyCycle, LPulseWidth, LDutyCycle, CBDigitalOutputType, GBCaliLinearization, LK1, LSCOPE2,
                 LK2, TBScope0, LSCOPE3, LK3, CBLinearizationSW, LLinearizationSwitch, LScope0, LK0, LSCOPE1,
                 TBK0, TBScope1, TBK1, TBScope2, TBK2, TBScope3, TBK3, TBReverseFlowTotalizer, TBOutputPulseD1,
@@ -76,11 +76,11 @@ namespace MeldaTia
                 BForwardFlowTotalizerEdit, BForwardFlowTotalizerSet, BReverseFlowTotalizerEdit,
                 BReverseFlowTotalizerSet, BDigitalOutputTypeEdit, BDigitalOutputTypeSet, BOutputPulseD1Edit,
                 BOutputPulseD1Set, BFreqOPSpanEdit, BFreqOPSpanSet, BPulseWidthEdit, BPulseWidthSet,
-                BDutyCycleEdit, BDutyCycleSet, BLinterFilterEnEdit, BLinterFilterEnSet, BLDamplingEnEdit,
+                BDutyCycleEdit, BDutyCycleSet, BLinearFilterEnEdit, BLinearFilterEnSet, BLDamplingEnEdit,
                 BLDamplingEnSet, BLDisplayFilterEnEdit, BLDisplayFilterEnSet, BLinearizationSWEdit,
                 BLinearizationSWSet, BScope0Edit, BScope0Set, BK0Edit, BK0Set, BScope1Edit, BScope1Set,
                 BK1Edit, BK1Set, BScope2Edit, BScope2Set, BK2Edit, BK2Set, BScope3Edit, BScope3Set, BK3Edit,
-                BK3Set, BScope4Edit, BScope4Set, BK4Edit, BK0Set4, BPropertyEditorBack_Copy2,
+                BK3Set, BScope4Edit, BScope4Set, BK4Edit, BK4Set, BPropertyEditorBack_Copy2,
                 BPropertyEditorBack_Copy3, LTransducerSerial_Copy1, LPAccessLevelAdmin, LPAccessLevelUser,
                 BUserModeEdit, AdminAcess, TBAdminSensorSerial, BSensorSerialEdit, BSensorSerialSet,
                 TBAdminTransducerSerial, BTransducerSerialEdit, BTransducerSerialSet, TBUserMeterSize,
@@ -99,9 +99,9 @@ namespace MeldaTia
                 LFloatText35, LFloatText36, LFloatText37, LFloatText38, LFloatText39, LFloatText40,
                 LFloatText41, LFloatText42, LFloatText43);
             AddTab(TabControl1, TabItemDataLogger,
-                LDataParameter, CBParameters, CBMarket, LRecoardPeriod, CBRecord, LRecoardPeriodTime,
+                LDataParameter, CBParameters, CBMarker, LRecordPeriod, CBRecord, LRecordPeriodTime,
                 LStartTime, LEndTime, LDuration, LTStartTime, LTEndTime, LTDuration, CBAutoSave,
-                dataLoggerButton, BResetRecoard, plotter, Property, UploadToDatabase_Copy, Property_Copy1,
+                dataLoggerButton, BResetRecord, plotter, Property, UploadToDatabase_Copy, Property_Copy1,
                 Data, LFilterDisplay);
             AddTab(TabControl1, TabItemFiltering,
                 CBFilterEn, CBFilterEn_Copy, CBFilterEn_Copy1, CBFilterEn_Copy2, FCBStage1, FCBStage2,
@@ -121,7 +121,7 @@ namespace MeldaTia
             InitializeLayout();
         }
 
-        private void Window_Loaded_1(object sender, RoutedEventArgs e)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             //Database Connection
             conn = new NpgsqlConnection(connstring);
@@ -141,7 +141,7 @@ namespace MeldaTia
             AddItems(CBReverseFlowEnable, "Disable", "Enable");
             AddItems(CBEmptyPipeSwitch, "Off", "On");
             AddItems(CBDigitalOutputType, "Pulse", "Frequency");
-            AddItems(CBLinterFilterEn, "Disable", "Enable");
+            AddItems(CBLinearFilterEn, "Disable", "Enable");
             AddItems(CBLDisplayFilterEn, "Disable", "Enable");
             AddItems(CBLDamplingEn, "Disable", "Enable");
             AddItems(CBLinearizationSW, "Off", "On");
@@ -257,7 +257,7 @@ namespace MeldaTia
         private void StopPoll()
         {
             PollTimer.Stop();
-            QuequeFlag = 0;
+            QueueFlag = 0;
             serialPort1.Close();
             TBMeterConStatus.Foreground = new SolidColorBrush(Color.FromArgb(255, 159, 211, 222));
             TBMeterConStatus.Text = "Press Start to Open the Port.";
@@ -291,7 +291,7 @@ namespace MeldaTia
         /// </summary>
         private void readFilterFileFirst()
         {
-            GetFileterConfigue();
+            GetFilterConfig();
         }
 
         #endregion

@@ -289,7 +289,7 @@ namespace MeldaTia
             BLoraAppKeySet.IsEnabled = false;
             BLoraCommandSet.IsEnabled = false;
             BLoraIntervalSet.IsEnabled = false;
-            BLinterFilterEnSet.IsEnabled = false;
+            BLinearFilterEnSet.IsEnabled = false;
             BLDisplayFilterEnSet.IsEnabled = false;
             BLDamplingEnSet.IsEnabled = false;
             BLinearizationSWSet.IsEnabled = false;
@@ -297,7 +297,7 @@ namespace MeldaTia
             BK1Set.IsEnabled = false;
             BK2Set.IsEnabled = false;
             BK3Set.IsEnabled = false;
-            BK0Set4.IsEnabled = false;
+            BK4Set.IsEnabled = false;
             BScope0Set.IsEnabled = false;
             BScope1Set.IsEnabled = false;
             BScope2Set.IsEnabled = false;
@@ -311,7 +311,7 @@ namespace MeldaTia
             CBDigitalOutputType.IsEnabled = false;
             CBLoraRegion.IsEnabled = false;
             CBLoraCommand.IsEnabled = false;
-            CBLinterFilterEn.IsEnabled = false;
+            CBLinearFilterEn.IsEnabled = false;
             CBLDisplayFilterEn.IsEnabled = false;
             CBLDamplingEn.IsEnabled = false;
             CBLinearizationSW.IsEnabled = false;
@@ -325,7 +325,7 @@ namespace MeldaTia
             CBDigitalOutputType.IsReadOnly = true;
             CBLoraRegion.IsReadOnly = true;
             CBLoraCommand.IsReadOnly = true;
-            CBLinterFilterEn.IsReadOnly = true;
+            CBLinearFilterEn.IsReadOnly = true;
             CBLDisplayFilterEn.IsReadOnly = true;
             CBLDamplingEn.IsReadOnly = true;
             CBLinearizationSW.IsReadOnly = true;
@@ -359,7 +359,7 @@ namespace MeldaTia
             BLoraAppKeyEdit.IsEnabled = true;
             BLoraCommandEdit.IsEnabled = true;
             BLoraIntervalEdit.IsEnabled = true;
-            BLinterFilterEnEdit.IsEnabled = true;
+            BLinearFilterEnEdit.IsEnabled = true;
             BLDisplayFilterEnEdit.IsEnabled = true;
             BLDamplingEnEdit.IsEnabled = true;
             BLinearizationSWEdit.IsEnabled = true;
@@ -435,9 +435,9 @@ namespace MeldaTia
             ModbusWriteFlag = 0x01;
             // C# has no octal literals, so the leading zero does not change the value: the write
             // starts at decimal 56.
-            ModubsWriteStart = 056;
+            ModbusWriteStart = 056;
             // The length of 6 matches the six padded bytes prepared above.
-            ModubsWriteLength = 6;
+            ModbusWriteLength = 6;
 
 
 
@@ -501,8 +501,8 @@ namespace MeldaTia
             ModbusWriteFlag = 0x01;
             // As with the sensor serial, the leading zero does not make this octal, so the write
             // starts at decimal 94.
-            ModubsWriteStart = 094;
-            ModubsWriteLength = 6;
+            ModbusWriteStart = 094;
+            ModbusWriteLength = 6;
 
 
             TBAdminTransducerSerial.IsReadOnly = true;

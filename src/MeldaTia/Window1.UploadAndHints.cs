@@ -44,7 +44,7 @@ namespace MeldaTia {
                 string LoraAPPKEY = CleanseData(TBLoraAppKey.Text);
                 string LoraCMD = CleanseData(CBLoraCommand.Text);
                 int LoraInterval = int.Parse(TBLoraInterval.Text);
-                string Linter_filter_en = CleanseData(CBLinterFilterEn.Text);
+                string Linear_filter_en = CleanseData(CBLinearFilterEn.Text);
                 string L_display_filter_en = CleanseData(CBLDisplayFilterEn.Text);
                 string L_dampling_en = CleanseData(CBLDamplingEn.Text);
                 string LinearizationSW = CleanseData(CBLinearizationSW.Text);
@@ -109,7 +109,7 @@ namespace MeldaTia {
                                     updateCommand.Parameters.AddWithValue("LORAAppKey", LoraAPPKEY);
                                     updateCommand.Parameters.AddWithValue("LORACommand", LoraCMD);
                                     updateCommand.Parameters.AddWithValue("LORAInterval", LoraInterval);
-                                    updateCommand.Parameters.AddWithValue("InterFilterEnable", Linter_filter_en);
+                                    updateCommand.Parameters.AddWithValue("InterFilterEnable", Linear_filter_en);
                                     updateCommand.Parameters.AddWithValue("DisplayFilterEnable", L_display_filter_en);
                                     updateCommand.Parameters.AddWithValue("DamplingEnable", L_dampling_en);
                                     updateCommand.Parameters.AddWithValue("LinearizationSwitch", LinearizationSW);
@@ -166,7 +166,7 @@ namespace MeldaTia {
                                 insertCommand.Parameters.AddWithValue("LORAAppKey", LoraAPPKEY);
                                 insertCommand.Parameters.AddWithValue("LORACommand", LoraCMD);
                                 insertCommand.Parameters.AddWithValue("LORAInterval", LoraInterval);
-                                insertCommand.Parameters.AddWithValue("InterFilterEnable", Linter_filter_en);
+                                insertCommand.Parameters.AddWithValue("InterFilterEnable", Linear_filter_en);
                                 insertCommand.Parameters.AddWithValue("DisplayFilterEnable", L_display_filter_en);
                                 insertCommand.Parameters.AddWithValue("DamplingEnable", L_dampling_en);
                                 insertCommand.Parameters.AddWithValue("LinearizationSwitch", LinearizationSW);
@@ -490,12 +490,12 @@ namespace MeldaTia {
             LFloatText29.Visibility = Visibility.Collapsed;
         }
 
-        private void BLinterFilterEnSet_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BLinearFilterEnSet_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText30.Visibility = Visibility.Visible;
         }
 
-        private void BLinterFilterEnSet_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BLinearFilterEnSet_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText30.Visibility = Visibility.Collapsed;
         }
@@ -620,12 +620,12 @@ namespace MeldaTia {
             LFloatText42.Visibility = Visibility.Collapsed;
         }
 
-        private void BK0Set4_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BK4Set_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText43.Visibility = Visibility.Visible;
         }
 
-        private void BK0Set4_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BK4Set_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText43.Visibility = Visibility.Collapsed;
         }

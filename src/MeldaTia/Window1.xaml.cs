@@ -50,15 +50,15 @@ namespace MeldaTia
         private ushort PollStart;
         private ushort PollLength;
         private ushort ModbusWriteFlag;
-        private ushort ModubsWriteStart;
-        private ushort ModubsWriteLength;
+        private ushort ModbusWriteStart;
+        private ushort ModbusWriteLength;
         private ushort ModbusStatus;
-        private int QuequeSize;
-        private int QuequeFlag;
-        private int QuequePosition;
+        private int QueueSize;
+        private int QueueFlag;
+        private int QueuePosition;
         /// <summary>
         /// The meter's port, and the queued write: one byte a element, high byte first, for
-        /// ModubsWriteLength registers from ModubsWriteStart.
+        /// ModbusWriteLength registers from ModbusWriteStart.
         /// </summary>
         private System.IO.Ports.SerialPort serialPort1 = new System.IO.Ports.SerialPort();
         private short[] WriteValues = new short[64];

@@ -210,7 +210,7 @@ namespace MeldaTia.Tests
             Assert.Equal(3600L, GARROVEX.Flow_Datalog_Settime.Interval);
             Assert.Equal(2024, GARROVEX.Flow_Datalog_Settime.Year);
             Assert.Equal(new ushort[] { 12, 13, 16, 29, 45, 0 }, new[] { GARROVEX.Flow_Datalog_Settime.Month, GARROVEX.Flow_Datalog_Settime.Day,
-                GARROVEX.Flow_Datalog_Settime.Hour, GARROVEX.Flow_Datalog_Settime.Minute, GARROVEX.Flow_Datalog_Settime.Sencond,
+                GARROVEX.Flow_Datalog_Settime.Hour, GARROVEX.Flow_Datalog_Settime.Minute, GARROVEX.Flow_Datalog_Settime.Second,
                 GARROVEX.Flow_Datalog_Settime.DayofWeek });
         }
     }
