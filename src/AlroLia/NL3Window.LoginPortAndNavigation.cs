@@ -606,8 +606,7 @@ namespace AlroLia
 
         private void PBSWAbout_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            About AboutPage = new About();
-            AboutPage.ShowDialog();
+            new About().ShowDialog();
         }
 
         //Close the Config software
@@ -618,8 +617,7 @@ namespace AlroLia
             ClosePort();
             Close();
 
-            StartingWindow SW = new StartingWindow();
-            SW.ShowDialog();
+            new StartingWindow().ShowDialog();
         }
 
         //Minimize win
