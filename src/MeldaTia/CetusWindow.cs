@@ -177,8 +177,7 @@ namespace MeldaTia
             ClosePort();
             Close();
 
-            StartingWindow SW = new StartingWindow();
-            SW.ShowDialog();
+            new StartingWindow().ShowDialog();
         }
     }
 }

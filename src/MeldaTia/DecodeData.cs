@@ -85,7 +85,7 @@ namespace MeldaTia
             // the unit code.
             string FlowForward = "";
             string unit = "";
-            string ResultForwardFlow = "";
+            string UnitForwardFlow = "";
 
             unit += CetusForwardFlow[8].ToString();
             unit += CetusForwardFlow[9].ToString();
@@ -112,38 +112,38 @@ namespace MeldaTia
             switch (unit)
             {
                 case "26":
-                    ResultForwardFlow = "ml";
+                    UnitForwardFlow = "ml";
                     break;
                 case "27":
                     ffFlow = ffFlow * 10;
-                    ResultForwardFlow = "ml";
+                    UnitForwardFlow = "ml";
                     break;
                 case "28":
                     ffFlow = ffFlow * 100;
-                    ResultForwardFlow = "ml";
+                    UnitForwardFlow = "ml";
                     break;
 
                 case "29":
-                    ResultForwardFlow = "l";
+                    UnitForwardFlow = "l";
                     break;
                 case "2A":
                     ffFlow = ffFlow * 10;
-                    ResultForwardFlow = "l";
+                    UnitForwardFlow = "l";
                     break;
                 case "2B":
                     ffFlow = ffFlow * 100;
-                    ResultForwardFlow = "l";
+                    UnitForwardFlow = "l";
                     break;
 
 
                 // m3 has only the one code, with no multiplier.
                 case "2C":
-                    ResultForwardFlow = "m3";
+                    UnitForwardFlow = "m3";
                     break;
 
 
             }
-            return (ffFlow, ResultForwardFlow);
+            return (ffFlow, UnitForwardFlow);
         }
 
         //11.ReverseFlow 5bytes
@@ -152,7 +152,7 @@ namespace MeldaTia
             // Same 10-character layout and unit codes as ForwardFlow.
             string FlowReverse = "";
             string unit = "";
-            string ResultReverseFlow = "";
+            string UnitReverseFlow = "";
 
             unit += CetusReverseFlow[8].ToString();
             unit += CetusReverseFlow[9].ToString();
@@ -171,37 +171,37 @@ namespace MeldaTia
             switch (unit)
             {
                 case "26":
-                    ResultReverseFlow = "ml";
+                    UnitReverseFlow = "ml";
                     break;
                 case "27":
                     reverseFlow = reverseFlow * 10;
-                    ResultReverseFlow = "ml";
+                    UnitReverseFlow = "ml";
                     break;
                 case "28":
                     reverseFlow = reverseFlow * 100;
-                    ResultReverseFlow = "ml";
+                    UnitReverseFlow = "ml";
                     break;
 
                 case "29":
-                    ResultReverseFlow = "l";
+                    UnitReverseFlow = "l";
                     break;
                 case "2A":
                     reverseFlow = reverseFlow * 10;
-                    ResultReverseFlow = "l";
+                    UnitReverseFlow = "l";
                     break;
                 case "2B":
                     reverseFlow = reverseFlow * 100;
-                    ResultReverseFlow = "l";
+                    UnitReverseFlow = "l";
                     break;
 
 
                 case "2C":
-                    ResultReverseFlow = "m3";
+                    UnitReverseFlow = "m3";
                     break;
             }
             // Also writes the decoded value to the console.
-            Console.WriteLine("ReverseFlow: " + reverseFlow.ToString() + " " + ResultReverseFlow);
-            return (reverseFlow, ResultReverseFlow);
+            Console.WriteLine("ReverseFlow: " + reverseFlow.ToString() + " " + UnitReverseFlow);
+            return (reverseFlow, UnitReverseFlow);
         }
 
         //12.Instantaneous Flow 5bytes
@@ -211,7 +211,7 @@ namespace MeldaTia
             // 100, 32–34 are l/h likewise, and 35 is m3/h.
             string FlowInstantaneous = "";
             string unit = "";
-            string ResultInstantaneousFlow = "";
+            string UnitInstantaneousFlow = "";
 
             unit += CetusInstantaneousFlow[8].ToString();
             unit += CetusInstantaneousFlow[9].ToString();
@@ -231,36 +231,36 @@ namespace MeldaTia
             switch (unit)
             {
                 case "2F":
-                    ResultInstantaneousFlow = "ml/h";
+                    UnitInstantaneousFlow = "ml/h";
                     break;
                 case "30":
                     instantaneousFlow = instantaneousFlow * 10;
-                    ResultInstantaneousFlow = "ml/h";
+                    UnitInstantaneousFlow = "ml/h";
                     break;
                 case "31":
                     instantaneousFlow = instantaneousFlow * 100;
-                    ResultInstantaneousFlow = "ml/h";
+                    UnitInstantaneousFlow = "ml/h";
                     break;
 
                 case "32":
-                    ResultInstantaneousFlow = "l/h";
+                    UnitInstantaneousFlow = "l/h";
                     break;
                 case "33":
                     instantaneousFlow = instantaneousFlow * 10;
-                    ResultInstantaneousFlow = "l/h";
+                    UnitInstantaneousFlow = "l/h";
                     break;
                 case "34":
                     instantaneousFlow = instantaneousFlow * 100;
-                    ResultInstantaneousFlow = "l/h";
+                    UnitInstantaneousFlow = "l/h";
                     break;
 
 
                 case "35":
-                    ResultInstantaneousFlow = "m3/h";
+                    UnitInstantaneousFlow = "m3/h";
                     break;
 
             }
-            return (instantaneousFlow, ResultInstantaneousFlow);
+            return (instantaneousFlow, UnitInstantaneousFlow);
         }
 
         //13.TimeDate 7bytes

@@ -27,57 +27,49 @@ namespace MeldaTia
             // The start window stays hidden while the device screen is open as a modal dialog.
             // This handler does not show it again afterwards.
             this.Hide();
-            Window1 oo = new Window1();
-            oo.ShowDialog();
+            new Window1().ShowDialog();
         }
 
         private void PBGalvatecFlow_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.Hide();
-            Window1 oo = new Window1();
-            oo.ShowDialog();
+            new Window1().ShowDialog();
         }
 
         private void BOpenCetus_Click(object sender, RoutedEventArgs e)
         {
             this.Hide();
-            CetusWindow oo = new CetusWindow();
-            oo.ShowDialog();
+            new CetusWindow().ShowDialog();
         }
 
         private void PBCetus_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.Hide();
-            CetusWindow oo = new CetusWindow();
-            oo.ShowDialog();
+            new CetusWindow().ShowDialog();
         }
 
         private void BOpenDataLogger_Click(object sender, RoutedEventArgs e)
         {
             this.Hide();
-            NL3Window oo = new NL3Window();
-            oo.ShowDialog();
+            new NL3Window().ShowDialog();
         }
 
         private void PBNL3_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.Hide();
-            NL3Window oo = new NL3Window();
-            oo.ShowDialog();
+            new NL3Window().ShowDialog();
         }
 
         private void BOpenNL3_Click(object sender, RoutedEventArgs e)
         {
             this.Hide();
-            NL3Window oo = new NL3Window();
-            oo.ShowDialog();
+            new NL3Window().ShowDialog();
         }
 
         private void TBSWAbout_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // About opens modally over the start window, which stays visible.
-            About oo = new About();
-            oo.ShowDialog();
+            new About().ShowDialog();
         }
 
         private void TitleBarCetus_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -89,14 +81,12 @@ namespace MeldaTia
 
         private void BSWLogo_Click(object sender, RoutedEventArgs e)
         {
-            About oo = new About();
-            oo.ShowDialog();
+            new About().ShowDialog();
         }
 
         private void PBSWAbout_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            About oo = new About();
-            oo.ShowDialog();
+            new About().ShowDialog();
         }
     }
 }

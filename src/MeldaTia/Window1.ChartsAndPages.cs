@@ -854,15 +854,13 @@ namespace MeldaTia
             StopPoll();
             Close();
 
-            StartingWindow s1 = new StartingWindow();
-            s1.ShowDialog();
+            new StartingWindow().ShowDialog();
         }
 
         private void PBSWAbout_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
 
-            AlroLia.About s1 = new AlroLia.About();
-            s1.ShowDialog();
+            new AlroLia.About().ShowDialog();
         }
 
         private void MinimizeApp_Click(object sender, RoutedEventArgs e)

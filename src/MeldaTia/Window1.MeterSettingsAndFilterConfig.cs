@@ -18,8 +18,7 @@ namespace MeldaTia
         private void BDutyCycleSet_Click(object sender, RoutedEventArgs e)
         {
             
-            TextBox DutyCycleSet = TBDutyCycle;
-            if (!float.TryParse(DutyCycleSet.Text, out float DutyCycleValue)) return;
+            if (!float.TryParse(TBDutyCycle.Text, out float DutyCycleValue)) return;
             byte[] tempbyte = BitConverter.GetBytes(DutyCycleValue);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -294,8 +293,7 @@ namespace MeldaTia
 
         private void BScope0Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox Scope0Set = TBScope0;
-            if (!float.TryParse(Scope0Set.Text, out float Scope0Value)) return;
+            if (!float.TryParse(TBScope0.Text, out float Scope0Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope0Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -328,8 +326,7 @@ namespace MeldaTia
 
         private void BScope1Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox Scope1Set = TBScope1;
-            if (!float.TryParse(Scope1Set.Text, out float Scope1Value)) return;
+            if (!float.TryParse(TBScope1.Text, out float Scope1Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope1Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -362,8 +359,7 @@ namespace MeldaTia
 
         private void BScope2Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox Scope2Set = TBScope2;
-            if (!float.TryParse(Scope2Set.Text, out float Scope2Value)) return;
+            if (!float.TryParse(TBScope2.Text, out float Scope2Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope2Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -396,8 +392,7 @@ namespace MeldaTia
 
         private void BScope3Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox Scope3Set = TBScope3;
-            if (!float.TryParse(Scope3Set.Text, out float Scope3Value)) return;
+            if (!float.TryParse(TBScope3.Text, out float Scope3Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope3Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -430,8 +425,7 @@ namespace MeldaTia
 
         private void BScope4Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox Scope4Set = TBScope4;
-            if (!float.TryParse(Scope4Set.Text, out float Scope4Value)) return;
+            if (!float.TryParse(TBScope4.Text, out float Scope4Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(Scope4Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -464,8 +458,7 @@ namespace MeldaTia
 
         private void BK0Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox K0Set = TBK0;
-            if (!float.TryParse(K0Set.Text, out float K0Value)) return;
+            if (!float.TryParse(TBK0.Text, out float K0Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K0Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -498,8 +491,7 @@ namespace MeldaTia
 
         private void BK1Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox K1Set = TBK1;
-            if (!float.TryParse(K1Set.Text, out float K1Value)) return;
+            if (!float.TryParse(TBK1.Text, out float K1Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K1Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -532,8 +524,7 @@ namespace MeldaTia
 
         private void BK2Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox K2Set = TBK2;
-            if (!float.TryParse(K2Set.Text, out float K2Value)) return;
+            if (!float.TryParse(TBK2.Text, out float K2Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K2Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -566,8 +557,7 @@ namespace MeldaTia
 
         private void BK3Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox K3Set = TBK3;
-            if (!float.TryParse(K3Set.Text, out float K3Value)) return;
+            if (!float.TryParse(TBK3.Text, out float K3Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K3Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];
@@ -600,8 +590,7 @@ namespace MeldaTia
 
         private void BK4Set_Click(object sender, RoutedEventArgs e)
         {
-            TextBox K4Set = TBK4;
-            if (!float.TryParse(K4Set.Text, out float K4Value)) return;
+            if (!float.TryParse(TBK4.Text, out float K4Value)) return;
             byte[] tempbyte = BitConverter.GetBytes(K4Value);
             WriteValues[0] = tempbyte[3];
             WriteValues[1] = tempbyte[2];

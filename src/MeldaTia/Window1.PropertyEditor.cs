@@ -45,11 +45,10 @@ namespace MeldaTia
         private void BMeterSpanSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBMeterSpan;
             // An empty box or non-numeric text does not parse, and the handler returns before
             // WriteValues or any flag is touched. Nothing is queued and the setting stays in set
             // mode. The decimal separator follows the current culture.
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBMeterSpan.Text, out float floatValue)) return;
             // BitConverter returns the float in the machine's byte order, which is little-endian
             // wherever .NET Framework runs. The four lines below reverse it so the most
             // significant byte goes first. For 1.0f, the bytes 00 00 80 3F become 3F 80 00 00 in
@@ -102,8 +101,7 @@ namespace MeldaTia
         private void BMeterSizeSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBMeterSize;
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBMeterSize.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
 
@@ -147,8 +145,7 @@ namespace MeldaTia
         private void BSensorFactorSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBSensorFactor;
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBSensorFactor.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
 
@@ -193,8 +190,7 @@ namespace MeldaTia
         private void BTransducerFactorSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBTransducerFactor;
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBTransducerFactor.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -237,9 +233,8 @@ namespace MeldaTia
         private void BUserFactorSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBUserFactor;
 
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBUserFactor.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -279,9 +274,8 @@ namespace MeldaTia
         private void BSensorZeroSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBSensorZero;
 
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBSensorZero.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -322,9 +316,8 @@ namespace MeldaTia
         private void BZeroCutoffSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBZeroCut_off;
 
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBZeroCut_off.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -364,11 +357,10 @@ namespace MeldaTia
 
         private void BDamplingSet_Click(object sender, RoutedEventArgs e)
         {
-            TextBox textbox = TBDampling;
 
             // Damping is one 16-bit register, so the value must fit a short. Text outside -32768
             // to 32767, or non-numeric text, does not parse and nothing is queued.
-            if (!short.TryParse(textbox.Text, out short floatValue)) return;
+            if (!short.TryParse(TBDampling.Text, out short floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // The two bytes are swapped to send the high byte first, so 10 goes out as 00 0A.
             WriteValues[0] = floatBytes[1]; // Last byte first
@@ -451,8 +443,7 @@ namespace MeldaTia
         private void BEPDThreSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBEPDThreshold;
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBEPDThreshold.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -601,9 +592,8 @@ namespace MeldaTia
 
         private void BMeasureIntervalSet_Click(object sender, RoutedEventArgs e)
         {
-            TextBox textbox = TBMeasureInterval;
             // As with damping, the value must fit a short or nothing is queued.
-            if (!short.TryParse(textbox.Text, out short floatValue)) return;
+            if (!short.TryParse(TBMeasureInterval.Text, out short floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             WriteValues[0] = floatBytes[1]; // Last byte first
             WriteValues[1] = floatBytes[0]; // First byte last
@@ -676,13 +666,12 @@ namespace MeldaTia
 
         private void BForwardFlowTotalizerSet_Click(object sender, RoutedEventArgs e)
         {
-            TextBox textbox = TBForwardFlowTotalizer;
 
 
             // Text that is not a whole number in the Int32 range fails the parse. The message is
             // shown, no flag is raised, and the box still drops back to read mode below, so the
             // entry is discarded.
-            if (int.TryParse(textbox.Text, out int floatValue))
+            if (int.TryParse(TBForwardFlowTotalizer.Text, out int floatValue))
             {
 
 
@@ -733,10 +722,9 @@ namespace MeldaTia
 
         private void BReverseFlowTotalizerSet_Click(object sender, RoutedEventArgs e)
         {
-            TextBox textbox = TBReverseFlowTotalizer;
 
 
-            if (int.TryParse(textbox.Text, out int floatValue))
+            if (int.TryParse(TBReverseFlowTotalizer.Text, out int floatValue))
             {
 
 
@@ -821,8 +809,7 @@ namespace MeldaTia
         private void BOutputPulseD1Set_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBOutputPulseD1;
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBOutputPulseD1.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -864,8 +851,7 @@ namespace MeldaTia
         private void BFreqOPSpanSet_Click(object sender, RoutedEventArgs e)
         {
             // Convert the float to a byte array to write to the modbus register
-            TextBox textbox = TBFreqOPSpan;
-            if (!float.TryParse(textbox.Text, out float floatValue)) return;
+            if (!float.TryParse(TBFreqOPSpan.Text, out float floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // Assuming values are written as signed shorts, assign the float bytes in the correct order
             WriteValues[0] = floatBytes[3]; // Last byte first
@@ -906,10 +892,9 @@ namespace MeldaTia
 
         private void BPulseWidthSet_Click(object sender, RoutedEventArgs e)
         {
-            TextBox textbox = TBPulseWidth;
             // The value must fit the Int32 range even though it is held in a long. BitConverter.GetBytes(long) returns eight bytes, and only the low four are
             // sent, high byte first. So 1000 goes out as 00 00 03 E8.
-            if (!int.TryParse(textbox.Text, out int intValue)) return;
+            if (!int.TryParse(TBPulseWidth.Text, out int intValue)) return;
             long floatValue = intValue;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             WriteValues[0] = floatBytes[3]; // Last byte first

@@ -409,7 +409,6 @@ namespace MeldaTia
         /// </summary>
         private void BSensorSerialSet_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Controls.TextBox ConfigTBox_temp = this.TBAdminSensorSerial;
             byte[] AsciiToByte;
             int j;
 
@@ -424,18 +423,15 @@ namespace MeldaTia
             // Encoding.ASCII turns each non-ASCII character into '?', so the bytes match the typed
             // text only when it is plain ASCII. The copy loop counts characters of the text, which
             // equals the byte count for such text.
-            AsciiToByte = System.Text.Encoding.ASCII.GetBytes(ConfigTBox_temp.Text);
-            for (j = 0; j < ConfigTBox_temp.Text.Length; j++)
+            AsciiToByte = System.Text.Encoding.ASCII.GetBytes(TBAdminSensorSerial.Text);
+            for (j = 0; j < TBAdminSensorSerial.Text.Length; j++)
             {
                 WriteValues[j] = AsciiToByte[j];
             }
             // The write flag, start and length are set only after WriteValues holds the whole
             // padded serial.
             ModbusWriteFlag = 0x01;
-            ModbusWriteFlag = 0x01;
-            // C# has no octal literals, so the leading zero does not change the value: the write
-            // starts at decimal 56.
-            ModbusWriteStart = 056;
+            ModbusWriteStart = 56;
             // The length of 6 matches the six padded bytes prepared above.
             ModbusWriteLength = 6;
 
@@ -483,7 +479,6 @@ namespace MeldaTia
         /// </summary>
         private void BTransducerSerialSet_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Controls.TextBox ConfigTBox_temp = this.TBAdminTransducerSerial;
             byte[] AsciiToByte;
             int j;
 
@@ -493,15 +488,13 @@ namespace MeldaTia
             {
                 WriteValues[j] = AsciiToByte[0];
             }
-            AsciiToByte = System.Text.Encoding.ASCII.GetBytes(ConfigTBox_temp.Text);
-            for (j = 0; j < ConfigTBox_temp.Text.Length; j++)
+            AsciiToByte = System.Text.Encoding.ASCII.GetBytes(TBAdminTransducerSerial.Text);
+            for (j = 0; j < TBAdminTransducerSerial.Text.Length; j++)
             {
                 WriteValues[j] = AsciiToByte[j];
             }
             ModbusWriteFlag = 0x01;
-            // As with the sensor serial, the leading zero does not make this octal, so the write
-            // starts at decimal 94.
-            ModbusWriteStart = 094;
+            ModbusWriteStart = 94;
             ModbusWriteLength = 6;
 
 
