@@ -32,7 +32,7 @@ namespace MeldaTia
             Stage2 = (int)Stage2Filter.S2FirstOrder;
             FirstOrderConstant = 100;
         }
-        void Dampling()
+        void Damping()
         {
 
         }

@@ -331,7 +331,7 @@ namespace MeldaTia
             public static float SensorFactor;
             public static int FrequencySpan;
             public static float MeterSize;
-            public static int Dampling;
+            public static int Damping;
             public static int FilterSwich;
         }
         public static class PressureData

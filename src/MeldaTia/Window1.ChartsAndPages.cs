@@ -272,7 +272,7 @@ namespace MeldaTia
             switch (FCBStage2.SelectedIndex)
             {
                 case 0:
-                    FLStage2Data.Content = FSTBS2Dampling.Text;
+                    FLStage2Data.Content = FSTBS2Damping.Text;
                     break;
                 case 1:
                     FLStage2Data.Content = FSTBS21st.Text;
@@ -419,13 +419,13 @@ namespace MeldaTia
 
 
         }
-        private void SetDampling_Click(object sender, RoutedEventArgs e)
+        private void SetDamping_Click(object sender, RoutedEventArgs e)
         {
             SetStage2Value();
 
-            FSTBS2Dampling.IsReadOnly = true;
-            SetDampling.IsEnabled = false;
-            EditDampling.IsEnabled = true;
+            FSTBS2Damping.IsReadOnly = true;
+            SetDamping.IsEnabled = false;
+            EditDamping.IsEnabled = true;
         }
 
         private void SetRate_Click(object sender, RoutedEventArgs e)
@@ -466,14 +466,14 @@ namespace MeldaTia
             FSTBS1Rate.SelectAll();
         }
 
-        private void EditDampling_Click(object sender, RoutedEventArgs e)
+        private void EditDamping_Click(object sender, RoutedEventArgs e)
         {
-            FSTBS2Dampling.IsReadOnly = false;
-            SetDampling.IsEnabled = true;
-            EditDampling.IsEnabled = false;
+            FSTBS2Damping.IsReadOnly = false;
+            SetDamping.IsEnabled = true;
+            EditDamping.IsEnabled = false;
             e.Handled = true;
-            FSTBS2Dampling.Focus();
-            FSTBS2Dampling.SelectAll();
+            FSTBS2Damping.Focus();
+            FSTBS2Damping.SelectAll();
         }
 
         private void EditFirstOrder_Click(object sender, RoutedEventArgs e)
@@ -512,7 +512,7 @@ namespace MeldaTia
             switch (FCBStage2.SelectedIndex)
             {
                 case 0:
-                    FLStage2Data.Content = FSTBS2Dampling.Text;
+                    FLStage2Data.Content = FSTBS2Damping.Text;
                     break;
                 case 1:
                     FLStage2Data.Content = FSTBS21st.Text;
@@ -552,7 +552,7 @@ namespace MeldaTia
                 switch (FCBStage2.SelectedIndex)
                 {
                     case 0:
-                        FLStage2Data.Content = FSTBS2Dampling.Text;
+                        FLStage2Data.Content = FSTBS2Damping.Text;
                         break;
                     case 1:
                         FLStage2Data.Content = FSTBS21st.Text;
@@ -727,7 +727,7 @@ namespace MeldaTia
                         GARROVEX.FlowPrameter.EPDThreshold.ToString();
 
 
-                    TBDampling.Text =
+                    TBDamping.Text =
                         GARROVEX.FlowPrameter.transRC.ToString();
 
 
@@ -805,7 +805,7 @@ namespace MeldaTia
                     CBLDisplayFilterEn.SelectedIndex =
                            (GARROVEX.FlowPrameter.FilterSwich & 0x2) >> 1;
 
-                    CBLDamplingEn.SelectedIndex =
+                    CBLDampingEn.SelectedIndex =
                            (GARROVEX.FlowPrameter.FilterSwich & 0x4) >> 2;
 
                     TBScope0.Text = GARROVEX.FlowPrameter.nonlinearScope0.ToString();

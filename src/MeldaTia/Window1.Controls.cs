@@ -139,9 +139,9 @@ namespace MeldaTia
         internal GroupBox GBCaliFiltering = new GroupBox();
         internal Label LInterFilterEn = new Label();
         internal Label LDisplayFilterEn = new Label();
-        internal Label LDamplingEn = new Label();
+        internal Label LDampingEn = new Label();
         internal ComboBox CBLDisplayFilterEn = new ComboBox();
-        internal ComboBox CBLDamplingEn = new ComboBox();
+        internal ComboBox CBLDampingEn = new ComboBox();
         internal ComboBox CBLinearFilterEn = new ComboBox();
         internal GroupBox GBDigiOpSettings = new GroupBox();
         internal Label LDigitalOutputType = new Label();
@@ -186,8 +186,8 @@ namespace MeldaTia
         internal TextBox TBZeroCut_off = new TextBox();
         internal Label LSensorZero = new Label();
         internal Label LZeroCutt_off = new Label();
-        internal TextBox TBDampling = new TextBox();
-        internal Label LDampling = new Label();
+        internal TextBox TBDamping = new TextBox();
+        internal Label LDamping = new Label();
         internal GroupBox GBTime = new GroupBox();
         internal Label LCurrentTime = new Label();
         internal Button BSETTime = new Button();
@@ -221,8 +221,8 @@ namespace MeldaTia
         internal Button BSensorZeroSet = new Button();
         internal Button BZeroCutoffEdit = new Button();
         internal Button BZeroCutoffSet = new Button();
-        internal Button BDamplingEdit = new Button();
-        internal Button BDamplingSet = new Button();
+        internal Button BDampingEdit = new Button();
+        internal Button BDampingSet = new Button();
         internal TextBox CB1 = new TextBox();
         internal Button BEmptyPipeEdit = new Button();
         internal Button BEmptyPipeSet = new Button();
@@ -263,8 +263,8 @@ namespace MeldaTia
         internal Button BDutyCycleSet = new Button();
         internal Button BLinearFilterEnEdit = new Button();
         internal Button BLinearFilterEnSet = new Button();
-        internal Button BLDamplingEnEdit = new Button();
-        internal Button BLDamplingEnSet = new Button();
+        internal Button BLDampingEnEdit = new Button();
+        internal Button BLDampingEnSet = new Button();
         internal Button BLDisplayFilterEnEdit = new Button();
         internal Button BLDisplayFilterEnSet = new Button();
         internal Button BLinearizationSWEdit = new Button();
@@ -437,12 +437,12 @@ namespace MeldaTia
         internal Label lab_Copy10 = new Label();
         internal TextBox FSTBS1Peak = new TextBox();
         internal TextBox FSTBS1Rate = new TextBox();
-        internal TextBox FSTBS2Dampling = new TextBox();
+        internal TextBox FSTBS2Damping = new TextBox();
         internal TextBox FSTBS21st = new TextBox();
         internal TextBox FSTBS2Peak = new TextBox();
         internal Button SetStage1Peak = new Button();
         internal Button SetRate = new Button();
-        internal Button SetDampling = new Button();
+        internal Button SetDamping = new Button();
         internal Button SetFirstOrder = new Button();
         internal Button SetStage2Peak = new Button();
         internal Label lab_Copy11 = new Label();
@@ -464,7 +464,7 @@ namespace MeldaTia
         internal GroupBox GBFilterData = new GroupBox();
         internal Button EditStage1Peak = new Button();
         internal Button EditRate = new Button();
-        internal Button EditDampling = new Button();
+        internal Button EditDamping = new Button();
         internal Button EditFirstOrder = new Button();
         internal Button EditStage2Peak = new Button();
         internal Button EditTotal = new Button();
@@ -583,10 +583,10 @@ namespace MeldaTia
             BZeroCutoffSet.Click += BZeroCutoffSet_Click;
             BZeroCutoffSet.MouseEnter += BZeroCutoffSet_MouseEnter;
             BZeroCutoffSet.MouseLeave += BZeroCutoffSet_MouseLeave;
-            BDamplingEdit.Click += BDamplingEdit_Click;
-            BDamplingSet.Click += BDamplingSet_Click;
-            BDamplingSet.MouseEnter += BDamplingSet_MouseEnter;
-            BDamplingSet.MouseLeave += BDamplingSet_MouseLeave;
+            BDampingEdit.Click += BDampingEdit_Click;
+            BDampingSet.Click += BDampingSet_Click;
+            BDampingSet.MouseEnter += BDampingSet_MouseEnter;
+            BDampingSet.MouseLeave += BDampingSet_MouseLeave;
             BEmptyPipeEdit.Click += BEmptyPipeEdit_Click;
             BEmptyPipeSet.Click += BEmptyPipeSet_Click;
             BEmptyPipeSet.MouseEnter += BEmptyPipeSet_MouseEnter;
@@ -649,10 +649,10 @@ namespace MeldaTia
             BLinearFilterEnSet.Click += BLinearFilterEnSet_Click;
             BLinearFilterEnSet.MouseEnter += BLinearFilterEnSet_MouseEnter;
             BLinearFilterEnSet.MouseLeave += BLinearFilterEnSet_MouseLeave;
-            BLDamplingEnEdit.Click += BLDamplingEnEdit_Click;
-            BLDamplingEnSet.Click += BLDamplingEnSet_Click;
-            BLDamplingEnSet.MouseEnter += BLDamplingEnSet_MouseEnter;
-            BLDamplingEnSet.MouseLeave += BLDamplingEnSet_MouseLeave;
+            BLDampingEnEdit.Click += BLDampingEnEdit_Click;
+            BLDampingEnSet.Click += BLDampingEnSet_Click;
+            BLDampingEnSet.MouseEnter += BLDampingEnSet_MouseEnter;
+            BLDampingEnSet.MouseLeave += BLDampingEnSet_MouseLeave;
             BLDisplayFilterEnEdit.Click += BLDisplayFilterEnEdit_Click;
             BLDisplayFilterEnSet.Click += BLDisplayFilterEnSet_Click;
             BLDisplayFilterEnSet.MouseEnter += BLDisplayFilterEnSet_MouseEnter;
@@ -783,7 +783,7 @@ namespace MeldaTia
             CBRealTime.Click += CBRealTime_Click;
             SetStage1Peak.Click += SetStage1Peak_Click;
             SetRate.Click += SetRate_Click;
-            SetDampling.Click += SetDampling_Click;
+            SetDamping.Click += SetDamping_Click;
             SetFirstOrder.Click += SetFirstOrder_Click;
             // Each filter parameter has an Edit button and a Set button.
             SetStage2Peak.Click += SetStage2Peak_Click;
@@ -797,7 +797,7 @@ namespace MeldaTia
             Property_Copy2.Click += BPropertyEditorBack_Click;
             EditStage1Peak.Click += EditStage1Peak_Click;
             EditRate.Click += EditRate_Click;
-            EditDampling.Click += EditDampling_Click;
+            EditDamping.Click += EditDamping_Click;
             EditFirstOrder.Click += EditFirstOrder_Click;
             EditStage2Peak.Click += EditStage2Peak_Click;
             EditTotal.Click += EditTotal_Click;

@@ -217,33 +217,33 @@ namespace MeldaTia
             BackToReadMode();
         }
 
-        private void BLDamplingEnEdit_Click(object sender, RoutedEventArgs e)
+        private void BLDampingEnEdit_Click(object sender, RoutedEventArgs e)
         {
-            CBLDamplingEn.IsReadOnly = false;
-            BLDamplingEnEdit.IsEnabled = false;
-            BLDamplingEnSet.IsEnabled = true;
-            CBLDamplingEn.IsEnabled = true;
+            CBLDampingEn.IsReadOnly = false;
+            BLDampingEnEdit.IsEnabled = false;
+            BLDampingEnSet.IsEnabled = true;
+            CBLDampingEn.IsEnabled = true;
             ModbusStatus = 0;
             BPropertyMode.BorderBrush = Brushes.IndianRed;
             BPropertyMode.Foreground = Brushes.IndianRed;
             BPropertyMode.Content = "SET MODE";
         }
 
-        private void BLDamplingEnSet_Click(object sender, RoutedEventArgs e)
+        private void BLDampingEnSet_Click(object sender, RoutedEventArgs e)
         {
             WriteValues[0] = 0;
             WriteValues[1] = (short)(GARROVEX.FlowPrameter.FilterSwich & ~0x4);
-            if (CBLDamplingEn.SelectedIndex == 1)
+            if (CBLDampingEn.SelectedIndex == 1)
             {
                 WriteValues[1] |= 4;
             }
             ModbusWriteFlag = 2;
             ModbusWriteStart = 102;
             ModbusWriteLength = 1;
-            CBLDamplingEn.IsEnabled = false;
-            CBLDamplingEn.IsReadOnly = true;
-            BLDamplingEnSet.IsEnabled = false;
-            BLDamplingEnEdit.IsEnabled = true;
+            CBLDampingEn.IsEnabled = false;
+            CBLDampingEn.IsReadOnly = true;
+            BLDampingEnSet.IsEnabled = false;
+            BLDampingEnEdit.IsEnabled = true;
             ModbusStatus = 1;
             BPropertyMode.Content = "READ MODE";
             BackToReadMode();
@@ -692,12 +692,12 @@ namespace MeldaTia
             }
             Stage1Filter[0] = FSTBS1Peak.Text = Filter_Name[2];
             Stage1Filter[1] = FSTBS1Rate.Text = Filter_Name[5];
-            Stage2Filter[0] = FSTBS2Dampling.Text = Filter_Name[8];
+            Stage2Filter[0] = FSTBS2Damping.Text = Filter_Name[8];
             Stage2Filter[1] = FSTBS21st.Text = Filter_Name[11];
             Stage2Filter[2] = FSTBS2Peak.Text = Filter_Name[14];
             FSTBTotal1.Text = Filter_Name[17];
             FLStage1Data.Content = FSTBS1Peak.Text;
-            FLStage2Data.Content = FSTBS2Dampling.Text;
+            FLStage2Data.Content = FSTBS2Damping.Text;
         }
     }
 }

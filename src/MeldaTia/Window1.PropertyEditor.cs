@@ -338,29 +338,29 @@ namespace MeldaTia
             BackToReadMode();
         }
 
-        //Dampling
-        private void BDamplingEdit_Click(object sender, RoutedEventArgs e)
+        //Damping
+        private void BDampingEdit_Click(object sender, RoutedEventArgs e)
         {
-            TBDampling.IsReadOnly = false;
+            TBDamping.IsReadOnly = false;
 
-            BDamplingEdit.IsEnabled = false;
-            BDamplingSet.IsEnabled = true;
+            BDampingEdit.IsEnabled = false;
+            BDampingSet.IsEnabled = true;
             ModbusStatus = 0;
             BPropertyMode.BorderBrush = Brushes.IndianRed;
             BPropertyMode.Foreground = Brushes.IndianRed;
             BPropertyMode.Content = "SET MODE";
             e.Handled = true; // Mark the event as handled   
 
-            TBDampling.Focus();
-            TBDampling.SelectAll();
+            TBDamping.Focus();
+            TBDamping.SelectAll();
         }
 
-        private void BDamplingSet_Click(object sender, RoutedEventArgs e)
+        private void BDampingSet_Click(object sender, RoutedEventArgs e)
         {
 
             // Damping is one 16-bit register, so the value must fit a short. Text outside -32768
             // to 32767, or non-numeric text, does not parse and nothing is queued.
-            if (!short.TryParse(TBDampling.Text, out short floatValue)) return;
+            if (!short.TryParse(TBDamping.Text, out short floatValue)) return;
             byte[] floatBytes = BitConverter.GetBytes(floatValue);
             // The two bytes are swapped to send the high byte first, so 10 goes out as 00 0A.
             WriteValues[0] = floatBytes[1]; // Last byte first
@@ -371,9 +371,9 @@ namespace MeldaTia
             // A single register, 38.
             ModbusWriteLength = 1;
 
-            TBDampling.IsReadOnly = true;
-            BDamplingSet.IsEnabled = false;
-            BDamplingEdit.IsEnabled = true;
+            TBDamping.IsReadOnly = true;
+            BDampingSet.IsEnabled = false;
+            BDampingEdit.IsEnabled = true;
             ModbusStatus = 1;
 
             BPropertyMode.Content = "READ MODE";

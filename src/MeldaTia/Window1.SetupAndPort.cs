@@ -55,20 +55,20 @@ namespace MeldaTia
                 LReverseFlowEnable, LMeasurementInterval, CBFlowRateUnits, CBFlowDirection,
                 CBReverseFlowEnable, GBVolumeTotalizerSett, LFlowTotalizerUnit, LForwardFlowTotalizer,
                 LReverseFlowTotalizer, TBForwardFlowTotalizer, CBFlowTotalizerUnit, GBCaliFiltering,
-                LInterFilterEn, LDisplayFilterEn, LDamplingEn, CBLDisplayFilterEn, CBLDamplingEn,
+                LInterFilterEn, LDisplayFilterEn, LDampingEn, CBLDisplayFilterEn, CBLDampingEn,
                 CBLinearFilterEn, GBDigiOpSettings, LDigitalOutputType, LOutPulseD1, FrequnecyOutputSpan,
                 TBDutyCycle, LPulseWidth, LDutyCycle, CBDigitalOutputType, GBCaliLinearization, LK1, LSCOPE2,
                 LK2, TBScope0, LSCOPE3, LK3, CBLinearizationSW, LLinearizationSwitch, LScope0, LK0, LSCOPE1,
                 TBK0, TBScope1, TBK1, TBScope2, TBK2, TBScope3, TBK3, TBReverseFlowTotalizer, TBOutputPulseD1,
                 TBFreqOPSpan, TBPulseWidth, GBEmptyPipe, LEmptySwitch, LEPDThreshold, TBEPDThreshold,
                 CBEmptyPipeSwitch, GBCaliSettings, LSensorFactor, LTransducerFactor, LUserFactor,
-                TBZeroCut_off, LSensorZero, LZeroCutt_off, TBDampling, LDampling, GBTime, LCurrentTime,
+                TBZeroCut_off, LSensorZero, LZeroCutt_off, TBDamping, LDamping, GBTime, LCurrentTime,
                 BSETTime, BPropertyEditorBack, TBMeterSpan, LMeterSpan, LMeterSize, TBMeterSize,
                 LPPAcessLevel, BPropertyMode, LSCOPE4, TBScope4, LK4, TBK4, TBSensorFactor,
                 TBTransducerFactor, TBUserFactor, TBSensorZero, TBCurrentTime, BMeterEdit, BMeterSpanSet,
                 BMeterSizeEdit, BMeterSizeSet, BSensorFactorEdit, BSensorFactorSet, BTransducerFactorEdit,
                 BTransducerFactorSet, BUserFactorEdit, BUserFactorSet, BSensorZeroEdit, BSensorZeroSet,
-                BZeroCutoffEdit, BZeroCutoffSet, BDamplingEdit, BDamplingSet, CB1, BEmptyPipeEdit,
+                BZeroCutoffEdit, BZeroCutoffSet, BDampingEdit, BDampingSet, CB1, BEmptyPipeEdit,
                 BEmptyPipeSet, BEPDThreEdit, BEPDThreSet, CB1_Copy1, CB1_Copy2, CB1_Copy3, CB1_Copy4,
                 CB1_Copy5, CB1_Copy7, CB1_Copy8, CB1_Copy9, CB1_Copy10, BFlowRateUnitsEdit, BFlowRateUnitsSet,
                 BFlowDirectionEdit, BFlowDirectionSet, BReverseFlowEnableEdit, BReverseFlowEnableSet,
@@ -76,8 +76,8 @@ namespace MeldaTia
                 BForwardFlowTotalizerEdit, BForwardFlowTotalizerSet, BReverseFlowTotalizerEdit,
                 BReverseFlowTotalizerSet, BDigitalOutputTypeEdit, BDigitalOutputTypeSet, BOutputPulseD1Edit,
                 BOutputPulseD1Set, BFreqOPSpanEdit, BFreqOPSpanSet, BPulseWidthEdit, BPulseWidthSet,
-                BDutyCycleEdit, BDutyCycleSet, BLinearFilterEnEdit, BLinearFilterEnSet, BLDamplingEnEdit,
-                BLDamplingEnSet, BLDisplayFilterEnEdit, BLDisplayFilterEnSet, BLinearizationSWEdit,
+                BDutyCycleEdit, BDutyCycleSet, BLinearFilterEnEdit, BLinearFilterEnSet, BLDampingEnEdit,
+                BLDampingEnSet, BLDisplayFilterEnEdit, BLDisplayFilterEnSet, BLinearizationSWEdit,
                 BLinearizationSWSet, BScope0Edit, BScope0Set, BK0Edit, BK0Set, BScope1Edit, BScope1Set,
                 BK1Edit, BK1Set, BScope2Edit, BScope2Set, BK2Edit, BK2Set, BScope3Edit, BScope3Set, BK3Edit,
                 BK3Set, BScope4Edit, BScope4Set, BK4Edit, BK4Set, BPropertyEditorBack_Copy2,
@@ -107,10 +107,10 @@ namespace MeldaTia
                 CBFilterEn, CBFilterEn_Copy, CBFilterEn_Copy1, CBFilterEn_Copy2, FCBStage1, FCBStage2,
                 FLStage1Data, FLStage2Data, SingleSelect, CBRealTime, lab, lab_Copy, lab_Copy1, lab_Copy2,
                 lab_Copy3, lab_Copy4, lab_Copy5, lab_Copy6, lab_Copy7, lab_Copy8, lab_Copy9, lab_Copy10,
-                FSTBS1Peak, FSTBS1Rate, FSTBS2Dampling, FSTBS21st, FSTBS2Peak, SetStage1Peak, SetRate,
-                SetDampling, SetFirstOrder, SetStage2Peak, lab_Copy11, lab_Copy12, FSTBTotal1, SetTotal,
+                FSTBS1Peak, FSTBS1Rate, FSTBS2Damping, FSTBS21st, FSTBS2Peak, SetStage1Peak, SetRate,
+                SetDamping, SetFirstOrder, SetStage2Peak, lab_Copy11, lab_Copy12, FSTBTotal1, SetTotal,
                 OriginData, FilterData, BTOpenOrigin, Property_Copy, UploadToDatabase_Copy1, Property_Copy2,
-                GBFilterData, EditStage1Peak, EditRate, EditDampling, EditFirstOrder, EditStage2Peak,
+                GBFilterData, EditStage1Peak, EditRate, EditDamping, EditFirstOrder, EditStage2Peak,
                 EditTotal, LDataParameter_Copy, LDataParameterDisplay);
             AddTo(SelectGrid,
                 BUserProfile, BCommunicationSetup, BMeasurements, BPropertyEditor, BDataLogging, BFiltering,
@@ -143,7 +143,7 @@ namespace MeldaTia
             AddItems(CBDigitalOutputType, "Pulse", "Frequency");
             AddItems(CBLinearFilterEn, "Disable", "Enable");
             AddItems(CBLDisplayFilterEn, "Disable", "Enable");
-            AddItems(CBLDamplingEn, "Disable", "Enable");
+            AddItems(CBLDampingEn, "Disable", "Enable");
             AddItems(CBLinearizationSW, "Off", "On");
             AddItems(CBParameters, "Velocity", "Flow Rate");
             AddItems(FCBStage1, "Peak Suppression", "Rate Change Limit");

@@ -269,7 +269,7 @@ namespace MeldaTia
             BUserFactorSet.IsEnabled = false;
             BSensorZeroSet.IsEnabled = false;
             BZeroCutoffSet.IsEnabled = false;
-            BDamplingSet.IsEnabled = false;
+            BDampingSet.IsEnabled = false;
             BEmptyPipeSet.IsEnabled = false;
             BEPDThreSet.IsEnabled = false;
             BFlowRateUnitsSet.IsEnabled = false;
@@ -291,7 +291,7 @@ namespace MeldaTia
             BLoraIntervalSet.IsEnabled = false;
             BLinearFilterEnSet.IsEnabled = false;
             BLDisplayFilterEnSet.IsEnabled = false;
-            BLDamplingEnSet.IsEnabled = false;
+            BLDampingEnSet.IsEnabled = false;
             BLinearizationSWSet.IsEnabled = false;
             BK0Set.IsEnabled = false;
             BK1Set.IsEnabled = false;
@@ -313,7 +313,7 @@ namespace MeldaTia
             CBLoraCommand.IsEnabled = false;
             CBLinearFilterEn.IsEnabled = false;
             CBLDisplayFilterEn.IsEnabled = false;
-            CBLDamplingEn.IsEnabled = false;
+            CBLDampingEn.IsEnabled = false;
             CBLinearizationSW.IsEnabled = false;
             // On a ComboBox, IsReadOnly only affects the text part of an editable box. Disabling
             // it above is what stops a new item from being picked.
@@ -327,7 +327,7 @@ namespace MeldaTia
             CBLoraCommand.IsReadOnly = true;
             CBLinearFilterEn.IsReadOnly = true;
             CBLDisplayFilterEn.IsReadOnly = true;
-            CBLDamplingEn.IsReadOnly = true;
+            CBLDampingEn.IsReadOnly = true;
             CBLinearizationSW.IsReadOnly = true;
 
             // Edit buttons are enabled as their Set buttons are disabled, so each field offers
@@ -339,7 +339,7 @@ namespace MeldaTia
             BUserFactorEdit.IsEnabled = true;
             BSensorZeroEdit.IsEnabled = true;
             BZeroCutoffEdit.IsEnabled = true;
-            BDamplingEdit.IsEnabled = true;
+            BDampingEdit.IsEnabled = true;
             BEmptyPipeEdit.IsEnabled = true;
             BEPDThreEdit.IsEnabled = true;
             BFlowRateUnitsEdit.IsEnabled = true;
@@ -361,7 +361,7 @@ namespace MeldaTia
             BLoraIntervalEdit.IsEnabled = true;
             BLinearFilterEnEdit.IsEnabled = true;
             BLDisplayFilterEnEdit.IsEnabled = true;
-            BLDamplingEnEdit.IsEnabled = true;
+            BLDampingEnEdit.IsEnabled = true;
             BLinearizationSWEdit.IsEnabled = true;
             BK0Edit.IsEnabled = true;
             BK1Edit.IsEnabled = true;

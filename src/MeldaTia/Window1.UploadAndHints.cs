@@ -24,7 +24,7 @@ namespace MeldaTia {
                 float UserFactor = float.Parse(TBUserFactor.Text);
                 float SensorZero = float.Parse(TBSensorZero.Text);
                 float zero_cutOff = float.Parse(TBZeroCut_off.Text);
-                float Dampling = float.Parse(TBDampling.Text);
+                float Damping = float.Parse(TBDamping.Text);
                 string EmptyPipeSwitch = CleanseData(CBEmptyPipeSwitch.Text);
                 float EDPThreshold = float.Parse(TBEPDThreshold.Text);
                 string FlowRateUnit = CleanseData(CBFlowRateUnits.Text);
@@ -46,7 +46,7 @@ namespace MeldaTia {
                 int LoraInterval = int.Parse(TBLoraInterval.Text);
                 string Linear_filter_en = CleanseData(CBLinearFilterEn.Text);
                 string L_display_filter_en = CleanseData(CBLDisplayFilterEn.Text);
-                string L_dampling_en = CleanseData(CBLDamplingEn.Text);
+                string L_damping_en = CleanseData(CBLDampingEn.Text);
                 string LinearizationSW = CleanseData(CBLinearizationSW.Text);
                 float SCOPE0 = float.Parse(TBScope0.Text);
                 float K0 = float.Parse(TBK0.Text);
@@ -89,7 +89,7 @@ namespace MeldaTia {
                                     updateCommand.Parameters.AddWithValue("UserFactor", UserFactor);
                                     updateCommand.Parameters.AddWithValue("SensorZero", SensorZero);
                                     updateCommand.Parameters.AddWithValue("Zero_Cutoff", zero_cutOff);
-                                    updateCommand.Parameters.AddWithValue("Dampling", Dampling);
+                                    updateCommand.Parameters.AddWithValue("Dampling", Damping);
                                     updateCommand.Parameters.AddWithValue("EmptyPipeSwitch", EmptyPipeSwitch);
                                     updateCommand.Parameters.AddWithValue("EDPThreshold", EDPThreshold);
                                     updateCommand.Parameters.AddWithValue("FlowRateUnit", FlowRateUnit);
@@ -111,7 +111,7 @@ namespace MeldaTia {
                                     updateCommand.Parameters.AddWithValue("LORAInterval", LoraInterval);
                                     updateCommand.Parameters.AddWithValue("InterFilterEnable", Linear_filter_en);
                                     updateCommand.Parameters.AddWithValue("DisplayFilterEnable", L_display_filter_en);
-                                    updateCommand.Parameters.AddWithValue("DamplingEnable", L_dampling_en);
+                                    updateCommand.Parameters.AddWithValue("DamplingEnable", L_damping_en);
                                     updateCommand.Parameters.AddWithValue("LinearizationSwitch", LinearizationSW);
                                     updateCommand.Parameters.AddWithValue("SCOPE0", SCOPE0);
                                     updateCommand.Parameters.AddWithValue("K0", K0);
@@ -146,7 +146,7 @@ namespace MeldaTia {
                                 insertCommand.Parameters.AddWithValue("UserFactor", UserFactor);
                                 insertCommand.Parameters.AddWithValue("SensorZero", SensorZero);
                                 insertCommand.Parameters.AddWithValue("Zero_Cutoff", zero_cutOff);
-                                insertCommand.Parameters.AddWithValue("Dampling", Dampling);
+                                insertCommand.Parameters.AddWithValue("Dampling", Damping);
                                 insertCommand.Parameters.AddWithValue("EmptyPipeSwitch", EmptyPipeSwitch);
                                 insertCommand.Parameters.AddWithValue("EDPThreshold", EDPThreshold);
                                 insertCommand.Parameters.AddWithValue("FlowRateUnit", FlowRateUnit);
@@ -168,7 +168,7 @@ namespace MeldaTia {
                                 insertCommand.Parameters.AddWithValue("LORAInterval", LoraInterval);
                                 insertCommand.Parameters.AddWithValue("InterFilterEnable", Linear_filter_en);
                                 insertCommand.Parameters.AddWithValue("DisplayFilterEnable", L_display_filter_en);
-                                insertCommand.Parameters.AddWithValue("DamplingEnable", L_dampling_en);
+                                insertCommand.Parameters.AddWithValue("DamplingEnable", L_damping_en);
                                 insertCommand.Parameters.AddWithValue("LinearizationSwitch", LinearizationSW);
                                 insertCommand.Parameters.AddWithValue("SCOPE0", SCOPE0);
                                 insertCommand.Parameters.AddWithValue("K0", K0);
@@ -290,12 +290,12 @@ namespace MeldaTia {
             LFloatText9.Visibility = Visibility.Collapsed;
         }
 
-        private void BDamplingSet_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BDampingSet_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText10.Visibility = Visibility.Visible;
         }
 
-        private void BDamplingSet_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BDampingSet_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText10.Visibility = Visibility.Collapsed;
         }
@@ -510,12 +510,12 @@ namespace MeldaTia {
             LFloatText31.Visibility = Visibility.Collapsed;
         }
 
-        private void BLDamplingEnSet_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BLDampingEnSet_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText32.Visibility = Visibility.Visible;
         }
 
-        private void BLDamplingEnSet_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void BLDampingEnSet_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             LFloatText32.Visibility = Visibility.Collapsed;
         }
