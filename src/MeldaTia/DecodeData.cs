@@ -628,7 +628,7 @@ namespace MeldaTia
                , Power_Saving_Mode, (ScheduledWakeUpMinutes_PSM, ScheduledWakeUpDays_PSM, ScheduledWakeUpHours_PSM, ScheduledWakeUpMonths_PSM, ScheduledWakeWeeks_PSM));
         }
 
-        public (int FModeLowTempMultiplier, int FModeMediumTempMultiplier, int FModeHighTempMultiplier, int LowTempFactor, int HighTempFactor, int FModeMediumMultiplier, int FModeHighMulitplier, int HighFlowMultiplier) SetNewNB(string CetusReadMemoryParameter)
+        public (int FModeLowTempMultiplier, int FModeMediumTempMultiplier, int FModeHighTempMultiplier, int LowTempFactor, int HighTempFactor, int FModeMediumMultiplier, int FModeHighMultiplier, int HighFlowMultiplier) SetNewNB(string CetusReadMemoryParameter)
         {
             // Eight consecutive hex bytes (16 characters), each 0–255, taken in the order of the
             // returned names.
@@ -677,11 +677,11 @@ namespace MeldaTia
 
             int FModeMediumMultiplier = HexToDecimal(ReadMemoryParameterValue27);
 
-            int FModeHighMulitplier = HexToDecimal(ReadMemoryParameterValue28);
+            int FModeHighMultiplier = HexToDecimal(ReadMemoryParameterValue28);
 
             int HighFlowMultiplier = HexToDecimal(ReadMemoryParameterValue29);
 
-            return (FModeLowTempMultiplier, FModeMediumTempMultiplier, FModeHighTempMultiplier, LowTempFactor, HighTempFactor, FModeMediumMultiplier, FModeHighMulitplier, (HighFlowMultiplier));
+            return (FModeLowTempMultiplier, FModeMediumTempMultiplier, FModeHighTempMultiplier, LowTempFactor, HighTempFactor, FModeMediumMultiplier, FModeHighMultiplier, HighFlowMultiplier);
         }
 
         /// <summary>

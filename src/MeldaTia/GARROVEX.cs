@@ -25,12 +25,12 @@ namespace MeldaTia
             {
                 Flow_Data.flow = GetFloatData(0, values);
                 FlowPrameter.Unit = GetIntData(4, values);
-                int temp1 = GetIntData(6, values); ;
+                int temp1 = GetIntData(6, values);
                 Flow_Data.totalFlow = temp1;
                 Flow_Data.totalFlowDot = GetFloatData(10, values) + (float)Flow_Data.totalFlow;
-                temp1 = GetIntData(16, values); ;
+                temp1 = GetIntData(16, values);
                 FlowPrameter.Totalizerunit = GetIntData(14, values);
-                Flow_Data.ReverseTotalFlowDot = GetFloatData(20, values) + (float)temp1;
+                Flow_Data.ReverseTotalFlowDot = GetFloatData(20, values) + temp1;
                 Flow_Data.netFlowDot = Flow_Data.totalFlowDot - Flow_Data.ReverseTotalFlowDot;
                 Flow_Unit.flow = values[5];
                 Flow_Unit.totalFlow = values[15];
@@ -95,7 +95,7 @@ namespace MeldaTia
                 for (int i = 0; i < 11; i++)
                 {
                     bytes[0] = (byte)values[i];
-                    temp += Convert.ToString(System.Text.Encoding.ASCII.GetString(bytes));
+                    temp += System.Text.Encoding.ASCII.GetString(bytes);
                 }
 
                 FlowPrameter.sensorSn = temp.Substring(0, 11) ;
@@ -124,7 +124,7 @@ namespace MeldaTia
                 for (int i = 0; i < 11; i++)
                 {
                     bytes[0] = (byte)values[i];
-                    temp += Convert.ToString(System.Text.Encoding.ASCII.GetString(bytes));
+                    temp += System.Text.Encoding.ASCII.GetString(bytes);
                 }
 
                 FlowPrameter.transSn = temp.Substring(0, 11) ;

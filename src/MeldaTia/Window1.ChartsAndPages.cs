@@ -37,8 +37,7 @@ namespace MeldaTia
             try
             {
 
-                DateTime dateTime = new DateTime();
-                dateTime = DateTime.Now;
+                DateTime dateTime = DateTime.Now;
                 vardatetime.Add(dateTime);
                 DisplayOriginX.Add(dateTime);
 
@@ -658,10 +657,10 @@ namespace MeldaTia
 
                     // Unit codes index straight into the name tables. An out-of-range code throws,
                     // and every field after this one keeps its old value.
-                    TBUFlowRate.Text = PicFlowRateUnit.Text = GARROVEX.LOW_UNIT_Type[(int)GARROVEX.Flow_Unit.flow];
+                    TBUFlowRate.Text = PicFlowRateUnit.Text = GARROVEX.LOW_UNIT_Type[GARROVEX.Flow_Unit.flow];
                     TBUReverseVolume.Text =
                     TBUForwardVolume.Text =
-                    PicForwardVolumeUnit.Text = TBUNetVolume.Text = GARROVEX.TotalUnit[(int)GARROVEX.Flow_Unit.totalFlow];
+                    PicForwardVolumeUnit.Text = TBUNetVolume.Text = GARROVEX.TotalUnit[GARROVEX.Flow_Unit.totalFlow];
 
                     TBMeterConduct.Text = GARROVEX.Flow_Data.conR.ToString();
                     TBLiner.Text = "x";
@@ -694,8 +693,8 @@ namespace MeldaTia
 
                     // Combo positions map one-to-one to the meter's unit codes, so the item order
                     // must match the tables.
-                    CBFlowTotalizerUnit.SelectedIndex = (int)GARROVEX.Flow_Unit.totalFlow;
-                    CBFlowRateUnits.SelectedIndex = (int)GARROVEX.Flow_Unit.flow;
+                    CBFlowTotalizerUnit.SelectedIndex = GARROVEX.Flow_Unit.totalFlow;
+                    CBFlowRateUnits.SelectedIndex = GARROVEX.Flow_Unit.flow;
 
 
                     TBMeterAddress.Text =

@@ -86,7 +86,7 @@ namespace MeldaTia
 
         private void BLoraAppKeyEdit_Click(object sender, RoutedEventArgs e)
         {
-            TBLoraAppKey.IsReadOnly = false; ;
+            TBLoraAppKey.IsReadOnly = false;
             BLoraAppKeyEdit.IsEnabled = false;
             BLoraAppKeySet.IsEnabled = true;
             ModbusStatus = 0;

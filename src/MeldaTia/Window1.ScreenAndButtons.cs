@@ -151,14 +151,14 @@ namespace MeldaTia
             wData_SINi[0] = 0xAB;
             wData_SINi[1] = 0x09;
             wData_SINi[2] = 0x00;
-            wData_SINi[3] = Convert.ToByte(0x46);
-            wData_SINi[4] = Convert.ToByte(0x46);
+            wData_SINi[3] = 0x46;
+            wData_SINi[4] = 0x46;
             wData_SINi[5] = Convert.ToByte((wData60 >> 8) & 0x00FF);
             wData_SINi[6] = Convert.ToByte((wData60) & 0x00FF);
-            wData_SINi[7] = Convert.ToByte(0x00);
-            wData_SINi[8] = Convert.ToByte(0x00);
-            wData_SINi[9] = Convert.ToByte(0x00);
-            wData_SINi[10] = Convert.ToByte(0x00);
+            wData_SINi[7] = 0x00;
+            wData_SINi[8] = 0x00;
+            wData_SINi[9] = 0x00;
+            wData_SINi[10] = 0x00;
             // The check sum is the low byte of the bytes' sum.
             wData_SINi[11] = Convert.ToByte((wData_SINi[0] + wData_SINi[1] + wData_SINi[2] + wData_SINi[3] + wData_SINi[4] + wData_SINi[5] + wData_SINi[6] + wData_SINi[7] + wData_SINi[8] + wData_SINi[9] + wData_SINi[10]) & 0xFF);
             wData_SINi[12] = 0xDD;
